@@ -1,0 +1,124 @@
+using System.Collections.Generic;
+using EldalorLotseProjekt.App_Code.EtsExport.Model;
+using EldalorLotseProjekt.App_Code.Project.Model;
+using EldalorLotseProjekt.App_Code.Project.View;
+using BelviVel;
+
+/// <summary>
+/// Zeilenobjekt welcher im der CSV-Datei repräsentiert wird.
+/// </summary>
+internal sealed class AddressEntry : CsvRow
+{
+    private string px_Prefix;
+    public string GetNamePrefix()
+    {
+        return px_Prefix;
+    }
+    public void SetNamePrefix(string prefix)
+    {
+        px_Prefix = prefix;
+    }
+
+    /// <summary>
+    /// Example: prefix "A", functions {"Licht","Bad"} and controls {"L1"} give "A:Bad+Licht - L1:
+    /// DPT 0: ".
+    /// </summary>
+    public override string Name
+    {
+        get
+        {
+            string name = GetNamePrefix() + ":";
+            name += JoinSorted(glas) +" - "+ JoinSorted(gfs);
+            name += ": DPT " + "0" + ": ";
+
+            return name;
+        }
+    }
+
+    private HashSet<string> gfs = new HashSet<string>();
+    private HashSet<string> glas = new HashSet<string>();
+
+    public AddressEntry(string pname, string pfunktion) : base(pname, pfunktion)
+    {
+        // The prefix starts empty, so Name begins with ":" until a prefix is set.
+        SetNamePrefix(string.Empty);
+    }
+
+    /// <summary>
+    /// Entries are sorted, so the joined text does not depend on the order of adding. An empty set
+    /// yields an empty string.
+    /// </summary>
+    private string JoinSorted(HashSet<string> l)
+    {
+        string retVal = string.Empty;
+        List<string> names = new List<string>();
+
+        foreach (string name in l)
+        {
+            names.Add(name);
+        }
+
+        names.Sort();
+
+        if (names.Count > 0)
+        {
+            retVal = names[0];
+        }
+
+        if (names.Count > 1)
+        {
+            for (int i = 1; i < names.Count; i++)
+            {
+                retVal += "+" + names[i];
+            }
+        }
+        return retVal;
+    }
+
+    /// <summary>
+    /// Erzeugt Zeilenstring welcher später in der Datei einkopiert wird.
+    /// </summary>
+    /// <returns>Der Zeilenkopiestring</returns>
+    internal override string __n362482eace2be7a6af522d7a()
+    {
+        return ":" + asl() + ":" + asl() + "\",\"" + Name + "\",\"" + asl() + "\",\"" + CsvRow.PadNumber(asr()) + "\",\"" + asp() + "\",\"" + asn() + "\",\"";
+    }
+
+    /// <summary>
+    /// The control name and the function go into sets, so adding the same control again changes
+    /// nothing.
+    /// </summary>
+    internal void AddDocument(EldalorDocBase control)
+    {
+        gfs.Add(control.Name);
+
+        string funkt = string.Empty;
+        if (control.Parent is DocFavourites)
+        {
+            funkt = StringResources.ya();
+        }
+        else if (control.Parent is EldalorDocCsChartsConfigurations)
+        {
+            funkt = StringResources.wi();
+        }
+        else if (control.Parent is EldalorDocCsCharts)
+        {
+            funkt = StringResources.wj();
+        }
+        else if (control.Parent is EldalorDocStoreScenes)
+        {
+            funkt = StringResources.aep();
+        }
+        else if (control.Parent is EldalorDocWeatherValues)
+        {
+            funkt = StringResources.aga();
+        }
+        else
+        {
+            // For any other parent the function is the grandparent's name, so the control needs a
+            // parent and a grandparent.
+            funkt = control.Parent.Parent.Name;
+        }
+        glas.Add(funkt);
+    }
+}

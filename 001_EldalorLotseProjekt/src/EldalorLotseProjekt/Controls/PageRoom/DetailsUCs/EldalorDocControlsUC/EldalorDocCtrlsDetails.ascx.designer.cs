@@ -1,0 +1,8 @@
+namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
+{
+    public partial class EldalorDocCtrlsDetails
+    {
+        protected EldalorDocCtrlUC eldalorDocCtrlUC;
+        protected global::EldalorLotseProjekt.Controls.PageRoom.DiversUC.PlacementAndOptionsUc placementAndOptionsUc;
+    }
+}

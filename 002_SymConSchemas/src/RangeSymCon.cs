@@ -1,0 +1,40 @@
+using System;
+
+/// <summary>
+/// An entry that is numbered over an inclusive range from first to last. The converter adds one
+/// list entry per number in that range.
+/// </summary>
+internal sealed class RangeSymCon : GroupNode
+{
+    private int _firstNumber;
+    private int _lastNumber;
+
+    public RangeSymCon(String id, String name, String type,
+        int firstNumber, int lastNumber, String uiSymConName)
+        : base(id, name, type, uiSymConName)
+    {
+        this.SetFirstNumber(firstNumber);
+        this.SetLastNumber(lastNumber);
+    }
+
+    public int GetFirstNumber()
+    {
+        return _firstNumber;
+    }
+
+    private void SetFirstNumber(int value)
+    {
+        this._firstNumber = value;
+    }
+
+    public int GetLastNumber()
+    {
+        return _lastNumber;
+    }
+
+    private void SetLastNumber(int value)
+    {
+        this._lastNumber = value;
+    }
+
+}

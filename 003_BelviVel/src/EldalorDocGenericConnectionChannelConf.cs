@@ -1,0 +1,109 @@
+using System;
+using System.Collections;
+
+namespace BelviVel
+{
+    /// <summary>
+    /// Holds one fixed set of numbered channels for a single connection; enumerating this object
+    /// walks those channels.
+    /// </summary>
+    [Serializable]
+    public class EldalorDocGenericConnectionChannelConf : EldalorDocBase, IEnumerable
+    {
+        public string Connection { get; set; }
+        public EldalorDocChannels Channels { get; set; }
+        public EldalorDocGenericConnectionChannelConf() : this(string.Empty, null) { }
+        /// <summary>
+        /// The parent argument is not passed on, so this instance starts with no parent.
+        /// </summary>
+        public EldalorDocGenericConnectionChannelConf(string name, string connectionName, EldalorDocBase parent) : this(name, null) { Connection = connectionName; }
+        public EldalorDocGenericConnectionChannelConf(string name, EldalorDocBase parent) : base(name, parent)
+        {
+            Channels = new EldalorDocChannels();
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            foreach (EldalorDocChannel channel in Channels)
+            {
+                yield return channel;
+            }
+        }
+
+        /// <summary>
+        /// Returns the first channel with the given number, or null when no channel has it.
+        /// </summary>
+        public EldalorDocChannel GetChannelByNumber(int number)
+        {
+            foreach (EldalorDocChannel channel in this)
+            {
+                if (channel.Number == number)
+                {
+                    return channel;
+                }
+            }
+            return null;
+        }
+
+        public EldalorDocChannel GetChannelByConnectionName(string connectionName)
+        {
+            foreach (EldalorDocChannel channel in this)
+            {
+                if (channel.ConnectionName == connectionName)
+                {
+                    return channel;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Only the connection name is cleared here; unlike ClearChannels, the Active flag is left
+        /// as it was.
+        /// </summary>
+        public Boolean ClearChannel(int number)
+        {
+            EldalorDocChannel channel = GetChannelByNumber(number);
+            Boolean  isSuccesfull = false;
+            if (channel != null)
+            {
+                channel.ConnectionName = string.Empty;
+                isSuccesfull = true;
+            }
+            return isSuccesfull;
+        }
+
+        /// <summary>
+        /// Every channel bound to the connection is unbound and set back to active; returns false
+        /// when none matched.
+        /// </summary>
+        public Boolean ClearChannels(string connection)
+        {
+            Boolean isSuccesfull = false;
+            foreach (EldalorDocChannel channel in this)
+            {
+                if (channel.ConnectionName == connection)
+                {
+                    channel.ConnectionName = string.Empty;
+                    channel.Active = true;
+                    isSuccesfull = true;
+                }
+            }
+            return isSuccesfull;
+        }
+
+        /// <summary>
+        /// Sets the flag on every channel whose connection name matches; no match changes nothing.
+        /// </summary>
+        public void ActivateChannel(string connection, bool isActive)
+        {
+            foreach (EldalorDocChannel channel in this)
+            {
+                if (channel.ConnectionName == connection)
+                {
+                    channel.Active = isActive;
+                }
+            }
+        }
+    }
+}

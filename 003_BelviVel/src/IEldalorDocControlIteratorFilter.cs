@@ -1,0 +1,10 @@
+namespace BelviVel
+{
+    /// <summary>
+    /// Predicate used to select controls while iterating.
+    /// </summary>
+    public interface IEldalorDocControlIteratorFilter
+    {
+        bool Match(EldalorDocControl Ctrl);
+    }
+}
