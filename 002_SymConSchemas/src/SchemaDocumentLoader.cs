@@ -209,6 +209,10 @@ internal sealed class SchemaDocumentLoader
     /// </summary>
     private void WhileRead_Skip(String EndElementName, String StartElementName, Callback ActionStep)
     {
+        if (IsEmptyContainer(EndElementName))
+        {
+            return;
+        }
         do
         {
             // Starting Element
@@ -240,6 +244,10 @@ internal sealed class SchemaDocumentLoader
             elements.Add((string)ActionTable[i], (Callback)ActionTable[i + 1]);
         }
 
+        if (IsEmptyContainer(EndElementName))
+        {
+            return;
+        }
         // Unlike WhileRead_Skip, this reads first, so the current start element is not dispatched
         // again.
         while (m_reader.Read())
@@ -283,6 +291,22 @@ internal sealed class SchemaDocumentLoader
                 return;
             }
         }
+    }
+
+    /// <summary>
+    /// An empty container element has no end tag, so scanning for one would run into its following
+    /// siblings; it is closed at once instead.
+    /// </summary>
+    private bool IsEmptyContainer(String EndElementName)
+    {
+        // GetAttributes leaves the reader on an attribute, where IsEmptyElement is always false.
+        m_reader.MoveToElement();
+        if (m_reader.IsEmptyElement)
+        {
+            ActionEndSchemaElement(EndElementName);
+            return true;
+        }
+        return false;
     }
 
     private void StepRoot()

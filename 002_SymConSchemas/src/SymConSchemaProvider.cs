@@ -877,11 +877,11 @@ sealed class SymConSchemaProvider : ISymConSchema
     private bool parseSymCon(String symCon, out String symConType, 
         out GroupNode symConBase, out int docIndex, out ValueRange roomType)
     {
-        // Identifiers may be given without the namespace; it is added so the prefix check below
-        // can match.
-        if (!symCon.StartsWith(SymConSchemaProvider.SchemaNamespace))
+        // Identifiers may be given without the schema prefix; the default one is added so the
+        // prefix check below can match.
+        if (!symCon.StartsWith(this.GetSchemaPrefix()))
         {
-            symCon = SymConSchemaProvider.SchemaNamespace + " " + symCon;
+            symCon = SymConSchemaPool.s_DefaultSchemaPrefixIfNoPrefix + " " + symCon;
         }
 
         bool returnVal = false;

@@ -169,5 +169,37 @@ namespace BelviVel {
             return Children.Contains(eldalorDoc);
         }
 
+        /// <summary>
+        /// Names shared with the callers: control tokens of the overview lists, quick-link types,
+        /// and the element, attribute and value names of the weather value configuration file.
+        /// </summary>
+        public static class Tags
+        {
+            public const string XML_TAG_ELEMENT_OVERVIEW_ELEMENT = "CsChartControl";
+            public const string XML_TAG_TIMESWITCH_OVERVIEW_ELEMENT = "TimeSwitchControl";
+            public const string XML_ATTRIB_PATH = "Function";
+            public const string XML_FUNCTION_ICON = "Sheet";
+
+            public const string CONFIG_XML_FILE_NAME = "WeatherValues.xml";
+            public const string XML_WEATHER_SYM_ELEMENTS = "WeatherSymconItems";
+            public const string XML_SYMCON_ELEMENT = "SymconItem";
+            public const string XML_WEATHER_VIRTUAL_OUTPUT_ELEMENTS = "WeatherVirtualOutputs";
+            public const string XML_WEATHER_VIRTUAL_OUTPUT = "Custom_";
+            public const string XML_ATTRIB_NUMBER_OF_AVAIL_VIRT_OUTPUTS = "NumberOfAvailableOutputs";
+            public const string XML_ATTRIB_VALUE_NAME = "ValueName";
+            public const string XML_ATTRIB_ITEM_TYPE = "ItemType";
+            public const string XML_ATTRIB_SYM_VALUE_TYPE = "SymValueType";
+            public const string XML_ATTRIB_DEFAULT_LABEL = "DefaultLabel";
+            public const string XML_ATTRIB_UNIT_0_LABEL = "Unit0Label";
+            public const string XML_ATTRIB_UNIT_0 = "Unit0";
+            public const string XML_ATTRIB_UNIT_1 = "Unit1";
+            public const string XML_ATTRIB_UNDEFINED_LBL = "UndefinedLabel";
+            public const string XML_ATTRIB_ICON_NAME = "IconName";
+            public const string XML_ATTRIB_VALUE_TYPE = "ValueType";
+            public const string XML_ATTIR_DECIMAL_PLACES = "DecimalPlaces";
+            public const string WEATHER_TYPE_INPUT_VALUE = "input";
+            public const string WEATHER_TYPE_OUPUT_VALUE = "output";
+        }
+
     }
 }

@@ -26,6 +26,7 @@ namespace BelviVel
         public static readonly string s_TypeAntifreeze = "antifreeze";
         public static readonly string s_TypeEberle = "eberle";
         public static readonly string s_TypeKnx = "knx";
+        public static readonly string s_TypeFendevex = s_TypeEberle;
 
         private string m_ControlModeType;
         /// <summary>

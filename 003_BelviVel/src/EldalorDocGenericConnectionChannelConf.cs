@@ -105,5 +105,17 @@ namespace BelviVel
                 }
             }
         }
+
+        public override EldalorDocProject Project { get { return Parent != null ? Parent.Project : null; } }
+        public override void Add(EldalorDocBase eldalorDoc) { throw new NotImplementedException(); }
+        public override void InsertAt(int index, EldalorDocBase eldalorDoc) { throw new NotImplementedException(); }
+        public override void Remove(EldalorDocBase eldalorDoc) { throw new NotImplementedException(); }
+        public override void RemoveByGuid(Guid guid) { throw new NotImplementedException(); }
+        public override EldalorDocBase FindByGuid(Guid guid) { throw new NotImplementedException(); }
+        public override EldalorDocBase FindByName(string name) { throw new NotImplementedException(); }
+        public override EldalorDocBase CreateChild(string name) { throw new NotImplementedException(); }
+        public override EldalorDocBase CreateChild(string ctrlXmlToken, string name) { throw new NotImplementedException(); }
+        public override R Accept<R>(EldalorDocVisitor<R> visitor) { throw new NotImplementedException(); }
+        public override int GetPosition() { throw new NotImplementedException(); }
     }
 }

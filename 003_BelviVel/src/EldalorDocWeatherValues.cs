@@ -20,7 +20,10 @@ namespace BelviVel
         {
             eType_Analog = 0,
             eType_Binary = 1,
-            eType_Placeholder = 2
+            eType_Placeholder = 2,
+            INPUT_VALUE = eType_Analog,
+            OUTPUT_VALUE = eType_Binary,
+            VIRT_OUTPUT = eType_Placeholder
         }
 
         /// <summary>

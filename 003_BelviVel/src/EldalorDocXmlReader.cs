@@ -42,6 +42,7 @@ namespace BelviVel
             m_ControlTypeToReadFctMap.Add(typeof(EldalorDocSlatBlind), ReadSlatBlindAttributes);
             m_ControlTypeToReadFctMap.Add(typeof(EldalorDocBasicRefValue), ReadBasicRefValueAttributes);
             m_ControlTypeToReadFctMap.Add(typeof(EldalorDocMultiReadOnly), ReadMultiReadOnlyAttributes);
+            m_ControlTypeToReadFctMap.Add(typeof(EldalorDocAnalogKnob), (control, attributes) => ReadMinMaxAttributes((EldalorDocAnalogKnob)control, attributes));
             m_ControlTypeToReadFctMap.Add(typeof(EldalorDocBlindControl), ReadBlindControlAttributes);
             m_ControlTypeToReadFctMap.Add(typeof(EldalorDocBasicRefValueOffset), ReadBasicRefValueOffsetAttributes);
             m_ControlTypeToReadFctMap.Add(typeof(EldalorDocColourControl), ReadColourControlAttributes);
@@ -907,7 +908,7 @@ namespace BelviVel
                 switch (m_xmlReader.NodeType)
                 {
                     case XmlNodeType.Element:
-                        if (m_xmlReader.Name == "Functions")
+                        if (m_xmlReader.Name == "Functions" && !m_xmlReader.IsEmptyElement)
                            ReadControlGroups(room);
                         break;
                     case XmlNodeType.EndElement:
@@ -1064,7 +1065,7 @@ namespace BelviVel
                             {
                                 this.ReadCtrlDisplayStates(control);
                             }
-                            if (m_xmlReader.Name == "Connections")
+                            if (m_xmlReader.Name == "Connections" && !m_xmlReader.IsEmptyElement)
                             {
                                 this.ReadConnections(control);
                             }

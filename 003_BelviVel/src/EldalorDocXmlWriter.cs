@@ -50,6 +50,7 @@ namespace BelviVel
             this.m_ControlTypeToWriteFctMap.Add(typeof(EldalorDocSlatBlind), this.WriteSlatBlindAttributes);
             this.m_ControlTypeToWriteFctMap.Add(typeof(EldalorDocBasicRefValue), this.WriteBasicRefValueAttributes);
             this.m_ControlTypeToWriteFctMap.Add(typeof(EldalorDocMultiReadOnly), this.WriteMultiReadOnlyAttributes);
+            this.m_ControlTypeToWriteFctMap.Add(typeof(EldalorDocAnalogKnob), control => this.WriteMinMaxAttributes((EldalorDocAnalogKnob)control));
             this.m_ControlTypeToWriteFctMap.Add(typeof(EldalorDocBlindControl), this.WriteBlindControlAttributes);
             this.m_ControlTypeToWriteFctMap.Add(typeof(EldalorDocBasicRefValueOffset), this.WriteBasicRefValueOffsetAttributes);
             this.m_ControlTypeToWriteFctMap.Add(typeof(EldalorDocColourControl), this.WriteColourControlAttributes);

@@ -326,7 +326,7 @@ namespace Mivezo.Lotse.SymConSchemas {
             ISymConSchema symConSchema = null;
             IDictionary<string, ISymConSchema> symConSchemaLanguage = null;
             lock (syncRoot) {
-                if (schemasByLanguage.TryGetValue(language, out symConSchemaLanguage)) {
+                if (schemasByLanguage.TryGetValue(language.ToLowerInvariant(), out symConSchemaLanguage)) {
                     symConSchemaLanguage.TryGetValue(schemaPrefix, out symConSchema);
                 }
             }
@@ -348,7 +348,7 @@ namespace Mivezo.Lotse.SymConSchemas {
                 if (symConParts[0].StartsWith(StringLookup.GetString(-465725801))) {
                     symConSchema = this.GetSchema(language, symConParts[0]);
                 } else {
-                    symConSchema = this.GetSchema(language, SymConSchemaProvider.DefaultSchemaPrefix);
+                    symConSchema = this.GetSchema(language, s_DefaultSchemaPrefixIfNoPrefix);
                 }
             }
             return symConSchema;

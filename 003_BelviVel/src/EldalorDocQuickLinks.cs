@@ -1,0 +1,20 @@
+using System;
+
+namespace BelviVel
+{
+    /// <summary>
+    /// One area of the footer; its children are quick links.
+    /// </summary>
+    [Serializable]
+    public class EldalorDocQuickLinks : EldalorDocContainer
+    {
+        public enum QuickLinksArea { Left, Center, Right }
+
+        public QuickLinksArea Area { get; set; }
+
+        public EldalorDocQuickLinks(string name, EldalorDocBase parent, QuickLinksArea area) : base(name, parent)
+        {
+            Area = area;
+        }
+    }
+}
