@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using EldalorLotseProjekt.App_Code.EtsExport.Model;
 using EldalorLotseProjekt.App_Code.Project.Model;
-using EldalorLotseProjekt.App_Code.Project.View;
 using BelviVel;
 
 /// <summary>
@@ -79,16 +78,16 @@ internal sealed class AddressEntry : CsvRow
     /// Erzeugt Zeilenstring welcher später in der Datei einkopiert wird.
     /// </summary>
     /// <returns>Der Zeilenkopiestring</returns>
-    internal override string __n362482eace2be7a6af522d7a()
+    internal override string ToCsvLine()
     {
-        return ":" + asl() + ":" + asl() + "\",\"" + Name + "\",\"" + asl() + "\",\"" + CsvRow.PadNumber(asr()) + "\",\"" + asp() + "\",\"" + asn() + "\",\"";
+        return ":" + GetAddress() + ":" + GetAddress() + "\",\"" + Name + "\",\"" + GetAddress() + "\",\"" + CsvRow.PadNumber(GetGroupAddress()) + "\",\"" + GetSubGroupAddress() + "\",\"" + GetLocalizedInitialValue() + "\",\"";
     }
 
     /// <summary>
     /// The control name and the function go into sets, so adding the same control again changes
     /// nothing.
     /// </summary>
-    internal void AddDocument(EldalorDocBase control)
+    internal void AddEldalorDocControl(EldalorDocBase control)
     {
         gfs.Add(control.Name);
 

@@ -24,11 +24,24 @@ internal sealed class AppPaths
     internal static string settingsFileName = "~/Options/EmailTemplate.xml";
     internal static string projectFileName = "~/licence/License.key";
     /// <summary>
-    /// A relative MapPath resolves against the directory of whichever request first touches this
-    /// class. The result is then kept for the life of the application.
+    /// The project schema in the web root, whichever request first touches this class.
     /// </summary>
-    internal static string projectsRoot = System.Web.HttpContext.Current.Server.MapPath("Site_File_Map.xml");
+    internal static string projectsRoot = System.Web.HttpContext.Current.Server.MapPath("~/Site_File_Map.xml");
     internal static string tempPath = System.Web.HttpContext.Current.Server.MapPath("./Data/icons");
+    /// <summary>
+    /// Folder of the settings file: SettingsStore writes it here, Global.asax reads it from the
+    /// same mapped path.
+    /// </summary>
+    internal static string BaseDirectory = System.Web.HttpContext.Current.Server.MapPath(ResourceData.NaviStatePath);
+    internal static string SchemaDirectory = System.Web.HttpContext.Current.Server.MapPath("~/App_Data/SymConSchemas");
+    internal static string SymconFolder = System.Web.HttpContext.Current.Server.MapPath("~/App_Data/Symcon");
+    internal static string ResourcesPath = System.Web.HttpContext.Current.Server.MapPath("~/App_Data/Resources");
+    internal static string ProjectPath = System.Web.HttpContext.Current.Server.MapPath("~/Docs");
+    /// <summary>
+    /// User folders: the guest, whose projects a new session sees, and the administrator.
+    /// </summary>
+    internal const string NameGuest = "Guest";
+    internal const string NameAdministrator = "Administrator";
     #endregion
 
     internal static string CreateSubfolder(string RoomsFilesPath, string BuildingSectionPath)
@@ -43,6 +56,25 @@ internal sealed class AppPaths
         }
 
         return buildingSectionRoomPath;
+    }
+
+    /// <summary>
+    /// One folder per user below it, each holding that user's projects.
+    /// </summary>
+    internal static string GetDataDirectory()
+    {
+        return dataFilePath;
+    }
+
+    /// <summary>
+    /// Upload folder of one session for the given project root, created when missing. It lies in
+    /// the temporary folder, because reading a project root removes its folders without project.
+    /// </summary>
+    internal static string GetSessionPath(string rootPath, string sessionId)
+    {
+        string sessionPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetFileName(rootPath), sessionId);
+        System.IO.Directory.CreateDirectory(sessionPath);
+        return sessionPath;
     }
 
     public static string GetDataFolder()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Web;
+using System.Web.Configuration;
 using EldalorLotseProjekt;
 using Mivezo.Lotse.SymConSchemas;
 
@@ -64,7 +65,7 @@ internal sealed class ApplicationHost
         SetSchemaPool(pool);
         try
         {
-            _userRepository = new UserRepository(AppPaths.GetDataDirectory(), AppPaths.DefaultUserName, AppPaths.DefaultUserRole);
+            _userRepository = new UserRepository(AppPaths.GetDataDirectory(), AppPaths.NameGuest, AppPaths.NameAdministrator);
         }
         catch (Exception ex)
         {
@@ -91,7 +92,7 @@ internal sealed class ApplicationHost
         CultureInfo culture = GetRequestCulture(application.Request);
         SessionState2.SetCulture(culture);
         SessionState2.SetUICulture(culture);
-        SessionState2.SetViewState(_userRepository.LoadViewState(AppPaths.DefaultUserName));
+        SessionState2.SetViewState(_userRepository.LoadUsers(AppPaths.NameGuest));
         SessionState2.SetHeaderItem(new OperationHistory2());
         SessionState2.SetFooterItem(new OperationHistory2());
         SessionState2.SetPreviousItem(new OperationHistory2());
@@ -104,13 +105,23 @@ internal sealed class ApplicationHost
     {
         // Only the first language the browser sends is checked. A request with no languages, or
         // one shorter than two letters, gets the default culture.
-        string language = request.UserLanguages != null ? request.UserLanguages[0] : string.Empty;
+        string language = request.UserLanguages != null && request.UserLanguages.Length > 0 ? request.UserLanguages[0] : string.Empty;
         string cultureName = StringTable.Get(-731827396);
         if (language.Length >= 2 && language.ToLowerInvariant().StartsWith(StringTable.Get(-731827512)))
         {
             cultureName = StringTable.Get(-731827513);
         }
-        return new CultureInfo(cultureName);
+        try
+        {
+            return new CultureInfo(cultureName);
+        }
+        catch (CultureNotFoundException)
+        {
+            // A name the runtime does not know gives way to the culture that Web.config's
+            // globalization element sets.
+            GlobalizationSection globalization = (GlobalizationSection)WebConfigurationManager.GetSection("system.web/globalization");
+            return new CultureInfo(globalization.Culture);
+        }
     }
 
     public void OnSessionStart()

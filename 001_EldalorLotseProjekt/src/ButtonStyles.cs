@@ -162,11 +162,11 @@ internal sealed partial class ButtonStyles
                 cssClass += DisabledClass(StringTable.Get(-731825957));
                 enabled = false;
                 break;
-            // Any command not listed gets only the disabled prefix and is turned off, so a new
-            // enum value shows as disabled until a case is added.
+            // A command without a class of its own is turned off, with the disabled prefix, only in
+            // its disabled forms.
             default:
-                cssClass += DisabledClass(string.Empty);
-                enabled = false;
+                enabled = !command.ToString().EndsWith("Disabled") && command != ButtonCommand.DISABLE && command != ButtonCommand.HIDE;
+                cssClass += enabled ? string.Empty : DisabledClass(string.Empty);
                 break;
         }
 

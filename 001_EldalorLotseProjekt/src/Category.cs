@@ -8,12 +8,12 @@ internal sealed class Category : CsvRow
     public string FormatNumberField()
     {
         // Suffix goes after padding, outside the padded width.
-        return PadNumber(asr()) + StringTable.ajh(-731832142);
+        return PadNumber(GetGroupAddress()) + StringTable.ajh(-731832142);
     }
 
-    internal override string __n362482eace2be7a6af522d7a()
+    internal override string ToCsvLine()
     {
         // Fixed column order: name, asl() three times, then the number.
-        return StringTable.ajh(-731827681) + Name + StringTable.ajh(-731827681) + asl() + StringTable.ajh(-731827100) + asl() + StringTable.ajh(-731827100) + asl() + StringTable.ajh(-731827681) + FormatNumberField() + StringTable.ajh(-731827681);
+        return StringTable.ajh(-731827681) + Name + StringTable.ajh(-731827681) + GetAddress() + StringTable.ajh(-731827100) + GetAddress() + StringTable.ajh(-731827100) + GetAddress() + StringTable.ajh(-731827681) + FormatNumberField() + StringTable.ajh(-731827681);
     }
 }

@@ -46,7 +46,7 @@ internal sealed partial class ClipboardState
     /// Each paste gets a new clone with a new GUID, so pasting twice gives two separate elements.
     /// Throws if the clipboard is empty.
     /// </summary>
-    internal EldalorDocBase CreateClipboardClone()
+    internal EldalorDocBase CreateCopy()
     {
         EldalorDocBase clone = _content.DeepClone();
         clone.GUID = Guid.NewGuid();

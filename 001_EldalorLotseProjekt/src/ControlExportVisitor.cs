@@ -3,7 +3,7 @@ using BelviVel;
 /// <summary>
 /// Besucher, der für ein Steuerelement die Felder einer Exportzeile ermittelt.
 /// </summary>
-internal sealed class ControlExportVisitor : EldalorDocVisitor<MyVoid>
+internal sealed class ControlExportVisitor : EldalorDocDefaultVisitor
 {
     /// <summary>
     /// Die aktuell erzeugte Exportzeile.
@@ -142,7 +142,7 @@ internal sealed class ControlExportVisitor : EldalorDocVisitor<MyVoid>
     public override MyVoid Visit(EldalorDocColourControl control)
     {
         // Composite rows get only code, description and an empty remark.
-        SetCurrentRow(new FieldDescriptor(FieldDescriptor.ExportRowKind.Composite));
+        SetCurrentRow(new FieldDescriptor(FieldDescriptor.FieldKind.Composite));
         _Visit(control);
         GetCurrentRow().SetRemark("");
         return MyVoid.Void;
@@ -150,7 +150,7 @@ internal sealed class ControlExportVisitor : EldalorDocVisitor<MyVoid>
 
     public override MyVoid Visit(EldalorDocTunableWhiteControl control)
     {
-        SetCurrentRow(new FieldDescriptor(FieldDescriptor.ExportRowKind.Composite));
+        SetCurrentRow(new FieldDescriptor(FieldDescriptor.FieldKind.Composite));
         _Visit(control);
         GetCurrentRow().SetRemark("");
         return MyVoid.Void;
@@ -158,7 +158,7 @@ internal sealed class ControlExportVisitor : EldalorDocVisitor<MyVoid>
 
     public override MyVoid Visit(EldalorDocDimmerKnob control)
     {
-        SetCurrentRow(new FieldDescriptor(FieldDescriptor.ExportRowKind.Composite));
+        SetCurrentRow(new FieldDescriptor(FieldDescriptor.FieldKind.Composite));
         _Visit(control);
         GetCurrentRow().SetRemark("");
         return MyVoid.Void;
@@ -166,7 +166,7 @@ internal sealed class ControlExportVisitor : EldalorDocVisitor<MyVoid>
 
     public override MyVoid Visit(EldalorDocAnalogKnob control)
     {
-        SetCurrentRow(new FieldDescriptor(FieldDescriptor.ExportRowKind.Composite));
+        SetCurrentRow(new FieldDescriptor(FieldDescriptor.FieldKind.Composite));
         _Visit(control);
         GetCurrentRow().SetRemark("");
         return MyVoid.Void;

@@ -9,7 +9,7 @@ internal sealed class DetailRow : CsvRow
     public string FormatRow()
     {
         // The number is padded by CsvRow.PadNumber and surrounded by the two fixed strings.
-        return CsvRow.PadNumber(GetNumber()) + StringTable.Get(-731832241) + GetTitle() + StringTable.Get(-731832249);
+        return CsvRow.PadNumber(GetGroupAddress()) + StringTable.Get(-731832241) + GetMiddleGroupAddress() + StringTable.Get(-731832249);
     }
 
     /// <summary>

@@ -261,7 +261,15 @@ private static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(C
 /// Null or empty input is returned as it is, without hashing.
 /// </summary>
 internal static string ComputeHash(string text){if(String.IsNullOrEmpty(text)){return text;}byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);System.Security.Cryptography.HashAlgorithm algorithm = new System.Security.Cryptography.SHA512Managed();byte[] hash = algorithm.ComputeHash(bytes);string result = System.Convert.ToBase64String(hash);return result;}
-internal string GetFilePath(string name){return System.IO.Path.Combine(directories.Open(name).qa(), StringTable.ajh(-731829200));}
+internal string GetFilePath(string name){return System.IO.Path.Combine(directories.Open(name).GetProjectDirectory(), StringTable.ajh(-731829200));}
+/// <summary>
+/// The folder of the named project, whether or not it exists yet.
+/// </summary>
+internal string GetProjectFolderPath(string name){return directories.GetFullPath(name);}
+/// <summary>
+/// The guest user counts as not logged in.
+/// </summary>
+internal bool UserIsLoggedIn(){return GetFileText() != AppPaths.NameGuest;}
 }
 sealed class DocProjectXmlReader: BelviVel.EldalorDocXmlReader
 {
@@ -297,7 +305,7 @@ public ClipboardState GetOwner(){return owner;}
 public void SetDestination(BelviVel.EldalorDocContainer value){destination = value;}
 public BelviVel.EldalorDocContainer GetDestination(){return destination;}
 public override bool IsDataValid(){return !((Executor as BelviVel.EldalorDocContainer) == null);}
-public override void SetOpType(){m_OpType = BelviVel.EldalorDocOp.JSADocOpType.Paste;}
+public override void SetOpType(){m_OpType = BelviVel.EldalorDocOp.JSADocOpType.MoveTo;}
 }
 static class WebPageGuard
 {
@@ -308,7 +316,7 @@ static class WebPageGuard
 /// </summary>
 internal static void RedirectIfNotAllowed(System.Web.HttpContext context,System.Web.UI.Page page,BelviVel.EldalorDocProject project){if((page == null)){return;}bool isDefaultPage = (null != (page as EldalorLotseProjekt._Default));bool isFloorPlanPage = (null != (page as EldalorLotseProjekt.FloorPlan));bool isOptionsPage = (null != (page as EldalorLotseProjekt.Options));bool isAppRegPage = (null != (page as EldalorLotseProjekt.AppReg));bool isLicensePage = (null != (page as EldalorLotseProjekt.License));string redirectUrl = null;switch(EldalorLotseProjekt.Global.EldalorNaviState){case EldalorLotseProjekt.Global.ApplicationState.lisenceRefused:if(!isLicensePage){redirectUrl = StringTable.ajh(-731830508);}break;case EldalorLotseProjekt.Global.ApplicationState.lisenceFileInvalid:if(!isLicensePage){redirectUrl = StringTable.ajh(-731830508);}break;case EldalorLotseProjekt.Global.ApplicationState.unlockedLater:if((project == null) && !isDefaultPage && !isOptionsPage){redirectUrl = StringTable.ajh(-731830465);}else if((project != null) && !isFloorPlanPage && !isOptionsPage){redirectUrl = EldalorLotseProjekt.FloorPlan.PagePath;}break;case EldalorLotseProjekt.Global.ApplicationState.locked:if(!isAppRegPage){redirectUrl = StringTable.ajh(-731830590);}break;case EldalorLotseProjekt.Global.ApplicationState.unlocked:if((project == null) && !isDefaultPage && !isOptionsPage){redirectUrl = StringTable.ajh(-731830465);}else if((project != null) && !isFloorPlanPage && !isOptionsPage){redirectUrl = EldalorLotseProjekt.FloorPlan.PagePath;}break;}if(!(String.IsNullOrEmpty(redirectUrl))){EldalorLotseProjekt.App_Code.App.Controller.EldalorNaviPage.RedirectSafely(context.Response, redirectUrl);}}
 /// <summary>
-/// When the query returns several objects, the last one wins; with none, null is returned.
+/// The WMI query runs through its stand-in (stubs/LicenceCheck.cs): this machine's id, or null.
 /// </summary>
-internal static string GetMachineId(){System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(StringTable.ajh(-731830570));System.Management.ManagementObjectCollection results = searcher.Get();string machineId = null;foreach(System.Management.ManagementObject result in results){machineId = result[StringTable.ajh(-731830274)].ToString();}return machineId;}
+internal static string GetMachineId(){return MachineIdQuery.Run(StringTable.ajh(-731830570), StringTable.ajh(-731830274));}
 }

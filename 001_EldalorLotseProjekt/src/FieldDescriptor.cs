@@ -91,8 +91,8 @@ internal sealed partial class FieldDescriptor
         {
             return null;
         }
-        FieldDescriptorVisitor visitor = new FieldDescriptorVisitor();
+        ControlExportVisitor visitor = new ControlExportVisitor();
         control.Accept<MyVoid>(visitor);
-        return visitor.GetDescriptor();
+        return visitor.GetCurrentRow();
     }
 }

@@ -630,8 +630,8 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             ConfigFileStore lighting = SessionState2.GetViewState();
             string projectName = GetFloorPlan().DDL_TemplateProject.SelectedValue;
-            ProjectEntry templateProjectInf = lighting.GetWorker().FindProjectInfo(projectName);
-            SessionState2.SetAltProject((DocProject)lighting.GetWorker().LoadProject(templateProjectInf));
+            ProjectEntry templateProjectInf = lighting.GetWorker().GetProject(projectName);
+            SessionState2.SetAltProject((DocProject)lighting.GetWorker().GetDocProject(templateProjectInf));
             SetTemplateProjectTreeViewMetaData(SessionState2.GetAltProject());
         }
         else
@@ -1004,6 +1004,333 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             case NaviBuildingStructure: GetFloorPlan().DeselectTemplateSheetConfigurationTreeNode(); break;
             case NaviSheetSettings: GetFloorPlan().DeselectTemplateProjectTreeNode(); break;
+        }
+    }
+}
+
+namespace EldalorLotseProjekt
+{
+    /// <summary>
+    /// Floor plan page: project and template trees per project option, the details views, and the
+    /// undo, redo, copy, delete, paste and insert buttons. It hands its events to the presenter.
+    /// </summary>
+    public partial class FloorPlan : EldalorLotseProjekt.App_Code.App.Controller.EldalorNaviPage
+    {
+        public const string PagePath = "~/FloorPlan.aspx";
+
+        /// <summary>
+        /// Tab of the details area: the details views, or the preview of the selected element.
+        /// </summary>
+        public enum CurrentTab
+        {
+            none,
+            Details,
+            Preview
+        }
+
+        /// <summary>
+        /// Keys of the control details panels, looked up by a control node's Target. Control
+        /// nodes carry the XML name of their control type; time switch and store scene nodes the
+        /// targets that TreeNodeBuilder gives them.
+        /// </summary>
+        public const string BASIC_REF_VALUE_TREE_NODE_VALUE = "BasicSetPointControl";
+        public const string BASIC_REF_VALUE_OFFSET_TREE_NODE_VALUE = "BasicSetPointShiftControl";
+        public const string DIMMER_TREE_NODE_VALUE = "DimmerControl";
+        public const string SLAT_BLIND_TREE_NODE_VALUE = "SlatControl";
+        public const string SWITCH_TREE_NODE_VALUE = "SwitchControl";
+        public const string MULTI_READONLY_TREE_NODE_VALUE = "MultiReadControl";
+        public const string BLIND_TREE_NODE_VALUE = "BlindControl";
+        public const string CTRL_MODE_TREE_NODE_VALUE = "RoomTempModeControl";
+        public const string BINARY_DISPLAY_TREE_NODE_VALUE = "BinaryDisplayControl";
+        public static readonly string TIME_SWITCH_TREE_NODE_VALUE = StringTable.ajh(-731827974);
+        public const string CHART_TREE_NODE_VALUE = "CsChartControl";
+        public const string COLOUR_CONTROL_TREE_NODE_VALUE = "ColourControl";
+        public const string TUNABLE_WHITE_CONTROL_TREE_NODE_VALUE = "TunableWhiteControl";
+        public const string DIMMER_KNOB_TREE_NODE_VALUE = "DimmerKnobControl";
+        public const string ANALOG_KNOB_TREE_NODE_VALUE = "AnalogKnobControl";
+        public static readonly string STORE_SCENE_TREE_NODE_VALUE = StringTable.ajh(-731828105);
+
+        private FloorPlanPresenter presenter;
+
+        public string InfoText
+        {
+            set { ((SiteMaster)Master).InfoText = value; }
+        }
+
+        public string ProjectText
+        {
+            set { ProjectLabel.Text = value; }
+        }
+
+        public string TemplateProjectText
+        {
+            set { TemplateProjectLabel.Text = value; }
+        }
+
+        /// <summary>
+        /// The active view of the details area.
+        /// </summary>
+        public View CurrentDetailsView
+        {
+            get { return MultiViewDetails.GetActiveView(); }
+            set { MultiViewDetails.SetActiveView(value); }
+        }
+
+        /// <summary>
+        /// The favourites node the presenter adds to the sheet configuration tree.
+        /// </summary>
+        public TreeNode ProjectFavouritesNode
+        {
+            get { return FindNode(SheetConfigurationTreeView.Nodes, StringTable.GetString(-731828176)); }
+        }
+
+        public TreeNode TemplateProjectFavouritesNode
+        {
+            get { return FindNode(TemplateSheetConfigurationTreeView.Nodes, StringTable.GetString(-731828176)); }
+        }
+
+        /// <summary>
+        /// The selected favourite, or null when the selection is elsewhere.
+        /// </summary>
+        public TreeNode SelectedFavouritenTreeNode
+        {
+            get
+            {
+                TreeNode node = SheetConfigurationTreeView.SelectedNode;
+                return (node != null && node.Parent != null && node.Parent == ProjectFavouritesNode) ? node : null;
+            }
+        }
+
+        /// <summary>
+        /// Footer area nodes of the two sheet configuration trees, or null where the tree has none.
+        /// </summary>
+        public TreeNode FooterLeftNode
+        {
+            get { return FindNode(SheetConfigurationTreeView.Nodes, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERLEFT_NODE_KEY); }
+        }
+
+        public TreeNode FooterCenterNode
+        {
+            get { return FindNode(SheetConfigurationTreeView.Nodes, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERCENTER_NODE_KEY); }
+        }
+
+        public TreeNode FooterRightNode
+        {
+            get { return FindNode(SheetConfigurationTreeView.Nodes, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERRIGHT_NODE_KEY); }
+        }
+
+        public TreeNode TemplateFooterLeftNode
+        {
+            get { return FindNode(TemplateSheetConfigurationTreeView.Nodes, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERLEFT_NODE_KEY); }
+        }
+
+        public TreeNode TemplateFooterCenterNode
+        {
+            get { return FindNode(TemplateSheetConfigurationTreeView.Nodes, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERCENTER_NODE_KEY); }
+        }
+
+        public TreeNode TemplateFooterRightNode
+        {
+            get { return FindNode(TemplateSheetConfigurationTreeView.Nodes, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERRIGHT_NODE_KEY); }
+        }
+
+        private static TreeNode FindNode(TreeNodeCollection nodes, string value)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                TreeNode found = (node.Value == value) ? node : FindNode(node.ChildNodes, value);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The time switch and store scene tabs fill the page's trees; they get them before they
+        /// load.
+        /// </summary>
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            TimeSwitchUc.TimeSwitchTreeView = TimeSwitchesTreeView;
+            StoreSceneUc.StoreSceneTreeView = StoreScenesTreeView;
+        }
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            WebPageGuard.RedirectIfNotAllowed(this.Context, this, SessionState2.GetProject());
+
+            presenter = new FloorPlanPresenter(this);
+            // Bind appends the tree nodes and list items, so it runs on the first request only; on
+            // postbacks they come back from view state.
+            if (!IsPostBack)
+            {
+                presenter.Bind();
+            }
+            presenter.Render();
+        }
+
+        /// <summary>
+        /// The preview tab shows the preview of the selected element in place of the details.
+        /// </summary>
+        protected override void OnPreRender(EventArgs e)
+        {
+            base.OnPreRender(e);
+            bool preview = SessionState2.GetCurrentTab() == CurrentTab.Preview;
+            MultiViewDetails.Visible = !preview;
+            PreviewPlaceHolder.Visible = preview;
+            if (preview && SessionState2.GetLiteral() != null)
+            {
+                PreviewPlaceHolder.Controls.Add(new System.Web.UI.LiteralControl(SessionState2.GetLiteral().Text));
+            }
+        }
+
+        protected void UndoButton_Click(object sender, EventArgs e)
+        {
+            presenter.Initialize();
+        }
+
+        protected void RedoButton_Click(object sender, EventArgs e)
+        {
+            presenter.Refresh();
+        }
+
+        protected void CopyButton_Click(object sender, EventArgs e)
+        {
+            presenter.Cancel();
+        }
+
+        protected void DeleteButton_Click(object sender, EventArgs e)
+        {
+            presenter.Delete();
+        }
+
+        protected void PasteButton_Click(object sender, EventArgs e)
+        {
+            presenter.Paste();
+        }
+
+        protected void InsertLinkButton_Click(object sender, EventArgs e)
+        {
+            presenter.Insert();
+        }
+
+        /// <summary>
+        /// Command of the details and preview tab buttons.
+        /// </summary>
+        protected void Tab_Command(object sender, CommandEventArgs e)
+        {
+            presenter.LanguageSelected(sender, e);
+        }
+
+        protected void DDL_TemplateProject_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            presenter.ProjectsLinkClick(sender, e);
+        }
+
+        protected void DDL_ProjectOptionsSwitcher_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            presenter.OptionsLinkClick(sender, e);
+        }
+
+        /// <summary>
+        /// A selection in a project tree shows the details of the selected node.
+        /// </summary>
+        protected void ProjectTree_SelectedNodeChanged(object sender, EventArgs e)
+        {
+            presenter.PlacementLinkClick(sender, e);
+        }
+
+        protected void TemplateProjectTreeView_SelectedNodeChanged(object sender, EventArgs e)
+        {
+            presenter.ReportClick(sender, e);
+        }
+
+        protected void TemplateSheetConfigurationTreeView_SelectedNodeChanged(object sender, EventArgs e)
+        {
+            presenter.HelpClick(sender, e);
+        }
+
+        /// <summary>
+        /// The control and channel buttons serve the time switch and store scene tabs, whichever
+        /// is shown.
+        /// </summary>
+        protected void ControlDetailsLinkButton_Click(object sender, EventArgs e)
+        {
+            if (CurrentDetailsView == TimeSwitchesView)
+            {
+                TimeSwitchUc.ControlLinkButton_Clicked();
+            }
+            else if (CurrentDetailsView == StoreSceneDetailsView)
+            {
+                StoreSceneUc.ControlLinkButton_Clicked();
+            }
+        }
+
+        protected void ChannelsLinkButton_Click(object sender, EventArgs e)
+        {
+            if (CurrentDetailsView == TimeSwitchesView)
+            {
+                TimeSwitchUc.ChannelLinkButton_Clicked();
+            }
+            else if (CurrentDetailsView == StoreSceneDetailsView)
+            {
+                StoreSceneUc.ChannelLinkButton_Clicked();
+            }
+        }
+
+        protected void ConnectionsSettingsLinkButton_Click(object sender, EventArgs e)
+        {
+            TimeSwitchUc.ConnectionsSettingsClick(sender, e);
+        }
+
+        protected void SceneConnectionsSettingsLinkButton_Click(object sender, EventArgs e)
+        {
+            StoreSceneUc.ConnectionsSettingsClick(sender, e);
+        }
+
+        public void DeselectTemplateSheetConfigurationTreeNode()
+        {
+            if (TemplateSheetConfigurationTreeView.SelectedNode != null)
+            {
+                TemplateSheetConfigurationTreeView.SelectedNode.Selected = false;
+            }
+        }
+
+        public void DeselectTemplateProjectTreeNode()
+        {
+            if (TemplateProjectTreeView.SelectedNode != null)
+            {
+                TemplateProjectTreeView.SelectedNode.Selected = false;
+            }
+        }
+
+        /// <summary>
+        /// Paste is offered only where the clipboard content may go.
+        /// </summary>
+        public void UpdatePasteButton(BelviVel.EldalorDocBase target)
+        {
+            bool canPaste = SessionState2.GetSummary() != null && SessionState2.GetSummary().CanPaste(target);
+            ButtonStyles.ApplyButtonKind(PasteButton, canPaste ? ButtonStyles.ButtonCommand.Paste : ButtonStyles.ButtonCommand.PasteDisabled);
+        }
+
+        /// <summary>
+        /// Copy is offered only for an element.
+        /// </summary>
+        public void UpdateCopyButton(BelviVel.EldalorDocBase element)
+        {
+            ButtonStyles.ApplyButtonKind(CopyButton, element != null ? ButtonStyles.ButtonCommand.Copy : ButtonStyles.ButtonCommand.CopyDisabled);
+        }
+
+        /// <summary>
+        /// Delete acts on the element of the current operation, so it is offered only while there
+        /// is one.
+        /// </summary>
+        public void UpdateDeleteButton()
+        {
+            ButtonStyles.ApplyButtonKind(DeleteButton, SessionState2.GetCurrentOperation() != null ? ButtonStyles.ButtonCommand.Delete : ButtonStyles.ButtonCommand.DeleteDisabled);
         }
     }
 }

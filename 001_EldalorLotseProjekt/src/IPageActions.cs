@@ -10,10 +10,10 @@ internal interface IPageActions
     void Initialize();
     void Refresh();
     void Reset();
-    void Update();
+    void Delete();
     void Cancel();
-    void Save();
-    void Clear();
+    void Paste();
+    void Insert();
     void LanguageSelected(object sender, CommandEventArgs e);
     void ProjectsLinkClick(object sender, EventArgs e);
     void PlacementLinkClick(object sender, EventArgs e);

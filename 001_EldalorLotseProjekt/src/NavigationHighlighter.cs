@@ -8,7 +8,7 @@ internal sealed class NavigationHighlighter
     /// <summary>
     /// Does nothing if the page or any button is null. CurrentProject may be null.
     /// </summary>
-    public static void ApplyButtonStates(Page ControlToBeChecked, DocProject CurrentProject, LinkButton OpenProjectButton, LinkButton CloseProjektButton, LinkButton SaveProjektButton)
+    public static void AddMenuComponent(Page ControlToBeChecked, DocProject CurrentProject, LinkButton OpenProjectButton, LinkButton CloseProjektButton, LinkButton SaveProjektButton)
     {
         //Prüfung ob alle gültige Controls übergeben wurden
         if (ControlToBeChecked == null || OpenProjectButton == null || CloseProjektButton == null || SaveProjektButton == null)

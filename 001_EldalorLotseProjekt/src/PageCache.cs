@@ -222,7 +222,7 @@ internal sealed class PageCache
                 if( !m_hauptgruppen.ContainsKey( CsvRow.PadNumber( addressInfo.GetGroupAddress() ) + StringTable.Get( -731832142 ) ) )
                 {
                     hauptgruppe = GetCsvHauptgruppe( symConSchema, addressInfo );
-                    m_hauptgruppen.Add( hauptgruppe.GetKey(), hauptgruppe );
+                    m_hauptgruppen.Add( hauptgruppe.FormatNumberField(), hauptgruppe );
                 }
 
                 // This key must equal DetailRow.FormatRow() for the same main and middle group, or

@@ -69,13 +69,13 @@ internal sealed class ProjectCollection : IEnumerable
                 {
                     // With throwOnError false, a read failure yields null. Such a folder is
                     // skipped but kept on disk.
-                    EldalorDocProjectInfo info = this.ReadProjectInfo(name, false);
+                    EldalorDocProjectInfo info = this.getProjectInfo(name, false);
                     ExportTarget target = this.directories.Open(name);
 
                     if (info != null)
                     {
                         ProjectEntry entry = new ProjectEntry(name, info, target);
-                        this.RegisterProject(entry);
+                        this.AddProject(entry);
                     }
                 }
                 else
@@ -125,7 +125,7 @@ internal sealed class ProjectCollection : IEnumerable
     /// Macht ein neues Projekt bekannt
     /// </summary>
     /// <param name="project"></param>
-    internal void RegisterProject(ProjectEntry project)
+    internal void AddProject(ProjectEntry project)
     {
         // A second entry with the same name is ignored without notice, so the first registration
         // wins.
@@ -143,7 +143,7 @@ internal sealed class ProjectCollection : IEnumerable
     /// <param name="name">Projektname</param>
     /// <param name="throwOnError">Legt fest ob ein Lesefehler weitergereicht wird.</param>
     /// <returns>Die Projektinformation zu dem Projektname</returns>
-    internal EldalorDocProjectInfo ReadProjectInfo(string name, bool throwOnError)
+    internal EldalorDocProjectInfo getProjectInfo(string name, bool throwOnError)
     {
         // This returns null for a name that is already registered, so it only reads projects not
         // yet in the dictionary.
@@ -190,7 +190,7 @@ internal sealed class ProjectCollection : IEnumerable
     /// <param name="project">Projekt</param>
     /// <param name="newName">Neuer Projektname</param>
     /// <returns>erfolgreich ausgeführt</returns>
-    internal bool RenameProject(ProjectEntry project, string newName)
+    internal bool UpdateProject(ProjectEntry project, string newName)
     {
         bool result = false;
 
@@ -209,11 +209,11 @@ internal sealed class ProjectCollection : IEnumerable
             {
                 //Project aktualisieren
                 string oldname = project.GetName();
-                // Both names are set to the new name before loading, because LoadProjectDocument
+                // Both names are set to the new name before loading, because GetDocProject
                 // opens the folder by the entry's name, which now names the renamed folder.
                 project.SetName(newName);
                 project.GetInfo().Name = newName;
-                EldalorDocProject doc = LoadProjectDocument(project);
+                EldalorDocProject doc = GetDocProject(project);
 
                 // Loading failed, so names and folder go back to the old name and the dictionary
                 // is left untouched.
@@ -237,7 +237,7 @@ internal sealed class ProjectCollection : IEnumerable
                     // The dictionary key changes only after a successful export. The old key is
                     // removed and the entry is added again under the new name.
                     this.projects.Remove(oldname);
-                    this.RegisterProject(project);
+                    this.AddProject(project);
                 }
                 else
                 {
@@ -263,7 +263,7 @@ internal sealed class ProjectCollection : IEnumerable
     /// </summary>
     /// <param name="project">Projekt</param>
     /// <returns>Ausgewähltes Projekt mit den eingelesenen Daten</returns>
-    internal EldalorDocProject LoadProjectDocument(ProjectEntry project)
+    internal EldalorDocProject GetDocProject(ProjectEntry project)
     {
 
         // Returns null for a null project, a null target or a read error. A read error is also
@@ -322,7 +322,7 @@ internal sealed class ProjectCollection : IEnumerable
         // unregistered project is saved as a new, empty DocProject.
         if (this.projects.ContainsKey(project.GetName()))
         {
-            doc = this.LoadProjectDocument(project);
+            doc = this.GetDocProject(project);
 
             if (doc != null)
             {
@@ -333,7 +333,7 @@ internal sealed class ProjectCollection : IEnumerable
         {
             if (register)
             {
-                this.RegisterProject(project);
+                this.AddProject(project);
             }
             doc = new DocProject(project.GetName());
             doc.Info = project.GetInfo();
@@ -354,7 +354,7 @@ internal sealed class ProjectCollection : IEnumerable
     /// Löscht das Project aus dem Projektordner und Projektverzeichnis
     /// </summary>
     /// <param name="project">Projekt</param>
-    internal void RemoveProjectEntry(ProjectEntry project)
+    internal void DeleteProject(ProjectEntry project)
     {
         if (project != null)
         {

@@ -37,7 +37,7 @@ internal sealed class ProjectExporter
             return false;
         }
 
-        string fileNameAndPath = target.qb();
+        string fileNameAndPath = target.GetProjectFilePath();
         if (fileNameAndPath == null)
         {
             return false;

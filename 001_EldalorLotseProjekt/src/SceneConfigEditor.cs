@@ -200,7 +200,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// </summary>
     /// <param name="label"></param>
     /// <param name="kommunikationsAdresse"></param>
-    public void AddConnection(string label, string kommunikationsAdresse)
+    public void ActivateConfiguration(string label, string kommunikationsAdresse)
     {
         // The configuration and its control are added only to the pending copies. The same
         // connection can be added more than once.
@@ -253,7 +253,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// Löscht die Konfiguration und das entsprechende Steuerelement
     /// </summary>
     /// <param name="kommunikationsAdresse"></param>
-    public void RemoveConnection(string kommunikationsAdresse)
+    public void DeactivateConfiguration(string kommunikationsAdresse)
     {
         T2 currentConfs = null;
         T1 currentItem = null;
@@ -271,7 +271,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// </summary>
     /// <param name="kommunikationsAdresse"></param>
     /// <param name="name"></param>
-    public void RenameConnection(string kommunikationsAdresse, string name)
+    public void ChangeConfigurationName(string kommunikationsAdresse, string name)
     {
         T2 currentConfs = null;
         T1 currentItem = null;
@@ -321,7 +321,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// <summary>
     /// Speichert die Konfigurationen und den Steuerelement-Container im Projekt.
     /// </summary>
-    public void Save()
+    public void UpdateDocument()
     {
         // Invalid data is neither saved nor reported.
         if (IsDataValid() == true)

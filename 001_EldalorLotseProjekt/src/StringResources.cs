@@ -1654,4 +1654,592 @@ internal sealed class StringResources
 	{
 		return StringResources.GetResourceManager().GetString(StringTable.ajh(-731808055), StringResources.resourceCulture);
 	}
+
+	// The named accessors below read the plain-named entries of StringResources.resx, which is
+	// embedded in this assembly beside this class.
+	private static ResourceManager namedResourceMan;
+
+	internal static ResourceManager GetNamedResourceManager()
+	{
+		if (object.ReferenceEquals(StringResources.namedResourceMan, null))
+		{
+			ResourceManager resourceManager = new ResourceManager("StringResources", typeof(StringResources).Assembly);
+			StringResources.namedResourceMan = resourceManager;
+		}
+		return StringResources.namedResourceMan;
+	}
+
+	internal static string EldalorSymConVersion()
+	{
+		return StringResources.GetNamedResourceManager().GetString("EldalorSymConVersion", StringResources.resourceCulture);
+	}
+
+	internal static string text_UserName()
+	{
+		return StringResources.GetNamedResourceManager().GetString("text_UserName", StringResources.resourceCulture);
+	}
+
+	internal static string LabelText_Users()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LabelText_Users", StringResources.resourceCulture);
+	}
+
+	internal static string LabelText_Product()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LabelText_Product", StringResources.resourceCulture);
+	}
+
+	internal static string LicenseFilename()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LicenseFilename", StringResources.resourceCulture);
+	}
+
+	internal static string HelpFilename()
+	{
+		return StringResources.GetNamedResourceManager().GetString("HelpFilename", StringResources.resourceCulture);
+	}
+
+	internal static string LabelText_Report()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LabelText_Report", StringResources.resourceCulture);
+	}
+
+	internal static string LabelText_Info()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LabelText_Info", StringResources.resourceCulture);
+	}
+
+	internal static string LabelText_Help()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LabelText_Help", StringResources.resourceCulture);
+	}
+
+	internal static string LabelText_Registration()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LabelText_Registration", StringResources.resourceCulture);
+	}
+
+	internal static string LabelText_Sprachauswahl()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LabelText_Sprachauswahl", StringResources.resourceCulture);
+	}
+
+	internal static string LabelText_Administration()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LabelText_Administration", StringResources.resourceCulture);
+	}
+
+	internal static string LabelText_Settings()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LabelText_Settings", StringResources.resourceCulture);
+	}
+
+	internal static string LabelText_CreateOnlinHandbuch()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LabelText_CreateOnlinHandbuch", StringResources.resourceCulture);
+	}
+
+	internal static string LabelText_ProjektverwaltungAktiviert()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LabelText_ProjektverwaltungAktiviert", StringResources.resourceCulture);
+	}
+
+	internal static string LabelText_ProjektverwaltungDeaktiviert()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LabelText_ProjektverwaltungDeaktiviert", StringResources.resourceCulture);
+	}
+
+	internal static string LicenseTextFilename()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LicenseTextFilename", StringResources.resourceCulture);
+	}
+
+	internal static string GetProjectOptionsText()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetProjectOptionsText", StringResources.resourceCulture);
+	}
+
+	internal static string GetProjectText()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetProjectText", StringResources.resourceCulture);
+	}
+
+	internal static string GetImportText()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetImportText", StringResources.resourceCulture);
+	}
+
+	internal static string GetProjectGeneratorText()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetProjectGeneratorText", StringResources.resourceCulture);
+	}
+
+	internal static string GetOpenProjectXmlErrorText()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetOpenProjectXmlErrorText", StringResources.resourceCulture);
+	}
+
+	internal static string GetEnergiesparhausText()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetEnergiesparhausText", StringResources.resourceCulture);
+	}
+
+	internal static string GetProjectOptionsTextNotAllFieldsAreFilled()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetProjectOptionsTextNotAllFieldsAreFilled", StringResources.resourceCulture);
+	}
+
+	internal static string GetOutputText()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetOutputText", StringResources.resourceCulture);
+	}
+
+	internal static string GetApartmentName()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetApartmentName", StringResources.resourceCulture);
+	}
+
+	internal static string NoTemplateProject()
+	{
+		return StringResources.GetNamedResourceManager().GetString("NoTemplateProject", StringResources.resourceCulture);
+	}
+
+	internal static string TemplateProject()
+	{
+		return StringResources.GetNamedResourceManager().GetString("TemplateProject", StringResources.resourceCulture);
+	}
+
+	internal static string SheetSettings()
+	{
+		return StringResources.GetNamedResourceManager().GetString("SheetSettings", StringResources.resourceCulture);
+	}
+
+	internal static string ProjectFavourites()
+	{
+		return StringResources.GetNamedResourceManager().GetString("ProjectFavourites", StringResources.resourceCulture);
+	}
+
+	internal static string ProjectSettingsTreeNodeSettingsGeneral()
+	{
+		return StringResources.GetNamedResourceManager().GetString("ProjectSettingsTreeNodeSettingsGeneral", StringResources.resourceCulture);
+	}
+
+	internal static string ProjectSettingsTreeNodeSettingsFooter()
+	{
+		return StringResources.GetNamedResourceManager().GetString("ProjectSettingsTreeNodeSettingsFooter", StringResources.resourceCulture);
+	}
+
+	internal static string ProjectSettingsTreeNodeSettingsFavourite()
+	{
+		return StringResources.GetNamedResourceManager().GetString("ProjectSettingsTreeNodeSettingsFavourite", StringResources.resourceCulture);
+	}
+
+	internal static string ProjectSettingsTreeNodeSettingsColorTheme()
+	{
+		return StringResources.GetNamedResourceManager().GetString("ProjectSettingsTreeNodeSettingsColorTheme", StringResources.resourceCulture);
+	}
+
+	internal static string PasteButtonPaste()
+	{
+		return StringResources.GetNamedResourceManager().GetString("PasteButtonPaste", StringResources.resourceCulture);
+	}
+
+	internal static string NoInfoAvailableText()
+	{
+		return StringResources.GetNamedResourceManager().GetString("NoInfoAvailableText", StringResources.resourceCulture);
+	}
+
+	internal static string InfoAvailableText()
+	{
+		return StringResources.GetNamedResourceManager().GetString("InfoAvailableText", StringResources.resourceCulture);
+	}
+
+	internal static string ProjectMetaDataTreeViewDefaultName()
+	{
+		return StringResources.GetNamedResourceManager().GetString("ProjectMetaDataTreeViewDefaultName", StringResources.resourceCulture);
+	}
+
+	internal static string DeleteUserConfirmation()
+	{
+		return StringResources.GetNamedResourceManager().GetString("DeleteUserConfirmation", StringResources.resourceCulture);
+	}
+
+	internal static string UserExists()
+	{
+		return StringResources.GetNamedResourceManager().GetString("UserExists", StringResources.resourceCulture);
+	}
+
+	internal static string UserAlreadyExists()
+	{
+		return StringResources.GetNamedResourceManager().GetString("UserAlreadyExists", StringResources.resourceCulture);
+	}
+
+	internal static string UserNameRequired()
+	{
+		return StringResources.GetNamedResourceManager().GetString("UserNameRequired", StringResources.resourceCulture);
+	}
+
+	internal static string PasswordMatch()
+	{
+		return StringResources.GetNamedResourceManager().GetString("PasswordMatch", StringResources.resourceCulture);
+	}
+
+	internal static string FailureText()
+	{
+		return StringResources.GetNamedResourceManager().GetString("FailureText", StringResources.resourceCulture);
+	}
+
+	internal static string LoginFromGuest()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LoginFromGuest", StringResources.resourceCulture);
+	}
+
+	internal static string LoginInfo()
+	{
+		return StringResources.GetNamedResourceManager().GetString("LoginInfo", StringResources.resourceCulture);
+	}
+
+	internal static string DefaultHeaderText()
+	{
+		return StringResources.GetNamedResourceManager().GetString("DefaultHeaderText", StringResources.resourceCulture);
+	}
+
+	internal static string Info_ValNotchg
+	{
+		get
+		{
+			return StringResources.GetNamedResourceManager().GetString("Info_ValNotchg", StringResources.resourceCulture);
+		}
+	}
+
+	internal static string info_zeitschaltuhrdetailsbearbeiten
+	{
+		get
+		{
+			return StringResources.GetNamedResourceManager().GetString("info_zeitschaltuhrdetailsbearbeiten", StringResources.resourceCulture);
+		}
+	}
+
+	internal static string Infotext_storeSceneConNam
+	{
+		get
+		{
+			return StringResources.GetNamedResourceManager().GetString("Infotext_storeSceneConNam", StringResources.resourceCulture);
+		}
+	}
+
+	internal static string Info_speicherzenendetailsbearbeiten
+	{
+		get
+		{
+			return StringResources.GetNamedResourceManager().GetString("Info_speicherzenendetailsbearbeiten", StringResources.resourceCulture);
+		}
+	}
+
+	internal static string TextDefault__sceneDefaultname
+	{
+		get
+		{
+			return StringResources.GetNamedResourceManager().GetString("TextDefault__sceneDefaultname", StringResources.resourceCulture);
+		}
+	}
+
+	internal static string TextDefault__timeswitchDefaultname
+	{
+		get
+		{
+			return StringResources.GetNamedResourceManager().GetString("TextDefault__timeswitchDefaultname", StringResources.resourceCulture);
+		}
+	}
+
+	internal static string CSS_STYLE_CLASS_RBTN_LIST
+	{
+		get
+		{
+			return StringResources.GetNamedResourceManager().GetString("CSS_STYLE_CLASS_RBTN_LIST", StringResources.resourceCulture);
+		}
+	}
+
+	internal static string VERSION
+	{
+		get
+		{
+			return StringResources.GetNamedResourceManager().GetString("VERSION", StringResources.resourceCulture);
+		}
+	}
+
+	internal static string getNotAllowedCharsDesc()
+	{
+		return StringResources.GetNamedResourceManager().GetString("getNotAllowedCharsDesc", StringResources.resourceCulture);
+	}
+
+	internal static string getProjectNameExistsError()
+	{
+		return StringResources.GetNamedResourceManager().GetString("getProjectNameExistsError", StringResources.resourceCulture);
+	}
+
+	internal static string getProjectNameEmptyError()
+	{
+		return StringResources.GetNamedResourceManager().GetString("getProjectNameEmptyError", StringResources.resourceCulture);
+	}
+
+	internal static string securedExportOption()
+	{
+		return StringResources.GetNamedResourceManager().GetString("securedExportOption", StringResources.resourceCulture);
+	}
+
+	internal static string getDeactivatedLJAMessage()
+	{
+		return StringResources.GetNamedResourceManager().GetString("getDeactivatedLJAMessage", StringResources.resourceCulture);
+	}
+
+	internal static string getReadModiProjectMessage()
+	{
+		return StringResources.GetNamedResourceManager().GetString("getReadModiProjectMessage", StringResources.resourceCulture);
+	}
+
+	internal static string getMandatoryFieldMessage()
+	{
+		return StringResources.GetNamedResourceManager().GetString("getMandatoryFieldMessage", StringResources.resourceCulture);
+	}
+
+	internal static string getProjectDuplicateMessage()
+	{
+		return StringResources.GetNamedResourceManager().GetString("getProjectDuplicateMessage", StringResources.resourceCulture);
+	}
+
+	internal static string getExportProjectMessage()
+	{
+		return StringResources.GetNamedResourceManager().GetString("getExportProjectMessage", StringResources.resourceCulture);
+	}
+
+	internal static string getInvalidExtensionMessage()
+	{
+		return StringResources.GetNamedResourceManager().GetString("getInvalidExtensionMessage", StringResources.resourceCulture);
+	}
+
+	internal static string getImportError()
+	{
+		return StringResources.GetNamedResourceManager().GetString("getImportError", StringResources.resourceCulture);
+	}
+
+	internal static string getProjectFile()
+	{
+		return StringResources.GetNamedResourceManager().GetString("getProjectFile", StringResources.resourceCulture);
+	}
+
+	internal static string QuickLinkTypeActionMenu()
+	{
+		return StringResources.GetNamedResourceManager().GetString("QuickLinkTypeActionMenu", StringResources.resourceCulture);
+	}
+
+	internal static string QuickLinkTypeWholeNavigationMenu()
+	{
+		return StringResources.GetNamedResourceManager().GetString("QuickLinkTypeWholeNavigationMenu", StringResources.resourceCulture);
+	}
+
+	internal static string QuickLinkTypeFunction()
+	{
+		return StringResources.GetNamedResourceManager().GetString("QuickLinkTypeFunction", StringResources.resourceCulture);
+	}
+
+	internal static string QuickLinkTypeSheet()
+	{
+		return StringResources.GetNamedResourceManager().GetString("QuickLinkTypeSheet", StringResources.resourceCulture);
+	}
+
+	internal static string QuickLinkTypeSitemap()
+	{
+		return StringResources.GetNamedResourceManager().GetString("QuickLinkTypeSitemap", StringResources.resourceCulture);
+	}
+
+	internal static string QuickLinkTypePersonalData()
+	{
+		return StringResources.GetNamedResourceManager().GetString("QuickLinkTypePersonalData", StringResources.resourceCulture);
+	}
+
+	internal static string QuickLinkTypeHomepage()
+	{
+		return StringResources.GetNamedResourceManager().GetString("QuickLinkTypeHomepage", StringResources.resourceCulture);
+	}
+
+	internal static string QuickLinkAreaTop()
+	{
+		return StringResources.GetNamedResourceManager().GetString("QuickLinkAreaTop", StringResources.resourceCulture);
+	}
+
+	internal static string QuickLinkAreaBottom()
+	{
+		return StringResources.GetNamedResourceManager().GetString("QuickLinkAreaBottom", StringResources.resourceCulture);
+	}
+
+	internal static string ErrorSheetNameEmpty()
+	{
+		return StringResources.GetNamedResourceManager().GetString("ErrorSheetNameEmpty", StringResources.resourceCulture);
+	}
+
+	internal static string NoFunctionSelected()
+	{
+		return StringResources.GetNamedResourceManager().GetString("NoFunctionSelected", StringResources.resourceCulture);
+	}
+
+	internal static string GetSheet()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetSheet", StringResources.resourceCulture);
+	}
+
+	internal static string GetUnknown()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetUnknown", StringResources.resourceCulture);
+	}
+
+	internal static string GetProjectOverview()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetProjectOverview", StringResources.resourceCulture);
+	}
+
+	internal static string ListItme_Name_channel_of_many()
+	{
+		return StringResources.GetNamedResourceManager().GetString("ListItme_Name_channel_of_many", StringResources.resourceCulture);
+	}
+
+	internal static string GetLanguageSpecificString_FendevexKnx()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetLanguageSpecificString_FendevexKnx", StringResources.resourceCulture);
+	}
+
+	internal static string GetLanguageSpecificString_FendevexEib()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetLanguageSpecificString_FendevexEib", StringResources.resourceCulture);
+	}
+
+	internal static string GetLanguageSpecificString_DpComfort()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetLanguageSpecificString_DpComfort", StringResources.resourceCulture);
+	}
+
+	internal static string GetLanguageSpecificString_DpStandby()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetLanguageSpecificString_DpStandby", StringResources.resourceCulture);
+	}
+
+	internal static string GetLanguageSpecificString_DpNight()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetLanguageSpecificString_DpNight", StringResources.resourceCulture);
+	}
+
+	internal static string GetLanguageSpecificString_DpFrost()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetLanguageSpecificString_DpFrost", StringResources.resourceCulture);
+	}
+
+	internal static string GetStoreSceneColorLabel()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetStoreSceneColorLabel", StringResources.resourceCulture);
+	}
+
+	internal static string GetPleaseDefineSceneBlockFirst()
+	{
+		return StringResources.GetNamedResourceManager().GetString("GetPleaseDefineSceneBlockFirst", StringResources.resourceCulture);
+	}
+
+	internal static string getProjectPropertiesMessage()
+	{
+		return StringResources.GetNamedResourceManager().GetString("getProjectPropertiesMessage", StringResources.resourceCulture);
+	}
+
+	internal static string NotEveryTextBoxFilled()
+	{
+		return StringResources.GetNamedResourceManager().GetString("NotEveryTextBoxFilled", StringResources.resourceCulture);
+	}
+
+	internal static string ClickOnSaveButton()
+	{
+		return StringResources.GetNamedResourceManager().GetString("ClickOnSaveButton", StringResources.resourceCulture);
+	}
+
+	internal static string DetailsSceneUseSelectableChannelsLabel()
+	{
+		return StringResources.GetNamedResourceManager().GetString("DetailsSceneUseSelectableChannelsLabel", StringResources.resourceCulture);
+	}
+
+	internal static string DetailsTimeProgrammUseSelectableChannelsLabel()
+	{
+		return StringResources.GetNamedResourceManager().GetString("DetailsTimeProgrammUseSelectableChannelsLabel", StringResources.resourceCulture);
+	}
+
+	internal static string DirectoryAlreadyExists()
+	{
+		return StringResources.GetNamedResourceManager().GetString("DirectoryAlreadyExists", StringResources.resourceCulture);
+	}
+
+	internal static string uj()
+	{
+		return StringResources.GetNamedResourceManager().GetString("uj", StringResources.resourceCulture);
+	}
+
+	internal static string yy()
+	{
+		return StringResources.GetNamedResourceManager().GetString("yy", StringResources.resourceCulture);
+	}
+
+	internal static string afg()
+	{
+		return StringResources.GetNamedResourceManager().GetString("afg", StringResources.resourceCulture);
+	}
+
+	internal static string uo()
+	{
+		return StringResources.GetNamedResourceManager().GetString("uo", StringResources.resourceCulture);
+	}
+
+	internal static string yk()
+	{
+		return StringResources.GetNamedResourceManager().GetString("yk", StringResources.resourceCulture);
+	}
+
+	internal static string agc()
+	{
+		return StringResources.GetNamedResourceManager().GetString("agc", StringResources.resourceCulture);
+	}
+
+	internal static string abu()
+	{
+		return StringResources.GetNamedResourceManager().GetString("abu", StringResources.resourceCulture);
+	}
+
+	internal static string aee()
+	{
+		return StringResources.GetNamedResourceManager().GetString("aee", StringResources.resourceCulture);
+	}
+
+	internal static string yw()
+	{
+		return StringResources.GetNamedResourceManager().GetString("yw", StringResources.resourceCulture);
+	}
+
+	internal static string ya()
+	{
+		return StringResources.GetNamedResourceManager().GetString("ya", StringResources.resourceCulture);
+	}
+
+	internal static string wi()
+	{
+		return StringResources.GetNamedResourceManager().GetString("wi", StringResources.resourceCulture);
+	}
+
+	internal static string wj()
+	{
+		return StringResources.GetNamedResourceManager().GetString("wj", StringResources.resourceCulture);
+	}
+
+	internal static string aep()
+	{
+		return StringResources.GetNamedResourceManager().GetString("aep", StringResources.resourceCulture);
+	}
+
+	internal static string aga()
+	{
+		return StringResources.GetNamedResourceManager().GetString("aga", StringResources.resourceCulture);
+	}
 }

@@ -71,7 +71,7 @@ namespace EldalorLotseProjekt
             // before session data is read.
             WebPageGuard.RedirectIfNotAllowed(Context, this, SessionState2.GetProject());
 
-            Projects = SessionState2.GetViewState().GetProjects();
+            Projects = SessionState2.GetViewState().GetWorker();
             
             // Tree and start view are set up only on the first request; on postback the tree keeps
             // its nodes through view state.
@@ -96,7 +96,7 @@ namespace EldalorLotseProjekt
             else if (Session.IsNewSession)
             {
                 // When session already exists, check if session is new
-                RedirectSafely(Response, PageProject.DefaultUrl);
+                RedirectSafely(Response, _Default.PageUrl);
             }
         }
         

@@ -3,11 +3,8 @@ using System.Web;
 using System.Web.UI;
 using System.Web.Security;
 using BelviVel;
-using EldalorLotseProjekt.App_Code.App.Utils;
 using log4net;
 using EldalorLotseProjekt.App_Code;
-using EldalorLotseProjekt.App_Code.Navigation;
-using EldalorLotseProjekt.App_Code.Model;
 using EldalorLotseProjekt.ErrorSites;
 using System.Reflection;
 using System.IO;
@@ -155,7 +152,7 @@ namespace EldalorLotseProjekt
 
             // Errors thrown from within the project-loading code go to the file-size error target.
             // Every other error goes to the general failure page.
-            string redirectionUrl = (cause != null && cause.StackTrace != null && cause.StackTrace.Contains(Constants.PROJECTSLOADFAPNAVIDOC)) ? MaximumFileError.ErrorMessageKey : GeneralFailure.PAGE_PATH;
+            string redirectionUrl = (cause != null && cause.StackTrace != null && cause.StackTrace.Contains(Constants.PROJECTSLOADFAPNAVIDOC)) ? MaximumFileError.ErrorMessageKey : ErrorSites.Error.PagePath;
             // The error is cleared before redirecting, so ASP.NET does not render its own error
             // page over the redirect.
             Server.ClearError();

@@ -7,13 +7,10 @@ using System.Resources;
 using BelviVel;
 using System.Globalization;
 using System.Web.UI.WebControls;
-using EldalorLotseProjekt.App_Code.Navigation;
-using EldalorLotseProjekt.App_Code.App.Utils.Models;
 using EldalorLotseProjekt.App_Code;
 using EldalorLotseProjekt.Controls.UserManagementUCs;
 using EldalorLotseProjekt.Controls.UserManagementUCs.Admin;
 using EldalorLotseProjekt.App_Code.App.Controller;
-using EldalorLotseProjekt.App_Code.EldalorNavigatorFramework.EldalorDocs;
 
 
 namespace EldalorLotseProjekt
@@ -95,9 +92,10 @@ namespace EldalorLotseProjekt
         {
             ProductInfoLabel.Text = StringResources.LabelText_Product() + ResourceData.AssemblyRelease;
 
-            // The URL carries a closing quote, a target attribute and the link text. The string
-            // relies on being written into the anchor markup as is.
-            HyperLink_License.NavigateUrl = Constants.ELDALORLotsLicenseShortUrl + StringResources.LicenseFilename() + "\" target=\"_blank" + "\">" + StringResources.LicenseFilename();
+            // The licence file opens in a new window, with its file name as the link text.
+            HyperLink_License.NavigateUrl = Constants.ELDALORLotsLicenseShortUrl + StringResources.LicenseFilename();
+            HyperLink_License.Target = "_blank";
+            HyperLink_License.Text = StringResources.LicenseFilename();
             HyperLink_help.NavigateUrl = Constants.ELDALORLotsOnlineDocsShortUrl + StringResources.HelpFilename();
 
             // Without a registry the page stops here, so the serial label, the guard redirect and

@@ -50,10 +50,10 @@ namespace EldalorLotseProjekt
 
             if (!this.IsPostBack)
             {
-                String name =  SessionState2.GetViewState().GetLoggedInUserName();
+                String name =  SessionState2.GetViewState().GetFileText();
                 // Not-logged-in users see a localized placeholder name instead of the internal
                 // marker name.
-                if(name == AppPaths.NameIfNotLogedIn)
+                if(name == AppPaths.NameGuest)
                     {
                     name = StringResources.text_UserName();
                     }

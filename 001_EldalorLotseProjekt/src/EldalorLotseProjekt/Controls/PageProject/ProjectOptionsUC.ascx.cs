@@ -205,8 +205,11 @@ namespace EldalorLotseProjekt.Controls.PageProject
                     {
                         ShowProjectView();
                     }
+                    else
+                    {
+                        SessionState2.SetDocPath( EldalorProjectNameTextBox2.Text );
+                    }
                     ProjectTreeBuilder.FillProjectTree( ProjectTreeView, ProjectTreeModel, SelectedProject );
-                    SessionState2.SetDocPath( EldalorProjectNameTextBox2.Text );
                 }
                 else
                 {
@@ -418,7 +421,6 @@ namespace EldalorLotseProjekt.Controls.PageProject
             }
             else
             {
-                ProjectTreeModel.DeleteProject( Project );
                 SessionState2.SetDocPath( String.Empty );
                 _Logger.Warn( "BtnCopy_Click doc is null" );
                 return false;

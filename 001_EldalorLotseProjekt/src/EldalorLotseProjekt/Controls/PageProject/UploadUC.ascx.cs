@@ -106,10 +106,13 @@ namespace EldalorLotseProjekt.Controls.PageProject
                 {
                     using ( ZipFile archive = ZipFile.Read( sourceLocation ) )
                     {
+                        // An archive of the secured export is encrypted by the download handler
+                        // with this password; plain archives ignore it.
+                        archive.Password = StringConstants.DOWNLOAD_ARCHIVE_PASSWORD;
                         if ( archive.ContainsEntry( StringResources.getProjectFile() ) )
                         {
                             ExportTarget currProject = _ConfigStore.GetOwner().Create( newProjectName );
-                            String projectPath = currProject.extractFolder();
+                            String projectPath = currProject.GetProjectDirectory();
                             foreach ( ZipEntry e1 in archive )
                             {
                                 if ( !IsInsideFolder( projectPath, e1.FileName ) )
@@ -127,7 +130,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
                         }
                         else
                         {
-                            SaveImportedProjectError.Text = StringResources.getInvalidExtensionMessage();
+                            FileImportError.Text = StringResources.getInvalidExtensionMessage();
                         }
                         archive.Dispose();
                     }

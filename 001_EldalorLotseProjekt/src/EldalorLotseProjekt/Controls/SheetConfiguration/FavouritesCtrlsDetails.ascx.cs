@@ -8,7 +8,6 @@ using BelviVel.Items;
 
 using EldalorLotseProjekt.Controls.PageRoom.DetailsUCs;
 using EldalorLotseProjekt.App_Code.Project.Model;
-using EldalorLotseProjekt.App_Code.Resources;
 
 namespace EldalorLotseProjekt.Controls.SheetConfiguration
 {
@@ -35,7 +34,7 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
 		protected void CtrlDetailsSaveButton_Click(object sender, EventArgs e)
 		{
 			// Saves only when a details executor exists and the position has no error.
-			if( eldalorDocCtrlUC.GetCurrentDetails() != null && eldalorDocCtrlUC.GetCurrentDetails().GetExecutor() != null
+			if( eldalorDocCtrlUC.GetCurrentDetails() != null && eldalorDocCtrlUC.GetCurrentDetails().GetUserControl() != null
 				&& !positionAndOptionsUc.HasPositionError())
 			{
 				if (MyExecutor != null)
@@ -44,16 +43,16 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
 					// there.
 					MyExecutor.Executor = SessionState2.GetProject().SheetConfiguartion.Favourites;
 				}
-				eldalorDocCtrlUC.GetCurrentDetails().GetExecutor().ExecuteSaveOp();
+				eldalorDocCtrlUC.GetCurrentDetails().GetUserControl().ExecuteSaveOp();
 			}
 		}
 
 		protected void CtrlDetailsResetButton_Click(object sender, EventArgs e)
 		{
-			if (eldalorDocCtrlUC.GetCurrentDetails() != null && eldalorDocCtrlUC.GetCurrentDetails().GetExecutor() != null)
+			if (eldalorDocCtrlUC.GetCurrentDetails() != null && eldalorDocCtrlUC.GetCurrentDetails().GetUserControl() != null)
 			{
 				// Resets the executor data, then rebinds so the fields show the reset values.
-				eldalorDocCtrlUC.GetCurrentDetails().GetExecutor().DataReset();
+				eldalorDocCtrlUC.GetCurrentDetails().GetUserControl().InitializeWorkingCopy();
 				DataBind();
 			}
 		}

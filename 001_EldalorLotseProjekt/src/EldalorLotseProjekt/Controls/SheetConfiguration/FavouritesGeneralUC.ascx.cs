@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using BelviVel;
 
 using EldalorLotseProjekt.App_Code.Project.Model;
-using EldalorLotseProjekt.App_Code.Resources;
 
 namespace EldalorLotseProjekt.Controls.SheetConfiguration
 {

@@ -8,6 +8,6 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
         protected global::System.Web.UI.WebControls.Label Label_position;
         protected global::System.Web.UI.WebControls.PlaceHolder PlaceHolder_Functions;
         protected global::System.Web.UI.WebControls.Button Btn_Reset;
-        protected global::SaveButtonUC SaveButtonUC1;
+        protected global::EldalorLotseProjekt.Controls.SaveButtonUC SaveButtonUC1;
     }
 }

@@ -7,6 +7,6 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
         protected global::System.Web.UI.WebControls.TextBox BackButtonLabelTextBox;
         protected global::System.Web.UI.WebControls.Label JSAErrorLabel;
         protected global::System.Web.UI.WebControls.Button Btn_Reset;
-        protected global::SaveButtonUC SaveButtonUC1;
+        protected global::EldalorLotseProjekt.Controls.SaveButtonUC SaveButtonUC1;
     }
 }

@@ -484,6 +484,14 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
             // a quick link or a favourite group, leaves no operation behind.
             SessionState2.SetCurrentOperation(null);
 
+            // The quick-link key is the hidden target of TreeNodeBuilder, not a constant, so it is
+            // tested before the switch.
+            if (node.Target == FloorPlanConstants.QUICKLINK_CENTER_NODE_KEY)
+            {
+                editQuickLinkUC.InitUC(node.Value);
+                return;
+            }
+
 		    switch (node.Target)
             {
                 case FloorPlanConstants.HEADER_NODE_KEY:                    
@@ -530,10 +538,6 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
                 case FloorPlanConstants.FOOTERRIGHT_NODE_KEY:
 					if (footer != null)
 						SessionState2.SetCurrentOperation(new CopyOperation(footer.RightQuickLinks, CopyOperation.EditMode.EDIT));
-                    break;
-
-                case FloorPlanConstants.QUICKLINK_CENTER_NODE_KEY:
-                    editQuickLinkUC.InitUC(node.Value);
                     break;
 
                 default:

@@ -83,7 +83,7 @@ namespace EldalorLotseProjekt.Controls.StoreScene
 			// control's input is read.
 			if (!PositionAndOptionsUc.HasPositionError())
 			{
-				StoreSceneDetailsUC.OnClicked();
+				StoreSceneDetailsUC.PrepareWorkingCopy();
 				StoreSceneDetailsUC.LoadInputValues();
 				if (Page.IsValid && CurrentOperation != null && CurrentOperation.IsDataValid()
 					&& !IsSaveBlocked())

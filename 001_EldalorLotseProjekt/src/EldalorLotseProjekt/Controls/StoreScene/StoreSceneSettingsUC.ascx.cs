@@ -139,7 +139,7 @@ namespace EldalorLotseProjekt.Controls.StoreScene
                     {
                         // Refreshes the tree from the editor's document so the saved names show
                         // up.
-                        UpdateStoreSceneTreeView(StoreSceneConfigurationUndoRedoMemory.GetDocument());
+                        UpdateStoreSceneTreeView(StoreSceneConfigurationUndoRedoMemory.GetContainer());
                     }
                 }
             }

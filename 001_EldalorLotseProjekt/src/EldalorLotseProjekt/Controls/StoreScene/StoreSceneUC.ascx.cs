@@ -88,7 +88,7 @@ namespace EldalorLotseProjekt.Controls.StoreScene
             // Set on every request so the channel settings item always works on the current
             // project's scene configurations.
             GenericChannelsSettingsUC.GenericConnectionChannelConfs = SessionState2.GetProject() != null ? SessionState2.GetProject().StoreSceneConfigurations : null;
-            GenericChannelsSettingsUC.RuntimeChannelConnectionsPropName = "ValStoreSceneConfigurations";
+            GenericChannelsSettingsUC.RuntimeChannelConnectionsPropName = EldalorDocControl.RUNTIME_CHN_CON_STORESCENE_PROP_NAME;
             if (!IsPostBack)
             {
                 // The tree is built only on the first load; after that, changes rebuild it through
@@ -154,7 +154,7 @@ namespace EldalorLotseProjekt.Controls.StoreScene
             }
             // Replacing the current operation with a SceneConfigEditor makes the Element and
             // WorkingCopy properties return null until a node is selected again.
-            SessionState2.SetCurrentOperation(new SceneConfigEditor<EldalorDocStoreScenes, EldalorDocStoreScene, EldalorDocStoreSceneConfiguration>(SessionState2.GetProject(), "StoreSceneConfigurations", "ValStoreSceneConfigurations"));
+            SessionState2.SetCurrentOperation(new SceneConfigEditor<EldalorDocStoreScenes, EldalorDocStoreScene, EldalorDocStoreSceneConfiguration>(SessionState2.GetProject(), "StoreSceneConfigurations", "StoreScenes"));
             CurrentView = View_settings;       
         }
 

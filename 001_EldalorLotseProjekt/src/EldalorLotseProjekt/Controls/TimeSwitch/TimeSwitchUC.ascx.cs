@@ -84,7 +84,7 @@ namespace EldalorLotseProjekt.Controls.TimeSwitch
             // Set on every request so the channel settings item works on the current time-switch
             // configurations.
             GenericChannelsSettingsUC.GenericConnectionChannelConfs = SessionState2.GetProject() != null ? SessionState2.GetProject().TimeSwitchConfigurations : null;
-            GenericChannelsSettingsUC.RuntimeChannelConnectionsPropName = "ValTimeSwitchConfigurations";
+            GenericChannelsSettingsUC.RuntimeChannelConnectionsPropName = EldalorDocControl.RUNTIME_CHN_CON_TIMESWITCH_PROP_NAME;
             if (!IsPostBack)
             {
                 // The tree is built only on the first load; after that, the callbacks rebuild it.
@@ -141,7 +141,7 @@ namespace EldalorLotseProjekt.Controls.TimeSwitch
             }
             // Replacing the current operation with a SceneConfigEditor ends any CopyOperation, so
             // Element becomes null.
-            SessionState2.SetCurrentOperation(new SceneConfigEditor<EldalorDocTimeSwitches, EldalorDocTimeSwitch, EldalorDocTimeSwitchConfiguration>(SessionState2.GetProject(), "TimeSwitchConfigurations", "ValTimeSwitchConfigurations"));
+            SessionState2.SetCurrentOperation(new SceneConfigEditor<EldalorDocTimeSwitches, EldalorDocTimeSwitch, EldalorDocTimeSwitchConfiguration>(SessionState2.GetProject(), "TimeSwitchConfigurations", "TimeSwitches"));
             CurrentView = View_settings;       
         }
 

@@ -130,7 +130,7 @@ namespace EldalorLotseProjekt.Controls.TimeSwitch
                     TimeswitchConfigurationUndoRedoMemory.UpdateDocument();
                     if (UpdateTimeSwitchTreeView != null)
                     {
-                        UpdateTimeSwitchTreeView(TimeswitchConfigurationUndoRedoMemory.GetDocument());
+                        UpdateTimeSwitchTreeView(TimeswitchConfigurationUndoRedoMemory.GetContainer());
                     }
                 }
             }

@@ -78,7 +78,7 @@ namespace EldalorLotseProjekt.App_Code.App.UI
             if (SessionState2.GetProject() == null)
             {
                 // Some values of the session are null, redirect to default page.
-                Response.Redirect(PageProject.DefaultUrl);
+                Response.Redirect(_Default.PageUrl);
             }
         }
     }

@@ -128,6 +128,11 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
 
     private static System.Globalization.CultureInfo currentCulture = null;
 
+    /// <summary>
+    /// Decimal places of a weather value whose definition names none.
+    /// </summary>
+    private const string DecimalPlaces = "0";
+
     #endregion
 
     /// <summary>

@@ -4,7 +4,6 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs
     using System.Web.UI;
     using System.Web.UI.WebControls;
     using App_Code.BuildingStructure.Model;
-    using App_Code.PageRoom;
     using EldalorLotseProjekt.App_Code.BuildingStructure.Controls;
     using EldalorLotseProjekt.App_Code.BuildingStructure.Controls.UI;
     using BelviVel;

@@ -3,7 +3,6 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs
     using System;
     using System.Web.UI;
     using App_Code.BuildingStructure.Model;
-    using App_Code.PageRoom;
     using BelviVel;
 
     /// <summary>

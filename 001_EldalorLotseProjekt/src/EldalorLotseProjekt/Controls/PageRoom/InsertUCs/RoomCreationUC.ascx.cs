@@ -16,12 +16,6 @@ using log4net;
 
 using EldalorLotseProjekt.App_Code.App.UI;
 using EldalorLotseProjekt.App_Code.Project.Model;
-using EldalorLotseProjekt.App_Code.Project.DataLogic;
-using EldalorLotseProjekt.App_Code.Project.DataLogic.Migration;
-using EldalorLotseProjekt.App_Code.Project.DataLogic.ImportExport;
-using EldalorLotseProjekt.App_Code.ConfigurationInfo;
-using EldalorLotseProjekt.App_Code.Resources;
-using EldalorLotseProjekt.App_Code.Portal;
 using EldalorLotseProjekt.Controls;
 using EldalorLotseProjekt.Controls.PageRoom;
 

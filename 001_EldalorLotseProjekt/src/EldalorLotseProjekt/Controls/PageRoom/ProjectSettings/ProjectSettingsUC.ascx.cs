@@ -4,9 +4,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using EldalorLotseProjekt.App_Code.ConfigurationInfo;
 using EldalorLotseProjekt.App_Code.Project.Model;
-using EldalorLotseProjekt.App_Code.Resources;
 
 using EldalorLotseProjekt.Controls.PageRoom.DetailsUCs;
 

@@ -4,10 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using BelviVel;
-using EldalorLotseProjekt.App_Code.ConfigurationInfo;
 using EldalorLotseProjekt.App_Code.Project.Model;
-using EldalorLotseProjekt.App_Code.Project.DataLogic;
-using EldalorLotseProjekt.App_Code.Resources;
 
 namespace EldalorLotseProjekt.Controls.SheetConfiguration.Footer
 {

@@ -7,6 +7,6 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration.Footer
         protected global::System.Web.UI.WebControls.DropDownList DDL_number_of_quickLinks;
         protected global::System.Web.UI.WebControls.PlaceHolder PH_quickLinks;
         protected global::System.Web.UI.WebControls.Button Btn_Reset;
-        protected global::SaveButtonUC SaveButtonUC1;
+        protected global::EldalorLotseProjekt.Controls.SaveButtonUC SaveButtonUC1;
     }
 }

@@ -54,7 +54,19 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.UI
             }
         }
 
-        internal abstract ConnectionsDropDownListUC GetConnectionDropDownList();
+        /// <summary>
+        /// The connection list of the panel; panels name it GetConnectionsDropDownList or
+        /// GetConnectionsControl, the latter is handed on here.
+        /// </summary>
+        internal virtual ConnectionsDropDownListUC GetConnectionsDropDownList()
+        {
+            return GetConnectionsControl();
+        }
+
+        internal virtual ConnectionsDropDownListUC GetConnectionsControl()
+        {
+            return null;
+        }
 
         abstract public String Font { get; set; }
 
@@ -89,7 +101,9 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.UI
 
         abstract internal bool IsSaveBlocked();
 
-        internal abstract void PrepareWorkingCopy();
+        internal virtual void PrepareWorkingCopy()
+        {
+        }
 
         internal abstract void LoadInputValues();
 
@@ -123,13 +137,13 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.UI
         {
             if (Element != null)
             {                
-                GetConnectionDropDownList().SetConnection(Element.ConnectionName);
+                GetConnectionsDropDownList().SetConnection(Element.ConnectionName);
             }
         }
         
         protected virtual void Connection_SelectedIndexChanged(object sender, EventArgs e)
         {                        
-            if (GetConnectionDropDownList() == null)
+            if (GetConnectionsDropDownList() == null)
             {
                 return;
             }
@@ -143,7 +157,7 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.UI
             // preparation cannot overwrite the choice.
             PrepareWorkingCopy();
             
-            WorkingCopy.ConnectionName = GetConnectionDropDownList().Connection; 
+            WorkingCopy.ConnectionName = GetConnectionsDropDownList().Connection; 
             
             // Channel controls refresh after the connection changes because the available channels
             // depend on it.
@@ -188,6 +202,25 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.UI
         }
 
         /// <summary>
+        /// Error markers are cleared by the panels under one of these names.
+        /// </summary>
+        internal virtual void ResetErrors()
+        {
+        }
+
+        internal virtual void ResetErrorLabels()
+        {
+        }
+
+        internal virtual void HideError()
+        {
+        }
+
+        internal virtual void onValidInput()
+        {
+        }
+
+        /// <summary>
         /// Starts a fresh edit on Element and records its building, level and room for export from
         /// its fixed four-level parent chain.
         /// </summary>
@@ -220,11 +253,11 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.UI
             if (GetEditState() != null && GetEditState().Element is EldalorDocControl)
             {
                 this.InfoText = StringResources.GetOutputText();
-                if (GetConnectionDropDownList() != null)
+                if (GetConnectionsDropDownList() != null)
                 {
                     // Connections already used elsewhere are disabled in the list before
                     // rendering.
-                    ControlsUtil.MarkUsedConnections(GetConnectionDropDownList().DDL_Connection);
+                    ControlsUtil.MarkUsedConnections(GetConnectionsDropDownList().DDL_Connection);
                 }
             }
         }

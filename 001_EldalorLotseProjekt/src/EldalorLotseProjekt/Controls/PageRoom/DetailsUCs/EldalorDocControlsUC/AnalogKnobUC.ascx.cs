@@ -2,11 +2,11 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
 {
     using System;
     using System.Drawing;
+    using System.Web.UI;
     using System.Web.UI.WebControls;
     using App_Code.BuildingStructure.Controls.UI;
     using ConnectionsDropDownList;
     using BelviVel;
-    using FloorPlanEditor.ErrorHandling;
 
     /// <summary>
     /// Edits an analog knob's name, label colour and min/max range on the working copy.
@@ -111,8 +111,8 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
         {
             // Defaults run on every load, before any DataBind, so the range widget always has
             // fallbacks of 0 and 100.
-            this.minMaxUC.SetMinValueDefault(0);
-            this.minMaxUC.SetMaxValueDefault(100);
+            this.minMaxUC.SetDefaultMinValue(0);
+            this.minMaxUC.SetDefaultMaxValue(100);
 
             this.InitDefaultValues();
         }

@@ -7,7 +7,6 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
     using App_Code.BuildingStructure.Controls.UI;
     using ConnectionsDropDownList;
     using BelviVel;
-    using FloorPlanEditor.ErrorHandling;
 
     /// <summary>
     /// Edits a reference-value display: name, label and value colours and min/max range on the
@@ -172,9 +171,9 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
                 // Values are set from the element first; 7 and 40 are only fallback defaults for
                 // the range widget.
                 this.MinMaxUC_BasicRefValue.MinValue = this.Element_DocBasicRefValue.MinValue;
-                this.MinMaxUC_BasicRefValue.SetMinValueDefault(7);
+                this.MinMaxUC_BasicRefValue.SetDefaultMinValue(7);
                 this.MinMaxUC_BasicRefValue.MaxValue = this.Element_DocBasicRefValue.MaxValue;
-                this.MinMaxUC_BasicRefValue.SetMaxValueDefault(40);
+                this.MinMaxUC_BasicRefValue.SetDefaultMaxValue(40);
             }
         }
 

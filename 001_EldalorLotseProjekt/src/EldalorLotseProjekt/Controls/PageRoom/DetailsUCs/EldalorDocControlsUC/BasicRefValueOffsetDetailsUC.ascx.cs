@@ -8,7 +8,6 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
     using App_Code.BuildingStructure.Controls.UI;
     using ConnectionsDropDownList;
     using BelviVel;
-    using FloorPlanEditor.ErrorHandling;
 
     /// <summary>
     /// Edits a reference-value offset display: as the plain reference value, plus offset size and
@@ -216,9 +215,9 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
         {
             this.BasicRefValueOffsetNameTextBox.Text = this.ElementBasicRefValueOffset.Name;
             this.MinMaxUC_BasicRefValueOffset.MinValue = this.ElementBasicRefValueOffset.MinValue;
-            this.MinMaxUC_BasicRefValueOffset.SetMinValueDefault(7);
+            this.MinMaxUC_BasicRefValueOffset.SetDefaultMinValue(7);
             this.MinMaxUC_BasicRefValueOffset.MaxValue = this.ElementBasicRefValueOffset.MaxValue;
-            this.MinMaxUC_BasicRefValueOffset.SetMaxValueDefault(40);
+            this.MinMaxUC_BasicRefValueOffset.SetDefaultMaxValue(40);
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
 
 	using BelviVel;
 
-	using EldalorLotseProjekt.Controls.ontology;
 	using EldalorLotseProjekt.Controls.PageRoom.DiversUC;
 	using EldalorLotseProjekt.App_Code;
 	using EldalorLotseProjekt.App_Code.BuildingStructure.Controls.Util;

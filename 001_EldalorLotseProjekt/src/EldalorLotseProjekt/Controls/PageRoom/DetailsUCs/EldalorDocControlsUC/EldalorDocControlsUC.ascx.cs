@@ -9,7 +9,6 @@ using EldalorLotseProjekt.App_Code.Preview;
 using System.Web.UI.WebControls.WebParts;
 using AjaxControlToolkit;
 using System.Web.UI.HtmlControls;
-using EldalorLotseProjekt.Controls.PageRoom.RoomSettingsUCs;
 using EldalorLotseProjekt.Controls.PageRoom.DiversUC;
 
 namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
@@ -266,7 +265,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
                 if (_isFromProjectTree)
                 {
                     SessionState2.ResetForControl(eldalorDocControl);
-                    SessionState2.SetLiteral(DocPreview.GetPreviewLiteral(FieldDescriptor.DescribeControl(eldalorDocControl), true));
+                    SessionState2.SetLiteral(DocPreview.BuildControlPreview(FieldDescriptor.DescribeControl(eldalorDocControl), true));
                 }
                 else
                 {

@@ -31,10 +31,10 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
         {
             // A save needs the current details and their user control to exist. The placement and
             // option checks must also pass before the detail control's own save runs.
-            if ((eldalorDocCtrlUC.GetCurrentDetails() != null) && (eldalorDocCtrlUC.GetCurrentDetails().GetEldalorDocUserControl() != null)
-                  && (!this.placementAndOptionsUc.IsSaveBlocked()))
+            if ((eldalorDocCtrlUC.GetCurrentDetails() != null) && (eldalorDocCtrlUC.GetCurrentDetails().GetUserControl() != null)
+                  && (!this.placementAndOptionsUc.HasPositionError()))
             {
-                eldalorDocCtrlUC.GetCurrentDetails().GetEldalorDocUserControl().ExecuteSaveOp();
+                eldalorDocCtrlUC.GetCurrentDetails().GetUserControl().ExecuteSaveOp();
             }
         }
 
@@ -45,11 +45,11 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
         /// </summary>
         protected void OnResetButton_Click(object sender, EventArgs e)
         {
-            if ((eldalorDocCtrlUC.GetCurrentDetails() != null) && (eldalorDocCtrlUC.GetCurrentDetails().GetEldalorDocUserControl() != null))
+            if ((eldalorDocCtrlUC.GetCurrentDetails() != null) && (eldalorDocCtrlUC.GetCurrentDetails().GetUserControl() != null))
             {
                 // The working copy is reset from the element first. DataBind then refills every
                 // input from the element.
-                eldalorDocCtrlUC.GetCurrentDetails().GetEldalorDocUserControl().InitializeWorkingCopy();
+                eldalorDocCtrlUC.GetCurrentDetails().GetUserControl().InitializeWorkingCopy();
                 this.DataBind();
             }
         }

@@ -3,6 +3,6 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
     public partial class EldalorDocCtrlsDetails
     {
         protected EldalorDocCtrlUC eldalorDocCtrlUC;
-        protected global::EldalorLotseProjekt.Controls.PageRoom.DiversUC.PlacementAndOptionsUc placementAndOptionsUc;
+        protected global::EldalorLotseProjekt.Controls.SheetConfiguration.PositionAndOptionsUc placementAndOptionsUc;
     }
 }

@@ -10,7 +10,6 @@ using EldalorLotseProjekt.App_Code.BuildingStructure.Controls.UI;
 using BelviVel;
 using EldalorLotseProjekt.Controls.ConnectionsDropDownList;
 using EldalorLotseProjekt.Controls.PageRoom.DiversUC;
-using EldalorLotseProjekt.Controls.Tools;
 using System.Drawing;
 
 namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC

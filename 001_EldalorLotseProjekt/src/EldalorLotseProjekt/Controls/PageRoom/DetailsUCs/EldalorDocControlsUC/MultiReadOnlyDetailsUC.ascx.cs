@@ -8,7 +8,6 @@ using EldalorLotseProjekt.App_Code.BuildingStructure.Controls.UI;
 using BelviVel;
 using System.Drawing;
 using EldalorLotseProjekt.Controls.PageRoom.DiversUC;
-using EldalorLotseProjekt.Controls.Tools;
 
 namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
 {

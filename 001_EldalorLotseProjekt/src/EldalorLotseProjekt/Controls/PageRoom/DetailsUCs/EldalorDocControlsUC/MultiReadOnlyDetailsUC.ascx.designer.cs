@@ -1,5 +1,4 @@
 using EldalorLotseProjekt.Controls.PageRoom.DiversUC;
-using EldalorLotseProjekt.Controls.Tools;
 
 namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
 {

@@ -1,0 +1,58 @@
+/// <summary>
+/// Keys, paths and fixed values shared by the pages and controls.
+/// </summary>
+internal static class Constants
+{
+    /// <summary>
+    /// Application keys of the licence state and of the module registry; they must differ.
+    /// </summary>
+    internal const string ApplicationStateName = "EldalorNaviState";
+    internal const string ApplicationState = "EldalorNaviModules";
+
+    /// <summary>
+    /// Type of the projects page, found in the stack trace of a request that failed while the
+    /// page read its posted data, such as an upload over the request limit.
+    /// </summary>
+    internal const string PROJECTSLOADFAPNAVIDOC = "ASP.default_aspx";
+
+    internal const string ProjectsPagePath = EldalorLotseProjekt._Default.PageUrl;
+
+    /// <summary>
+    /// Folder of the licence text file.
+    /// </summary>
+    internal const string ELDALORLotsLicensePath = "~/App_Data/License";
+
+    /// <summary>
+    /// Folder before the file names of the licence and of the online help.
+    /// </summary>
+    internal const string ELDALORLotsLicenseShortUrl = "Docs/";
+    internal const string ELDALORLotsOnlineDocsShortUrl = "Docs/";
+
+    /// <summary>
+    /// Cookie that keeps the last view of the options page.
+    /// </summary>
+    internal const string OptionsCurrentView = "OptionsCurrentView";
+
+    internal const string LanguageCodeGerman = "de-DE";
+    internal const string LanguageCodeEnglisch = "en-US";
+
+    /// <summary>
+    /// Node values of the project settings tree.
+    /// </summary>
+    internal const string NodeValueLev1FontId = "Font";
+    internal const string NodeValueLev1PlaceholderSiteTextID = "PlaceholderSiteText";
+
+    /// <summary>
+    /// Quick link types and footer areas as the document model spells them.
+    /// </summary>
+    internal const string QuickLinkType_Controller = "Function";
+    internal const string QuickLinkType_Sheet = "Sheet";
+    internal const string AreaFooterLeft = "FooterLeft";
+    internal const string AreaFooterCenter = "FooterCenter";
+    internal const string AreaFooterRight = "FooterRight";
+
+    /// <summary>
+    /// Type of the link that occupies the footer centre, a sheet link.
+    /// </summary>
+    internal const string PortalLibrary = QuickLinkType_Sheet;
+}
