@@ -9,6 +9,9 @@ cd "$(dirname "$0")"
 ROOT=$PWD/site
 RUN=${RUN:-/tmp/lotse-site}
 export MONO_IOMAP=all
+for c in dotnet fastcgi-mono-server4 nginx; do
+  command -v $c > /dev/null || { echo "$c missing: apt-get install mono-complete mono-fastcgi-server4 nginx-light"; exit 1; }
+done
 
 mkdir -p "$RUN"
 dotnet build 001_EldalorLotseProjekt/EldalorLotseProjekt.csproj > "$RUN/build.log" 2>&1 \
@@ -22,7 +25,7 @@ error_log $RUN/error.log;
 events {}
 http {
   access_log $RUN/access.log;
-  # the upload limit is Web.config's maxRequestLength (an oversized upload ends on MaximumFileError)
+  # the upload limit is Web.config's maxRequestLength: Mono refuses a larger request, Application_Error handles it
   client_max_body_size 0;
   client_body_temp_path $RUN/body;
   proxy_temp_path $RUN/proxy;
@@ -46,4 +49,4 @@ fastcgi-mono-server4 /applications=/:"$ROOT"/ /socket=tcp:127.0.0.1:9080 > "$RUN
 MONO_PID=$!
 trap 'kill $MONO_PID 2>/dev/null' EXIT
 echo "Serving http://127.0.0.1:8080/License.aspx (logs in $RUN); stop with Ctrl+C"
-nginx -c "$RUN/nginx.conf"
+nginx -e "$RUN/error.log" -c "$RUN/nginx.conf"

@@ -454,6 +454,7 @@ internal sealed class FloorPlanPresenter : IPageActions
                 break;
             case NaviSheetSettings: GetFloorPlan().SheetConfiguration_UC.RedoClicked(); break;
             case NaviTimeSwitches: GetFloorPlan().TimeSwitchUc.RedoClicked(); break;
+            case NaviStoreScenes: GetFloorPlan().StoreSceneUc.RedoClicked(); break;
             case NaviCharts: GetFloorPlan().ChartUc.RedoClicked(); break;
         }
         TemplateProjectRefresh();
@@ -472,7 +473,9 @@ internal sealed class FloorPlanPresenter : IPageActions
         SessionState2.SetEditState(null);
         SessionState2.SetLiteral(null);
         SessionState2.SetCurrentTab(FloorPlan.CurrentTab.Details);
-        SessionState2.GetLookup().Clear();
+        // The Options page sets the lookup to null when it closes a project.
+        if (SessionState2.GetLookup() != null)
+            SessionState2.GetLookup().Clear();
     }
 
     /// <summary>

@@ -23,6 +23,15 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Model
       return child;
     }
 
+    /// <summary>
+    /// Paste, delete and edit operations that name this element as executor are applied, and
+    /// the project saved, by the project.
+    /// </summary>
+    public override EldalorDocOp Apply(EldalorDocOp theOp)
+    {
+      return Project.Apply(theOp);
+    }
+
     public override bool CanPaste(EldalorDocBase theNode)
     {
       return theNode is DocLevel;

@@ -15,6 +15,15 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Model
     {
     }
 
+    /// <summary>
+    /// Paste, delete and edit operations that name this element as executor are applied, and
+    /// the project saved, by the project.
+    /// </summary>
+    public override EldalorDocOp Apply(EldalorDocOp theOp)
+    {
+      return Project.Apply(theOp);
+    }
+
     public override bool CanPaste(EldalorDocBase theNode)
     {
       return theNode is EldalorDocControl;

@@ -33,6 +33,8 @@ namespace EldalorLotseProjekt.Controls.PageRoom.InsertUCs
 		protected override void OnInit(EventArgs e)
 		{
 			base.OnInit(e);
+			// NumberOfElement finds the count list by this name.
+			NumberOfElementsDropDownList.ID = Settings.FourthSettingName;
 
 			// One name control is created per retry slot on every request, before view state is
 			// restored, so posted values can reach them; only the first NumberOfElement are shown.

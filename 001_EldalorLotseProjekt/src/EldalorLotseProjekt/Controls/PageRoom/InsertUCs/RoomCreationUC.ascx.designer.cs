@@ -19,5 +19,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.InsertUCs
 		protected global::System.Web.UI.WebControls.Button ResetBtn;
 
 		protected global::EldalorLotseProjekt.Controls.SaveButtonUC SaveButtonUC1;
+
+		protected global::System.Web.UI.WebControls.DropDownList NumberOfElementsDropDownList;
 	}
 }

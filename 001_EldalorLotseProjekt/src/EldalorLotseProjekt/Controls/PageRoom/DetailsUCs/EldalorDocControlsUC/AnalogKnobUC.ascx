@@ -1,0 +1,12 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.AnalogKnobUC" %>
+<asp:UpdatePanel ID="updatePanel_basicRefValueDetails" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:Label ID="BasicRefValueLabel" runat="server" />
+<asp:Label ID="AppearanceLabel" runat="server" />
+<uc:JSALabelUC ID="NameJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<asp:TextBox ID="txt_Name" runat="server" />
+<uc:FontDropDownListUC ID="fontDropDownListUC" runat="server" />
+<asp:Label ID="SettingLabel" runat="server" />
+<uc:MinMaxUC ID="minMaxUC" runat="server" />
+<uc:ConnectionsDropDownListUC ID="UC_ConnectionsDropDownListUC" runat="server" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" />

@@ -1,0 +1,13 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.BasicRefValueDetailsUC" %>
+<asp:UpdatePanel ID="updatePanel_basicRefValueDetails" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:Label ID="BasicRefValueLabel" runat="server" />
+<asp:Label ID="AppearanceLabel" runat="server" />
+<uc:JSALabelUC ID="BasicRefValueNameJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="BasicRefValueLabelColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="BasicRefValueColorValueSettingsUC" runat="server" />
+<asp:TextBox ID="BasicRefValueNameTextBox" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<asp:Label ID="SettingLabel" runat="server" />
+<uc:MinMaxUC ID="MinMaxUC_BasicRefValue" runat="server" />
+<uc:ConnectionsDropDownListUC ID="UC_ConnectionsDropDownListUC" runat="server" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" />

@@ -1,0 +1,18 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.BasicRefValueOffsetDetailsUC" %>
+<asp:UpdatePanel ID="updatePanel_basicRefValueOffset" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:Label ID="Label4" runat="server" />
+<asp:Label ID="Label1" runat="server" />
+<uc:JSALabelUC ID="NameJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="ValueColorSettingsUC" runat="server" />
+<asp:TextBox ID="BasicRefValueOffsetNameTextBox" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<asp:Label ID="Label3" runat="server" />
+<uc:MinMaxUC ID="MinMaxUC_BasicRefValueOffset" runat="server" />
+<uc:JSALabelUC ID="SymmetricOffsetSizeJSALabelUC" runat="server" />
+<uc:JSALabelUC ID="StepJSALabelUC" runat="server" />
+<asp:DropDownList ID="SymmetricOffsetSizeDropDownList" runat="server" OnSelectedIndexChanged="SymmetricOffsetSizeDropDownList_SelectedIndexChanged" AutoPostBack="true" />
+<asp:XmlDataSource ID="SymmetricOffsetSizeXmlDataSource" runat="server" />
+<asp:DropDownList ID="StepWidthDropDownList" runat="server" OnSelectedIndexChanged="StepWidthDropDownList_SelectedIndexChanged" AutoPostBack="true" />
+<asp:XmlDataSource ID="BasicRefValueOffsetStepWidthXmlDataSource" runat="server" />
+<uc:ConnectionsDropDownListUC ID="BasicRefValueOffset_ConnectionsDropDownListUC" runat="server" />

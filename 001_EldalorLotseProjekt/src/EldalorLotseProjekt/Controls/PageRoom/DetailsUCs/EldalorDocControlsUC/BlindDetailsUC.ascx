@@ -1,0 +1,14 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.BlindDetailsUC" %>
+<asp:UpdatePanel ID="updatePanel_blindDetails" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:Label ID="BlindLabel" runat="server" />
+<asp:Label ID="BlindAppearanceLabel" runat="server" />
+<uc:JSALabelUC ID="BlindNameJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="ValueColorSettingsUC" runat="server" />
+<asp:TextBox ID="BlindNameTextBox" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<asp:Label ID="BlindSettingsLabel" runat="server" />
+<uc:MinMaxUC ID="MinMaxUC_Blind" runat="server" />
+<uc:ConnectionsDropDownListUC ID="BlindDetailsUC_ConnectionsDropDownListUC" runat="server" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsStoreSceneUc" runat="server" />

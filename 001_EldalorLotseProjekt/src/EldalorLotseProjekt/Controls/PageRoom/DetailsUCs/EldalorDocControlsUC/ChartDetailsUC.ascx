@@ -1,0 +1,17 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.ChartDetailsUC" %>
+<asp:UpdatePanel ID="updatePanel_Chart" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:Label ID="chartLabel" runat="server" />
+<asp:Label ID="Label1" runat="server" />
+<uc:JSALabelUC ID="LabelJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<asp:TextBox ID="Txt_TextLabel" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<asp:Label ID="SettingLabel" runat="server" />
+<asp:DropDownList ID="Connection_1_DDL" runat="server" />
+<uc:ColorSettingsUC ID="conn_1_ColorSettingsUC" runat="server" />
+<asp:DropDownList ID="Connection_2_DDL" runat="server" />
+<uc:ColorSettingsUC ID="conn_2_ColorSettingsUC" runat="server" />
+<asp:DropDownList ID="Connection_3_DDL" runat="server" />
+<uc:ColorSettingsUC ID="conn_3_ColorSettingsUC" runat="server" />
+<asp:DropDownList ID="Connection_4_DDL" runat="server" />
+<uc:ColorSettingsUC ID="conn_4_ColorSettingsUC" runat="server" />

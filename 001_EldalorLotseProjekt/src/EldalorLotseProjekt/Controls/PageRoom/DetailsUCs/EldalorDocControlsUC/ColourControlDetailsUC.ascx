@@ -1,0 +1,11 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.ColourControlDetailsUC" %>
+<asp:UpdatePanel ID="updatePanel_Chart" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:Label ID="chartLabel" runat="server" />
+<asp:Label ID="Label1" runat="server" />
+<uc:JSALabelUC ID="LabelJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<asp:TextBox ID="Txt_TextLabel" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC" runat="server" />
+<uc:RangeDropDownListUC ID="RangeDropDownListUC" runat="server" />
+<asp:Label ID="SettingLabel" runat="server" />
+<uc:ConnectionsDropDownListUC ID="Connection_ConnectionsDropDownListUC" runat="server" />

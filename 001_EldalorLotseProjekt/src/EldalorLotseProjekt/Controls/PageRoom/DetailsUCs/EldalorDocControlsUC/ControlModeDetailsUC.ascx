@@ -1,0 +1,21 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.ControlModeDetailsUC" %>
+<asp:UpdatePanel ID="updatePanel_controlModeDetails" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:Label ID="ControlModeLabel" runat="server" />
+<asp:Label ID="ControlModeAppearanceLabel" runat="server" />
+<uc:JSALabelUC ID="ControlModeNameJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<asp:TextBox ID="ControlModeNameTextBox" runat="server" />
+<uc:JSALabelUC ID="LabelActiveJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="ValueActiveColorSettingsUC" runat="server" />
+<asp:TextBox ID="LabelActiveTextBox" runat="server" />
+<uc:JSALabelUC ID="LabelInactiveJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="ValueInactiveColorSettingsUC" runat="server" />
+<asp:TextBox ID="LabelInactiveTextBox" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<asp:Label ID="ControlModeSettingLabel" runat="server" />
+<uc:JSALabelUC ID="ControlModeTypeJSALabelUC" runat="server" />
+<uc:JSALabelUC ID="Evaluation_JSALabelUC" runat="server" />
+<asp:DropDownList ID="ControlModeTypeDropDownList" runat="server" OnSelectedIndexChanged="ControlModeTypeDropDownList_SelectedIndexChanged" AutoPostBack="true" />
+<asp:XmlDataSource ID="ControlModeTypeXmlDataSource" runat="server" />
+<asp:DropDownList ID="Evaluation_DDL" runat="server" OnSelectedIndexChanged="Evaluation_DDL_SelectedIndexChanged" AutoPostBack="true" />
+<uc:ConnectionsDropDownListUC ID="ControlMode_ConnectionsDropDownListUC" runat="server" />

@@ -1,0 +1,17 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.DimmerDetailsUC" %>
+<asp:UpdatePanel ID="updatePanel_DimmerDetails" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:Label ID="DimmerLabel" runat="server" />
+<asp:Label ID="AppearanceLabel" runat="server" />
+<uc:JSALabelUC ID="DimmerNameJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="DimmerLabelColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="DimmerValueColorSettingsUC" runat="server" />
+<asp:TextBox ID="DimmerNameTextBox" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<asp:Label ID="SettingLabel" runat="server" />
+<uc:MinMaxUC ID="MinMaxUC_Dimmer" runat="server" />
+<uc:JSALabelUC ID="DimmerStepWidthJSALabelUC" runat="server" />
+<asp:DropDownList ID="StepWidthDropDownList" runat="server" OnSelectedIndexChanged="StepWidthDropDownList_SelectedIndexChanged" AutoPostBack="true" />
+<asp:XmlDataSource ID="StepWidthXmlDataSource" runat="server" />
+<uc:ConnectionsDropDownListUC ID="Dimmer_ConnectionsDropDownListUC" runat="server" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsStoreSceneUc" runat="server" />

@@ -1,0 +1,16 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.DimmerKnobDetailsUC" %>
+<asp:UpdatePanel ID="updatePanel_DimmerDetails" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:Label ID="DimmerLabel" runat="server" />
+<asp:Label ID="AppearanceLabel" runat="server" />
+<uc:JSALabelUC ID="NameJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<asp:TextBox ID="txt_Name" runat="server" />
+<uc:FontDropDownListUC ID="fontDropDownListUC" runat="server" />
+<asp:Label ID="SettingLabel" runat="server" />
+<uc:MinMaxUC ID="minMaxUC" runat="server" />
+<uc:JSALabelUC ID="DimmerStepWidthJSALabelUC" runat="server" />
+<asp:DropDownList ID="StepWidthDropDownList" runat="server" OnSelectedIndexChanged="StepWidthDropDownList_SelectedIndexChanged" AutoPostBack="true" />
+<asp:XmlDataSource ID="StepWidthXmlDataSource" runat="server" />
+<uc:ConnectionsDropDownListUC ID="connectionsDropDownListUC" runat="server" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsStoreSceneUc" runat="server" />

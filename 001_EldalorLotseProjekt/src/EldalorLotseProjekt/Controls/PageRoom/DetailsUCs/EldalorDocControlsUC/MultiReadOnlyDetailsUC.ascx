@@ -1,0 +1,12 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.MultiReadOnlyDetailsUC" %>
+<asp:UpdatePanel ID="updatePanel_multiReadOnlyDetails" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:Label ID="MultiReadOnlyLabel" runat="server" />
+<asp:Label ID="AppearanceLabel" runat="server" />
+<uc:JSALabelUC ID="MultiReadOnlyNameJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="ValueColorSettingsUC" runat="server" />
+<asp:TextBox ID="MultiReadOnlyNameTextBox" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<asp:Label ID="SettingLabel" runat="server" />
+<uc:MinMaxUC ID="MinMaxUC_MultiReadOnly" runat="server" />
+<uc:ConnectionsDropDownListUC ID="MultiReadOnly_ConnectionsDropDownListUC" runat="server" />

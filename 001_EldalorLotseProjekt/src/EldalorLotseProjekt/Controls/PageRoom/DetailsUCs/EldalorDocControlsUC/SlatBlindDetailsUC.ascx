@@ -1,0 +1,12 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.SlatBlindDetailsUC" %>
+<asp:UpdatePanel ID="updatePanel_slatBlindDetails" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:Label ID="SlatBlindLabel" runat="server" />
+<asp:Label ID="AppearanceLabel" runat="server" />
+<uc:JSALabelUC ID="SlatBlindNameJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="ValueColorSettingsUC" runat="server" />
+<asp:TextBox ID="SlatBlindNameTextBox" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<asp:Label ID="SettingLabel" runat="server" />
+<uc:MinMaxUC ID="MinMaxUC_SlatBlind" runat="server" />
+<uc:ConnectionsDropDownListUC ID="SlatBlind_ConnectionsDropDownListUC" runat="server" />

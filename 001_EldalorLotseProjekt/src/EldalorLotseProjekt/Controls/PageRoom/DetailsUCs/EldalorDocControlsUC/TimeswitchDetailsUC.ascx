@@ -1,0 +1,8 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.TimeswitchDetailsUC" %>
+<uc:JSALabelUC ID="NameJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<asp:TextBox ID="txt_Name" runat="server" />
+<asp:TextBox ID="Txt_LabelActive" runat="server" />
+<asp:TextBox ID="Txt_LabelInactive" runat="server" />
+<uc:FontDropDownListUC ID="fontDropDownListUC" runat="server" />
+<asp:DropDownList ID="connection_DDL" runat="server" />

@@ -1,0 +1,8 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.TunableWhiteControlDetailsUC" %>
+<uc:JSALabelUC ID="LabelJSALabelUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<asp:TextBox ID="Txt_TextLabel" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<uc:MinMaxUC ID="MinMaxUC_TunableWhite" runat="server" />
+<uc:RangeDropDownListUC ID="RangeDropDownListUC" runat="server" />
+<uc:ConnectionsDropDownListUC ID="TunableWhite_ConnectionsDropDownListUC" runat="server" />

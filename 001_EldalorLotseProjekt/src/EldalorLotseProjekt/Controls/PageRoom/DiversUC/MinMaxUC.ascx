@@ -1,0 +1,6 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DiversUC.MinMaxUC" %>
+<uc:JSALabelUC ID="MinValueJSALabelUC" runat="server" />
+<asp:TextBox ID="MinValueTextBox" runat="server" />
+<uc:JSALabelUC ID="MaxValueJSALabelUC" runat="server" />
+<asp:TextBox ID="MaxValueTextBox" runat="server" />
+<asp:CustomValidator ID="MinMaxCustomValidator" runat="server" />

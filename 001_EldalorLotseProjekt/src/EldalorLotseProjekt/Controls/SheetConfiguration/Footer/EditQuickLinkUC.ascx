@@ -1,0 +1,18 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.SheetConfiguration.Footer.EditQuickLinkUC" %>
+<%@ Register TagPrefix="ucl" TagName="QuickLinkUC" Src="QuickLinkUC.ascx" %>
+<asp:MultiView ID="MultiView_AreaQuickLinks" runat="server" ActiveViewIndex="0">
+<asp:View ID="View_LeftAndRightArea" runat="server">
+<asp:Label ID="Label1" runat="server" />
+<ucl:QuickLinkUC ID="quickLinkUC" runat="server" />
+<uc:JSALabelUC ID="Lbl_error_position" runat="server" />
+<asp:DropDownList ID="DDL_position" runat="server" OnSelectedIndexChanged="DDL_position_SelectedIndexChanged" AutoPostBack="true" />
+<asp:Button ID="Btn_Reset" runat="server" OnClick="Btn_Reset_Click" Text="Btn_Reset" />
+<uc:SaveButtonUC ID="SaveButtonUC1" runat="server" />
+</asp:View>
+<asp:View ID="View_CenterArea" runat="server">
+<asp:Label ID="Label_EditCenterArea" runat="server" />
+<asp:Label ID="Label2" runat="server" />
+<asp:LinkButton ID="Button_ActivateToggle" runat="server" Text="Button_ActivateToggle" />
+<asp:LinkButton ID="Button_deactivateToggle" runat="server" Text="Button_deactivateToggle" />
+</asp:View>
+</asp:MultiView>

@@ -1,0 +1,8 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.SheetConfiguration.FunctionsUC" %>
+<asp:Label ID="Label_active" runat="server" />
+<asp:Label ID="Label_function" runat="server" />
+<asp:Label ID="Label_defaultName" runat="server" />
+<asp:Label ID="Label_position" runat="server" />
+<asp:PlaceHolder ID="PlaceHolder_Functions" runat="server" />
+<asp:Button ID="Btn_Reset" runat="server" OnClick="Btn_Reset_Click" Text="Btn_Reset" />
+<uc:SaveButtonUC ID="SaveButtonUC1" runat="server" />

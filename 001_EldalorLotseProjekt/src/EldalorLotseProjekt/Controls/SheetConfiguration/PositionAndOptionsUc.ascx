@@ -1,0 +1,7 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.SheetConfiguration.PositionAndOptionsUc" %>
+<asp:UpdatePanel ID="PlacementUpdatePanel" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:Label ID="Label10" runat="server" />
+<uc:JSALabelUC ID="PositionJSALabelUcID" runat="server" />
+<asp:DropDownList ID="PositionDropDownListID" runat="server" />
+<asp:Button ID="ResetButtonID" runat="server" OnClick="ResetButtonID_Click" Text="ResetButtonID" />
+<uc:SaveButtonUC ID="SaveButtonUC1" runat="server" />

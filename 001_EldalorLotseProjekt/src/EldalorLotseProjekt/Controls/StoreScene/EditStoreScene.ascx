@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.StoreScene.EditStoreScene" %>
+<uc:StoreSceneDetailsUC ID="StoreSceneDetailsUC" runat="server" />
+<uc:PositionAndOptionsUc ID="PositionAndOptionsUc" runat="server" />
