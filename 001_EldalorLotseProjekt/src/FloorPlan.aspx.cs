@@ -1109,32 +1109,48 @@ namespace EldalorLotseProjekt
         /// </summary>
         public TreeNode FooterLeftNode
         {
-            get { return FindNode(SheetConfigurationTreeView.Nodes, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERLEFT_NODE_KEY); }
+            get { return FooterAreaNode(SheetConfigurationTreeView, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERLEFT_NODE_KEY); }
         }
 
         public TreeNode FooterCenterNode
         {
-            get { return FindNode(SheetConfigurationTreeView.Nodes, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERCENTER_NODE_KEY); }
+            get { return FooterAreaNode(SheetConfigurationTreeView, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERCENTER_NODE_KEY); }
         }
 
         public TreeNode FooterRightNode
         {
-            get { return FindNode(SheetConfigurationTreeView.Nodes, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERRIGHT_NODE_KEY); }
+            get { return FooterAreaNode(SheetConfigurationTreeView, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERRIGHT_NODE_KEY); }
         }
 
         public TreeNode TemplateFooterLeftNode
         {
-            get { return FindNode(TemplateSheetConfigurationTreeView.Nodes, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERLEFT_NODE_KEY); }
+            get { return FooterAreaNode(TemplateSheetConfigurationTreeView, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERLEFT_NODE_KEY); }
         }
 
         public TreeNode TemplateFooterCenterNode
         {
-            get { return FindNode(TemplateSheetConfigurationTreeView.Nodes, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERCENTER_NODE_KEY); }
+            get { return FooterAreaNode(TemplateSheetConfigurationTreeView, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERCENTER_NODE_KEY); }
         }
 
         public TreeNode TemplateFooterRightNode
         {
-            get { return FindNode(TemplateSheetConfigurationTreeView.Nodes, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERRIGHT_NODE_KEY); }
+            get { return FooterAreaNode(TemplateSheetConfigurationTreeView, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERRIGHT_NODE_KEY); }
+        }
+
+        /// <summary>
+        /// A footer area node hangs below the footer node that the presenter adds; it is added
+        /// there when the tree does not hold it yet.
+        /// </summary>
+        private static TreeNode FooterAreaNode(TreeView tree, string key)
+        {
+            TreeNode node = FindNode(tree.Nodes, key);
+            TreeNode footer = FindNode(tree.Nodes, StringTable.GetString(-731826181));
+            if (node == null && footer != null)
+            {
+                node = new TreeNode(key, key);
+                footer.ChildNodes.Add(node);
+            }
+            return node;
         }
 
         private static TreeNode FindNode(TreeNodeCollection nodes, string value)
@@ -1181,6 +1197,8 @@ namespace EldalorLotseProjekt
         protected override void OnPreRender(EventArgs e)
         {
             base.OnPreRender(e);
+            // The details panels save after Page_Load built the tree, so it is built again here.
+            ProjectTreeBuilder.PopulateTree(ProjectTreeView, SessionState2.GetProject());
             bool preview = SessionState2.GetCurrentTab() == CurrentTab.Preview;
             MultiViewDetails.Visible = !preview;
             PreviewPlaceHolder.Visible = preview;
@@ -1239,21 +1257,48 @@ namespace EldalorLotseProjekt
         }
 
         /// <summary>
+        /// The tree whose postback event (a click on a node) is being raised.
+        /// </summary>
+        private object clickedTree;
+
+        protected override void RaisePostBackEvent(System.Web.UI.IPostBackEventHandler sourceControl, string eventArgument)
+        {
+            clickedTree = sourceControl;
+            base.RaisePostBackEvent(sourceControl, eventArgument);
+            clickedTree = null;
+        }
+
+        /// <summary>
+        /// Mono raises SelectedNodeChanged also when code selects a node, as the tree builders do
+        /// when they restore the selection on every request; only the click on SENDER is handed
+        /// on, once.
+        /// </summary>
+        private bool IsClick(object sender)
+        {
+            bool click = sender != null && sender == clickedTree;
+            clickedTree = null;
+            return click;
+        }
+
+        /// <summary>
         /// A selection in a project tree shows the details of the selected node.
         /// </summary>
         protected void ProjectTree_SelectedNodeChanged(object sender, EventArgs e)
         {
-            presenter.PlacementLinkClick(sender, e);
+            if (IsClick(sender))
+                presenter.PlacementLinkClick(sender, e);
         }
 
         protected void TemplateProjectTreeView_SelectedNodeChanged(object sender, EventArgs e)
         {
-            presenter.ReportClick(sender, e);
+            if (IsClick(sender))
+                presenter.ReportClick(sender, e);
         }
 
         protected void TemplateSheetConfigurationTreeView_SelectedNodeChanged(object sender, EventArgs e)
         {
-            presenter.HelpClick(sender, e);
+            if (IsClick(sender))
+                presenter.HelpClick(sender, e);
         }
 
         /// <summary>

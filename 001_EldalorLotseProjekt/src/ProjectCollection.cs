@@ -78,10 +78,6 @@ internal sealed class ProjectCollection : IEnumerable
                         this.AddProject(entry);
                     }
                 }
-                else
-                {
-                    directories.Delete(name); // Entferne leeren Eintrag
-                }
 
 
             }

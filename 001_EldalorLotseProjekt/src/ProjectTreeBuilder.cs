@@ -115,7 +115,8 @@ internal sealed class ProjectTreeBuilder
     /// </summary>
     public static void FillProjectTree(TreeView pTreeView, ProjectCollection pProjects, string pSelectedName)
     {
-        //clean up tree
+        //clean up tree; the selection is dropped first, as Mono's Clear keeps a removed node selected
+        if (pTreeView.SelectedNode != null) pTreeView.SelectedNode.Selected = false;
         pTreeView.Nodes.Clear();
 
         foreach (ProjectEntry item in pProjects)

@@ -4,7 +4,7 @@
     <br />
     <asp:LinkButton ID="CreateProjectLinkBtnID" runat="server" Text="Neues Projekt" OnClick="GenerateProject_Click" />
     <asp:LinkButton ID="LinkBtnImport" runat="server" Text="Importieren" OnClick="LinkBtnImport_Click" />
-    <asp:TreeView ID="ProjectTreeViewID" runat="server" OnSelectedNodeChanged="OnNodeSelected" />
+    <asp:TreeView ID="ProjectTreeViewID" runat="server" OnSelectedNodeChanged="OnNodeSelected" SelectedNodeStyle-Font-Bold="true" />
 </asp:Content>
 <asp:Content ID="BodyContent" ContentPlaceHolderID="MainContent" runat="server">
     <asp:MultiView ID="MultiViewID" runat="server" ActiveViewIndex="0">

@@ -116,8 +116,8 @@ namespace EldalorLotseProjekt
             TreeView tv = (TreeView)sender;
 
             // Only nodes whose Target holds the DocProject type name are projects; selecting any
-            // other node changes nothing.
-            if (typeof(EldalorLotseProjekt.App_Code.Project.Model.DocProject).Name == tv.SelectedNode.Target)
+            // other node changes nothing. Mono also raises this event when code clears the selection.
+            if (tv.SelectedNode != null && typeof(EldalorLotseProjekt.App_Code.Project.Model.DocProject).Name == tv.SelectedNode.Target)
             {
                 String name = tv.SelectedNode.Text;
                 // The selected node text becomes the current document path that the options view,

@@ -467,6 +467,9 @@ namespace EldalorLotseProjekt.Controls.PageProject
                     secureOption = secureOption + " - " + StringResources.getDeactivatedLJAMessage();
                 secured_item.Text = secureOption;
                 secured_item.Enabled = Global.EldalorNaviState == Global.ApplicationState.unlocked;
+                // Mono's RadioButtonList renders a disabled item as enabled; its attributes are rendered.
+                secured_item.Attributes.Remove("disabled");
+                if (!secured_item.Enabled) secured_item.Attributes.Add("disabled", "disabled");
                
             }
         }

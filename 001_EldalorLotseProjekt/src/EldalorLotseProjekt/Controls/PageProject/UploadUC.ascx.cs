@@ -106,9 +106,6 @@ namespace EldalorLotseProjekt.Controls.PageProject
                 {
                     using ( ZipFile archive = ZipFile.Read( sourceLocation ) )
                     {
-                        // An archive of the secured export is encrypted by the download handler
-                        // with this password; plain archives ignore it.
-                        archive.Password = StringConstants.DOWNLOAD_ARCHIVE_PASSWORD;
                         if ( archive.ContainsEntry( StringResources.getProjectFile() ) )
                         {
                             ExportTarget currProject = _ConfigStore.GetOwner().Create( newProjectName );

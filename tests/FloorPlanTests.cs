@@ -1,0 +1,443 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using BelviVel;
+using EldalorLotseProjekt;
+using EldalorLotseProjekt.App_Code.BuildingStructure.Model;
+using EldalorLotseProjekt.App_Code.Project.Model;
+using EldalorLotseProjekt.Controls.PageRoom.DetailsUCs;
+using EldalorLotseProjekt.Controls.PageRoom.ElementInfos;
+using Xunit;
+
+/// <summary>
+/// Issue 7: the floor plan page, its presenter and the building structure panels.
+/// </summary>
+public class FloorPlanTests
+{
+    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+    /// <summary>
+    /// Opens project NAME in a started session as the start page leaves it, after BUILD filled and
+    /// saved it.
+    /// </summary>
+    static DocProject Open(string name, Action<DocProject> build = null)
+    {
+        // The project schema sits at the web root (AppPaths.projectsRoot).
+        string schema = System.IO.Path.Combine(TestSite.Root, "Site_File_Map.xml");
+        if (!System.IO.File.Exists(schema))
+        {
+            System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!System.IO.Directory.Exists(System.IO.Path.Combine(dir.FullName, "001_EldalorLotseProjekt"))) dir = dir.Parent;
+            System.IO.File.Copy(System.IO.Path.Combine(dir.FullName, "001_EldalorLotseProjekt", "src", "EldalorLotseProjekt", "Site_File_Map.xml"), schema);
+        }
+        HttpContext context = TestSite.Request("FloorPlan.aspx");
+        Global application = TestSite.Application(context);
+        application.Application_Start(null, EventArgs.Empty);
+        application.Session_Start(null, EventArgs.Empty);
+        Global.EldalorNaviState = Global.ApplicationState.unlocked;
+        ProjectCollection projects = SessionState2.GetViewState().GetWorker();
+        if (projects.GetProject(name) == null)
+        {
+            Assert.True(projects.TryAddProject(name));
+        }
+        DocProject project = (DocProject)projects.GetDocProject(projects.GetProject(name));
+        if (build != null)
+        {
+            build(project);
+            project.IsModified = true;
+            project.SaveIfModified();
+        }
+        SessionState2.SetProject(project);
+        SessionState2.SetDocPath(name);
+        return project;
+    }
+
+    /// <summary> Building Haus (levels EG with rooms Kueche and Bad, OG), building Garage. </summary>
+    static void Sample(DocProject project)
+    {
+        EldalorDocBase eg = project.CreateChild("Haus").CreateChild("EG");
+        EldalorDocBase group = eg.CreateChild("Kueche").CreateChild("Licht");
+        group.CreateChild("SwitchControl", "Decke");
+        eg.CreateChild("Bad");
+        eg.Parent.CreateChild("OG");
+        project.CreateChild("Garage").CreateChild("Keller").CreateChild("Werkstatt");
+    }
+
+    static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, Any).GetValue(owner);
+    }
+
+    static void Call(object owner, string method, object sender = null)
+    {
+        owner.GetType().GetMethod(method, Any, null, new[] { typeof(object), typeof(EventArgs) }, null)
+            .Invoke(owner, new[] { sender, EventArgs.Empty });
+    }
+
+    /// <summary>
+    /// Creates the controls the markup declares (the fields of OWNER and of its user controls),
+    /// each with its field name as ID; a View goes into the MultiView declared before it.
+    /// </summary>
+    static T Fill<T>(T owner, int depth = 0) where T : Control
+    {
+        MultiView multiView = null;
+        for (Type type = owner.GetType(); type != typeof(UserControl) && type != typeof(Page); type = type.BaseType)
+        {
+            foreach (FieldInfo field in type.GetFields(Any | BindingFlags.DeclaredOnly))
+            {
+                if (!typeof(Control).IsAssignableFrom(field.FieldType) || field.FieldType.IsAbstract ||
+                    field.FieldType.GetConstructor(Type.EmptyTypes) == null || field.GetValue(owner) != null)
+                {
+                    continue;
+                }
+                Control control = (Control)Activator.CreateInstance(field.FieldType);
+                control.ID = field.Name;
+                field.SetValue(owner, control);
+                if (control is UserControl && depth < 3)
+                {
+                    Fill(control, depth + 1);
+                }
+                if (control is View && multiView != null)
+                {
+                    multiView.Views.Add(control);
+                }
+                else
+                {
+                    owner.Controls.Add(control);
+                }
+                multiView = control as MultiView ?? multiView;
+            }
+        }
+        return owner;
+    }
+
+    /// <summary>
+    /// The floor plan page after its first Page_Load, with the building structure chosen.
+    /// </summary>
+    static FloorPlan Page()
+    {
+        FloorPlan page = Fill(TestSite.Bind(new FloorPlan(), HttpContext.Current));
+        // The events come from this test, not from rendered markup.
+        page.EnableEventValidation = false;
+        SiteMaster master = new SiteMaster();
+        typeof(SiteMaster).GetField("InfoLabelID", Any).SetValue(master, new Label());
+        typeof(Page).GetField("masterPage", Any).SetValue(page, master);
+        typeof(Page).GetField("masterPageFile", Any).SetValue(page, "~/Site.Master");
+        for (int i = 0; i <= 6; i++)
+        {
+            page.DDL_ProjectOptionsSwitcher.Items.Add(i.ToString());
+        }
+        page.DDL_ProjectOptionsSwitcher.SelectedValue = "6";
+        // The markup's OnSelectedNodeChanged wiring.
+        foreach (TreeView tree in new[] { page.ProjectTreeView, page.ProjectSettingsTreeView, page.TemplateProjectTreeView })
+        {
+            string handler = tree == page.TemplateProjectTreeView ? "TemplateProjectTreeView_SelectedNodeChanged" : "ProjectTree_SelectedNodeChanged";
+            tree.SelectedNodeChanged += (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), page, handler);
+        }
+        page.ProjectSettingsTreeView.Nodes.Add(new TreeNode("Schrift", Constants.NodeValueLev1FontId));
+        page.ProjectSettingsTreeView.Nodes.Add(new TreeNode("Platzhalter", Constants.NodeValueLev1PlaceholderSiteTextID));
+        // RoomCreationUC.OnInit: the count list under its hidden name and five name rows, which the
+        // site loads with LoadControl.
+        DropDownList count = Field<DropDownList>(page.Insert_Uc, "NumberOfElementsDropDownList");
+        count.ID = Settings.FourthSettingName;
+        for (int i = 1; i <= Settings.RetryCount; i++)
+        {
+            count.Items.Add(i.ToString());
+            Field<PlaceHolder>(page.Insert_Uc, "Room2InsertPlaceHolder").Controls.Add(Fill(new ElementInfosUserControlUC { ID = "SingleElementInfos" + i }));
+        }
+        typeof(FloorPlan).GetMethod("OnInit", Any).Invoke(page, new object[] { EventArgs.Empty });
+        Call(page, "Page_Load");
+        return page;
+    }
+
+    static TreeNode Node(TreeNodeCollection nodes, string value)
+    {
+        foreach (TreeNode node in nodes)
+        {
+            TreeNode found = node.Value == value ? node : Node(node.ChildNodes, value);
+            if (found != null)
+            {
+                return found;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Clicks NODE of TREE: the tree's postback event, as the browser posts it ("sel|" and the
+    /// node's position).
+    /// </summary>
+    static void Click(FloorPlan page, TreeView tree, TreeNode node)
+    {
+        string position = "";
+        for (TreeNode n = node; n != null; n = n.Parent)
+        {
+            position = (n.Parent != null ? n.Parent.ChildNodes.IndexOf(n) : tree.Nodes.IndexOf(n)) + (position.Length > 0 ? "_" + position : "");
+        }
+        typeof(Page).GetMethod("RaisePostBackEvent", Any, null, new[] { typeof(IPostBackEventHandler), typeof(string) }, null)
+            .Invoke(page, new object[] { tree, "sel|" + position });
+    }
+
+    /// <summary> Clicks ELEMENT's node in TREE (default: the project tree). </summary>
+    static void Select(FloorPlan page, EldalorDocBase element, TreeView tree = null)
+    {
+        tree = tree ?? page.ProjectTreeView;
+        Click(page, tree, Node(tree.Nodes, element.StrGUID));
+    }
+
+    static void Choose(Control owner, string list, string value)
+    {
+        DropDownList ddl = Field<DropDownList>(owner, list);
+        ddl.SelectedValue = value;
+        Call(owner, list + "_SelectedIndexChanged", ddl);
+    }
+
+    static List<string> Names(EldalorDocBase container)
+    {
+        return ((EldalorDocContainer)container).Children.ConvertAll(child => child.Name);
+    }
+
+    [Fact]
+    public void TheTreeShowsTheStructureAndASelectedBuildingItsDetailsAndPreview()
+    {
+        DocProject project = Open("Baum", Sample);
+        FloorPlan page = Page();
+
+        TreeNode haus = page.ProjectTreeView.Nodes[0];
+        Assert.Equal(new[] { "Haus", "Garage" }, new[] { haus.Text, page.ProjectTreeView.Nodes[1].Text });
+        Assert.Equal("Decke", haus.ChildNodes[0].ChildNodes[0].ChildNodes[0].ChildNodes[0].Text);
+
+        Select(page, project.Children[0]);
+        Assert.Same(page.ViewBuildingDetails, page.CurrentDetailsView);
+        Assert.Equal("Haus", Field<TextBox>(page.UcBuildingDetails, "BuildingNameTextBox").Text);
+        Assert.Contains("Haus", SessionState2.GetLiteral().Text);
+    }
+
+    [Fact]
+    public void RoomsGoIntoTheChosenLevelAnInvalidNameShowsItsMarkerAndUndoRedoFollow()
+    {
+        DocProject project = Open("Raeume", Sample);
+        FloorPlan page = Page();
+        EldalorDocBase eg = ((DocBuilding)project.Children[0]).Children[0];
+        Select(page, eg);
+        Call(page, "InsertLinkButton_Click");
+        Assert.Same(page.InsertView, page.CurrentDetailsView);
+
+        DropDownList count = (DropDownList)EldalorLotseProjekt.App_Code.App.Controller.EldalorNaviPage.FindControlUpwards(page.Insert_Uc, Settings.FourthSettingName);
+        count.SelectedValue = "3";
+        typeof(Control).GetMethod("OnPreRender", Any).Invoke(page.Insert_Uc, new object[] { EventArgs.Empty });
+        ControlCollection rows = Field<PlaceHolder>(page.Insert_Uc, "Room2InsertPlaceHolder").Controls;
+        ((ElementInfosUserControlUC)rows[0]).Name = "Flur";
+        ((ElementInfosUserControlUC)rows[1]).Name = "Diele";
+        ((ElementInfosUserControlUC)rows[2]).Name = " ";
+        Call(page.Insert_Uc, "SaveButton_Click");
+        Assert.True(((ElementInfosUserControlUC)rows[2]).NameLabelUC.ShowError);
+        Assert.Equal(2, Names(eg).Count);
+
+        ((ElementInfosUserControlUC)rows[2]).Name = "Abstell";
+        Call(page.Insert_Uc, "SaveButton_Click");
+        Assert.Equal(new[] { "Kueche", "Bad", "Flur", "Diele", "Abstell" }, Names(eg));
+        Call(page, "UndoButton_Click");
+        Assert.Equal(2, Names(eg).Count);
+        Call(page, "RedoButton_Click");
+        Assert.Equal(5, Names(eg).Count);
+    }
+
+    /// <summary>
+    /// Buildings with levels and control groups have their operations, but no panel of the first
+    /// commit creates them: the test hands them to the history as such a panel would.
+    /// </summary>
+    [Fact]
+    public void BuildingsWithLevelsAndControlGroupsAreInsertedAndUndone()
+    {
+        DocProject project = Open("Gebaeude", Sample);
+        KeyValueValidationOp building = new KeyValueValidationOp(project);
+        building.SetName("Anbau");
+        building.SetEntryCounts(new Dictionary<string, int> { { "EG", 2 }, { "DG", 0 } });
+        building.Executor = project;
+        Assert.True(building.IsDataValid());
+        SessionState2.GetHeaderItem().ExecuteOperation(building);
+        DocBuilding anbau = (DocBuilding)project.Children[2];
+        Assert.Equal(new[] { "EG", "DG" }, Names(anbau));
+        Assert.Equal(2, Names(anbau.Children[0]).Count);
+
+        EldalorDocBase bad = ((DocLevel)((DocBuilding)project.Children[0]).Children[0]).Children[1];
+        SessionState2.ResetForRoom((DocRoom)bad);
+        RoomStructureOp groups = new RoomStructureOp();
+        groups.SetNames(new List<string> { "Spiegel", "Decke" });
+        groups.Executor = bad;
+        Assert.True(groups.IsDataValid());
+        SessionState2.GetHeaderItem().ExecuteOperation(groups);
+        Assert.Equal(new[] { "Spiegel", "Decke" }, Names(bad));
+
+        SessionState2.GetHeaderItem().Undo();
+        SessionState2.GetHeaderItem().Undo();
+        Assert.Empty(Names(bad));
+        Assert.Equal(2, project.Children.Count);
+    }
+
+    [Fact]
+    public void EditedNameFontAndPositionOfABuildingAndALevelAreSaved()
+    {
+        DocProject project = Open("Details", Sample);
+        FloorPlan page = Page();
+        Select(page, project.Children[1]);
+        Field<TextBox>(page.UcBuildingDetails, "BuildingNameTextBox").Text = "Carport";
+        FontDropDownListUC font = Field<FontDropDownListUC>(page.UcBuildingDetails, "FontDropDownListUC1");
+        font.Font = "Georgia";
+        Call(page.UcBuildingDetails, "DDL_fonts_SelectedIndexChanged", font);
+        Choose(page.UcBuildingDetails, "PositionDropDownListID", "1");
+        Call(page.UcBuildingDetails, "SaveButton_Click");
+        Assert.Equal(new[] { "Carport", "Haus" }, Names(project));
+        Assert.Equal("Georgia", ((DocBuilding)project.Children[0]).Font);
+
+        Select(page, ((DocBuilding)project.Children[1]).Children[1]);
+        Assert.Same(page.ViewLevelDetails, page.CurrentDetailsView);
+        Field<TextBox>(page.UcLevelDetails, "NameTextBox").Text = "";
+        Call(page.UcLevelDetails, "SaveButton_Click");
+        Assert.True(Field<JSALabelUC>(page.UcLevelDetails, "NameJSALabelUC").ShowError);
+        Field<TextBox>(page.UcLevelDetails, "NameTextBox").Text = "Dach";
+        Call(page.UcLevelDetails, "SaveButton_Click");
+        Assert.Equal(new[] { "EG", "Dach" }, Names(project.Children[1]));
+    }
+
+    [Fact]
+    public void AControlGroupMovesToAnotherBuildingLevelRoomAndPosition()
+    {
+        DocProject project = Open("Umzug", Sample);
+        FloorPlan page = Page();
+        DocRoom kueche = (DocRoom)((DocLevel)((DocBuilding)project.Children[0]).Children[0]).Children[0];
+        DocBuilding garage = (DocBuilding)project.Children[1];
+        DocRoom werkstatt = (DocRoom)((DocLevel)garage.Children[0]).Children[0];
+        Select(page, kueche.Children[0]);
+        Assert.Same(page.ViewControlGroupDetails, page.CurrentDetailsView);
+
+        Choose(page.UcControlGroupDetails, "BuildingDropDownListID", garage.StrGUID);
+        Choose(page.UcControlGroupDetails, "levelDropDownListID", garage.Children[0].StrGUID);
+        Choose(page.UcControlGroupDetails, "RoomDropDownListID", werkstatt.StrGUID);
+        Choose(page.UcControlGroupDetails, "PositionDropDownListID", "1");
+        Call(page.UcControlGroupDetails, "SaveButton_Click");
+        Assert.Empty(kueche.Children);
+        Assert.Equal("Licht", werkstatt.Children[0].Name);
+        Assert.Same(werkstatt, werkstatt.Children[0].Parent);
+    }
+
+    [Fact]
+    public void CopyPasteAndDeleteAreUndoneAndRedone()
+    {
+        DocProject project = Open("Kopie", Sample);
+        FloorPlan page = Page();
+        DocRoom kueche = (DocRoom)((DocLevel)((DocBuilding)project.Children[0]).Children[0]).Children[0];
+        Select(page, kueche.Children[0]);
+        Call(page, "CopyButton_Click");
+        Select(page, kueche);
+        Call(page, "PasteButton_Click");
+        Assert.Equal(new[] { "Licht", "Licht" }, Names(kueche));
+        Assert.NotEqual(kueche.Children[0].GUID, kueche.Children[1].GUID);
+        Call(page, "UndoButton_Click");
+        Assert.Single(kueche.Children);
+        Call(page, "RedoButton_Click");
+        Assert.Equal(2, kueche.Children.Count);
+
+        Select(page, kueche.Children[1]);
+        Call(page, "DeleteButton_Click");
+        Assert.Single(kueche.Children);
+        Call(page, "UndoButton_Click");
+        Assert.Equal(2, kueche.Children.Count);
+        Call(page, "RedoButton_Click");
+        Assert.Single(kueche.Children);
+
+        // A building is pasted at project level.
+        Select(page, project.Children[1]);
+        Call(page, "CopyButton_Click");
+        Call(page, "PasteButton_Click");
+        Assert.Equal(new[] { "Haus", "Garage", "Garage" }, Names(project));
+    }
+
+    [Fact]
+    public void ACopiedControlLosesItsChannelConnections()
+    {
+        DocProject project = Open("Kanal", Sample);
+        EldalorDocControl decke = (EldalorDocControl)((DocControlGroup)((DocRoom)((DocLevel)((DocBuilding)project.Children[0]).Children[0]).Children[0]).Children[0]).Children[0];
+        decke.RuntimeChannelConnections_TimeSwitch.Add("Uhr", 1);
+        SessionState2.GetSummary().CopyToClipboard(decke, ClipboardState.OperationKind.ContentCopy);
+        Assert.Empty(((EldalorDocControl)SessionState2.GetSummary().CreateCopy()).RuntimeChannelConnections_TimeSwitch);
+        Assert.Single(decke.RuntimeChannelConnections_TimeSwitch);
+    }
+
+    [Fact]
+    public void ProjectSettingsSaveFontAndPlaceholderText()
+    {
+        DocProject project = Open("Einstellung", Sample);
+        FloorPlan page = Page();
+        page.DDL_ProjectOptionsSwitcher.SelectedValue = "0";
+        Click(page, page.ProjectSettingsTreeView, page.ProjectSettingsTreeView.Nodes[0]);
+        Assert.Same(page.ProjectSettingsView, page.CurrentDetailsView);
+        page.ProjectSettingUc.FontUC.Font = "Tahoma";
+        Call(page.ProjectSettingUc, "FontSaveButton_Click");
+
+        Click(page, page.ProjectSettingsTreeView, page.ProjectSettingsTreeView.Nodes[1]);
+        Field<TextBox>(page.ProjectSettingUc, "PlaceholderSiteTextBox").Text = "Bald mehr";
+        Call(page.ProjectSettingUc, "PlaceholderSiteTextSaveButton_Click");
+        Assert.Equal(new[] { "Tahoma", "Bald mehr" }, new[] { project.Settings.Font, project.Settings.PlaceholderSiteText });
+    }
+
+    [Fact]
+    public void AnElementSelectedInATemplateProjectIsPastedIntoTheProject()
+    {
+        Open("Vorlage", project => project.CreateChild("Muster").CreateChild("EG"));
+        DocProject project = Open("Ziel", Sample);
+        FloorPlan page = Page();
+        page.DDL_TemplateProject.SelectedValue = "Vorlage";
+        Call(page, "DDL_TemplateProject_SelectedIndexChanged", page.DDL_TemplateProject);
+        Assert.True(page.TemplateProjectTreeView.Visible);
+        Assert.Equal("Muster", page.TemplateProjectTreeView.Nodes[0].Text);
+
+        Select(page, SessionState2.GetAltProject().Children[0], page.TemplateProjectTreeView);
+        page.ProjectTreeView.Nodes[0].Selected = false;
+        SessionState2.SetCurrentOperation(null);
+        Call(page, "PasteButton_Click");
+        Assert.Equal(new[] { "Haus", "Garage", "Muster" }, Names(project));
+        Assert.Single(SessionState2.GetAltProject().Children);
+    }
+
+    [Fact]
+    public void EachChangeWritesTheProjectFileAndReopeningShowsTheSameStructure()
+    {
+        DocProject project = Open("Sichern", Sample);
+        FloorPlan page = Page();
+        Select(page, project.Children[0]);
+        Call(page, "DeleteButton_Click");
+
+        DocProject reopened = Open("Sichern");
+        Assert.Equal(new[] { "Garage" }, Names(reopened));
+        Assert.Equal(new[] { "Keller" }, Names(reopened.Children[0]));
+        Assert.Equal(new[] { "Werkstatt" }, Names(((DocBuilding)reopened.Children[0]).Children[0]));
+    }
+
+    [Fact]
+    public void TheStoreSceneTabUndoesAndRedoesItsOwnHistory()
+    {
+        DocProject project = Open("Szene", Sample);
+        FloorPlan page = Page();
+        page.DDL_ProjectOptionsSwitcher.SelectedValue = "3";
+        SessionState2.GetPendingItem().ExecuteOperation(new DocOpDelete(project.Children[1]));
+        Call(page, "UndoButton_Click");
+        Assert.Equal(2, project.Children.Count);
+        Call(page, "RedoButton_Click");
+        Assert.Single(project.Children);
+    }
+
+    [Fact]
+    public void ResetAfterTheOptionsPageClosedTheProjectClearsTheSession()
+    {
+        Open("Schliessen", Sample);
+        FloorPlanPresenter presenter = new FloorPlanPresenter(Page());
+        SessionState2.SetLookup(null);
+        presenter.Reset();
+        Assert.Null(SessionState2.GetProject());
+    }
+}
