@@ -139,14 +139,22 @@ public class FloorPlanTests
         }
         page.ProjectSettingsTreeView.Nodes.Add(new TreeNode("Schrift", Constants.NodeValueLev1FontId));
         page.ProjectSettingsTreeView.Nodes.Add(new TreeNode("Platzhalter", Constants.NodeValueLev1PlaceholderSiteTextID));
-        // RoomCreationUC.OnInit: the count list under its hidden name and five name rows, which the
-        // site loads with LoadControl.
-        DropDownList count = Field<DropDownList>(page.Insert_Uc, "NumberOfElementsDropDownList");
-        count.ID = Settings.FourthSettingName;
-        for (int i = 1; i <= Settings.RetryCount; i++)
+        // The insert controls' OnInit: the count list under its hidden name and five name rows
+        // (a level row holds its flat count list), which the site loads with LoadControl.
+        foreach (UserControl insert in new UserControl[] { page.Insert_Uc, page.BuildingInsert_Uc, page.GroupInsert_Uc })
         {
-            count.Items.Add(i.ToString());
-            Field<PlaceHolder>(page.Insert_Uc, "Room2InsertPlaceHolder").Controls.Add(Fill(new ElementInfosUserControlUC { ID = "SingleElementInfos" + i }));
+            DropDownList count = Field<DropDownList>(insert, "NumberOfElementsDropDownList");
+            count.ID = Settings.FourthSettingName;
+            PlaceHolder rows = (PlaceHolder)Array.Find(insert.GetType().GetFields(Any), f => f.FieldType == typeof(PlaceHolder)).GetValue(insert);
+            for (int i = 1; i <= Settings.RetryCount; i++)
+            {
+                count.Items.Add(i.ToString());
+                rows.Controls.Add(Fill(new ElementInfosUserControlUC { ID = "SingleElementInfos" + i }));
+                if (insert == page.BuildingInsert_Uc)
+                {
+                    rows.Controls[i - 1].Controls.Add(new DropDownList { ID = "FlatCount", Items = { "0", "1", "2" } });
+                }
+            }
         }
         typeof(FloorPlan).GetMethod("OnInit", Any).Invoke(page, new object[] { EventArgs.Empty });
         Call(page, "Page_Load");
@@ -247,36 +255,71 @@ public class FloorPlanTests
     }
 
     /// <summary>
-    /// Buildings with levels and control groups have their operations, but no panel of the first
-    /// commit creates them: the test hands them to the history as such a panel would.
+    /// Clicks "Neu" with NODE selected (null: none): VIEW shows; shows and saves as many rows of
+    /// INSERT as NAMES, and builds the tree again as the page does before it renders.
     /// </summary>
-    [Fact]
-    public void BuildingsWithLevelsAndControlGroupsAreInsertedAndUndone()
+    static ControlCollection Insert(FloorPlan page, View view, UserControl insert, EldalorDocBase node, params string[] names)
     {
-        DocProject project = Open("Gebaeude", Sample);
-        KeyValueValidationOp building = new KeyValueValidationOp(project);
-        building.SetName("Anbau");
-        building.SetEntryCounts(new Dictionary<string, int> { { "EG", 2 }, { "DG", 0 } });
-        building.Executor = project;
-        Assert.True(building.IsDataValid());
-        SessionState2.GetHeaderItem().ExecuteOperation(building);
-        DocBuilding anbau = (DocBuilding)project.Children[2];
-        Assert.Equal(new[] { "EG", "DG" }, Names(anbau));
-        Assert.Equal(2, Names(anbau.Children[0]).Count);
+        if (node != null)
+        {
+            Select(page, node);
+        }
+        Call(page, "InsertLinkButton_Click");
+        Assert.Same(view, page.CurrentDetailsView);
+        ((DropDownList)EldalorLotseProjekt.App_Code.App.Controller.EldalorNaviPage.FindControlUpwards(insert, Settings.FourthSettingName)).SelectedValue = names.Length.ToString();
+        typeof(Control).GetMethod("OnPreRender", Any).Invoke(insert, new object[] { EventArgs.Empty });
+        ControlCollection rows = ((ElementInfosUserControlUC)insert.FindControl("SingleElementInfos1")).Parent.Controls;
+        for (int i = 0; i < names.Length; i++)
+        {
+            ((ElementInfosUserControlUC)rows[i]).Name = names[i];
+        }
+        Call(insert, "SaveButton_Click");
+        typeof(FloorPlan).GetMethod("OnPreRender", Any).Invoke(page, new object[] { EventArgs.Empty });
+        return rows;
+    }
 
+    [Fact]
+    public void ABuildingWithLevelsGoesIntoAnEmptyProjectAnInvalidLevelNameShowsItsMarkerAndUndoRemovesIt()
+    {
+        DocProject project = Open("Neubau");
+        FloorPlan page = Page();
+        ControlCollection rows = Insert(page, page.BuildingInsertView, page.BuildingInsert_Uc, null, "EG", " ");
+        Assert.True(((ElementInfosUserControlUC)rows[1]).NameLabelUC.ShowError);
+        Assert.Empty(project.Children);
+
+        ((ElementInfosUserControlUC)rows[1]).Name = "OG";
+        Field<TextBox>(page.BuildingInsert_Uc, "BuildingNameTextBox").Text = "Haus";
+        ((DropDownList)rows[0].FindControl("FlatCount")).SelectedValue = "2";
+        Call(page.BuildingInsert_Uc, "SaveButton_Click");
+        typeof(FloorPlan).GetMethod("OnPreRender", Any).Invoke(page, new object[] { EventArgs.Empty });
+        TreeNode haus = page.ProjectTreeView.Nodes[0];
+        Assert.Equal(new[] { "Haus", "EG", "OG" }, new[] { haus.Text, haus.ChildNodes[0].Text, haus.ChildNodes[1].Text });
+        Assert.Equal(2, haus.ChildNodes[0].ChildNodes.Count);
+        Assert.Empty(haus.ChildNodes[1].ChildNodes);
+
+        Call(page, "UndoButton_Click");
+        Assert.Empty(page.ProjectTreeView.Nodes);
+    }
+
+    [Fact]
+    public void ControlGroupsGoIntoTheSelectedRoomAnInvalidNameShowsItsMarkerAndUndoRemovesThem()
+    {
+        DocProject project = Open("Gruppen", Sample);
+        FloorPlan page = Page();
         EldalorDocBase bad = ((DocLevel)((DocBuilding)project.Children[0]).Children[0]).Children[1];
-        SessionState2.ResetForRoom((DocRoom)bad);
-        RoomStructureOp groups = new RoomStructureOp();
-        groups.SetNames(new List<string> { "Spiegel", "Decke" });
-        groups.Executor = bad;
-        Assert.True(groups.IsDataValid());
-        SessionState2.GetHeaderItem().ExecuteOperation(groups);
-        Assert.Equal(new[] { "Spiegel", "Decke" }, Names(bad));
-
-        SessionState2.GetHeaderItem().Undo();
-        SessionState2.GetHeaderItem().Undo();
+        ControlCollection rows = Insert(page, page.GroupInsertView, page.GroupInsert_Uc, bad, "Spiegel", "");
+        Assert.True(((ElementInfosUserControlUC)rows[1]).NameLabelUC.ShowError);
         Assert.Empty(Names(bad));
-        Assert.Equal(2, project.Children.Count);
+
+        ((ElementInfosUserControlUC)rows[1]).Name = "Decke";
+        Call(page.GroupInsert_Uc, "SaveButton_Click");
+        typeof(FloorPlan).GetMethod("OnPreRender", Any).Invoke(page, new object[] { EventArgs.Empty });
+        Assert.Equal(new[] { "Spiegel", "Decke" }, Names(bad));
+        Assert.Equal(2, Node(page.ProjectTreeView.Nodes, bad.StrGUID).ChildNodes.Count);
+
+        Call(page, "UndoButton_Click");
+        Assert.Empty(Names(bad));
+        Assert.Empty(Node(page.ProjectTreeView.Nodes, bad.StrGUID).ChildNodes);
     }
 
     [Fact]

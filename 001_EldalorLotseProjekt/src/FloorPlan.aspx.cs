@@ -584,12 +584,22 @@ internal sealed class FloorPlanPresenter : IPageActions
         switch (GetFloorPlan().DDL_ProjectOptionsSwitcher.SelectedIndex)
         {
             case NaviBuildingStructure:
+                // The selected node decides what is inserted: without one a building, under a
+                // building or level (depth 0, 1) rooms, under a room, group or control groups.
+                TreeNode selected = GetFloorPlan().ProjectTreeView.SelectedNode;
+                int depth = selected != null ? selected.Depth : -1;
+                View insertView = depth < 0 ? GetFloorPlan().BuildingInsertView : depth < 2 ? GetFloorPlan().InsertView : GetFloorPlan().GroupInsertView;
                 // A second insert click while the insert view is already shown does not initialise
                 // the control again.
-                if (GetFloorPlan().CurrentDetailsView == GetFloorPlan().InsertView)
+                if (GetFloorPlan().CurrentDetailsView == insertView)
                     return;
-                GetFloorPlan().Insert_Uc.InitUC();
-                GetFloorPlan().CurrentDetailsView = GetFloorPlan().InsertView;
+                if (depth < 0)
+                    GetFloorPlan().BuildingInsert_Uc.InitUC();
+                else if (depth < 2)
+                    GetFloorPlan().Insert_Uc.InitUC();
+                else
+                    GetFloorPlan().GroupInsert_Uc.InitUC();
+                GetFloorPlan().CurrentDetailsView = insertView;
                 break;
             case NaviSheetSettings: GetFloorPlan().SheetConfiguration_UC.InsertClicked(); break;
             case NaviCharts: GetFloorPlan().ChartUc.InsertClicked(); break;

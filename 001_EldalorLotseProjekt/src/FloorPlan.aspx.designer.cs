@@ -75,6 +75,10 @@ namespace EldalorLotseProjekt {
         public global::EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.EldalorDocCtrlsDetails UcEldalorDocCtrlsDetails;
         public global::System.Web.UI.WebControls.View InsertView;
         public global::EldalorLotseProjekt.Controls.PageRoom.InsertUCs.RoomCreationUC Insert_Uc;
+        public global::System.Web.UI.WebControls.View BuildingInsertView;
+        public global::EldalorLotseProjekt.Controls.PageRoom.InsertUCs.BuildingCreationUC BuildingInsert_Uc;
+        public global::System.Web.UI.WebControls.View GroupInsertView;
+        public global::EldalorLotseProjekt.Controls.PageRoom.InsertUCs.ControlGroupCreationUC GroupInsert_Uc;
         protected global::System.Web.UI.WebControls.PlaceHolder PreviewPlaceHolder;
     }
 }

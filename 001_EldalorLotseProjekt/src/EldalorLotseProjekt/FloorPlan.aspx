@@ -1,4 +1,6 @@
 <%@ Page Title="" Language="C#" MasterPageFile="~/Site.Master" AutoEventWireup="true" Inherits="EldalorLotseProjekt.FloorPlan" %>
+<%@ Register TagPrefix="uc" TagName="BuildingCreationUC" Src="~/Controls/PageRoom/InsertUCs/BuildingCreationUC.ascx" %>
+<%@ Register TagPrefix="uc" TagName="ControlGroupCreationUC" Src="~/Controls/PageRoom/InsertUCs/ControlGroupCreationUC.ascx" %>
 <asp:Content ID="FloorPlanContent" ContentPlaceHolderID="MainContent" runat="server">
     <div>
         <asp:Label ID="ProjectLabel" runat="server" />
@@ -92,6 +94,12 @@
                     </asp:View>
                     <asp:View ID="InsertView" runat="server">
                         <uc:RoomCreationUC ID="Insert_Uc" runat="server" />
+                    </asp:View>
+                    <asp:View ID="BuildingInsertView" runat="server">
+                        <uc:BuildingCreationUC ID="BuildingInsert_Uc" runat="server" />
+                    </asp:View>
+                    <asp:View ID="GroupInsertView" runat="server">
+                        <uc:ControlGroupCreationUC ID="GroupInsert_Uc" runat="server" />
                     </asp:View>
                 </asp:MultiView>
                 <asp:PlaceHolder ID="PreviewPlaceHolder" runat="server" />
