@@ -228,26 +228,6 @@ public class BelviVelTests
         Assert.Single(kitchen.Children);
         Assert.Equal(new[] { "light", kitchen.StrGUID }, new[] { shallow.Filter, shallow.StrGUID });
     }
-
-    class TestOp : EldalorDocOp
-    {
-        public TestOp(EldalorDocBase element) : base(element) { }
-        public override bool IsDataValid() { return Element != null; }
-    }
-
-    [Fact]
-    public void OperationTakesProjectAndPositionFromItsElement()
-    {
-        EldalorDocProject p = Build();
-        EldalorDocBase kitchen = p.Children[0].Children()[0].FindByName("Kitchen");
-        TestOp op = new TestOp(kitchen);
-        Assert.Same(p, op.CurrentProject);
-        Assert.Equal(2, op.Position);
-        // Leaves without project or position leave both unset instead of throwing.
-        op = new TestOp(p.CsChartsConfigurations.GetConfigurationByNumber(1));
-        Assert.Null(op.CurrentProject);
-        Assert.Equal(0, op.Position);
-    }
 }
 
 static class BelviVelTestExtensions

@@ -25,14 +25,6 @@ public class FloorPlanTests
     /// </summary>
     static DocProject Open(string name, Action<DocProject> build = null)
     {
-        // The project schema sits at the web root (AppPaths.projectsRoot).
-        string schema = System.IO.Path.Combine(TestSite.Root, "Site_File_Map.xml");
-        if (!System.IO.File.Exists(schema))
-        {
-            System.IO.DirectoryInfo dir = new System.IO.DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!System.IO.Directory.Exists(System.IO.Path.Combine(dir.FullName, "001_EldalorLotseProjekt"))) dir = dir.Parent;
-            System.IO.File.Copy(System.IO.Path.Combine(dir.FullName, "001_EldalorLotseProjekt", "src", "EldalorLotseProjekt", "Site_File_Map.xml"), schema);
-        }
         HttpContext context = TestSite.Request("FloorPlan.aspx");
         Global application = TestSite.Application(context);
         application.Application_Start(null, EventArgs.Empty);
@@ -230,18 +222,7 @@ public class FloorPlanTests
         DocProject project = Open("Raeume", Sample);
         FloorPlan page = Page();
         EldalorDocBase eg = ((DocBuilding)project.Children[0]).Children[0];
-        Select(page, eg);
-        Call(page, "InsertLinkButton_Click");
-        Assert.Same(page.InsertView, page.CurrentDetailsView);
-
-        DropDownList count = (DropDownList)EldalorLotseProjekt.App_Code.App.Controller.EldalorNaviPage.FindControlUpwards(page.Insert_Uc, Settings.FourthSettingName);
-        count.SelectedValue = "3";
-        typeof(Control).GetMethod("OnPreRender", Any).Invoke(page.Insert_Uc, new object[] { EventArgs.Empty });
-        ControlCollection rows = Field<PlaceHolder>(page.Insert_Uc, "Room2InsertPlaceHolder").Controls;
-        ((ElementInfosUserControlUC)rows[0]).Name = "Flur";
-        ((ElementInfosUserControlUC)rows[1]).Name = "Diele";
-        ((ElementInfosUserControlUC)rows[2]).Name = " ";
-        Call(page.Insert_Uc, "SaveButton_Click");
+        ControlCollection rows = Insert(page, page.InsertView, page.Insert_Uc, eg, "Flur", "Diele", " ");
         Assert.True(((ElementInfosUserControlUC)rows[2]).NameLabelUC.ShowError);
         Assert.Equal(2, Names(eg).Count);
 

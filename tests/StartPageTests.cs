@@ -29,13 +29,6 @@ public class StartPageTests
     /// </summary>
     static HttpContext Start(out string user)
     {
-        string schema = Path.Combine(TestSite.Root, "Site_File_Map.xml");
-        if (!File.Exists(schema))
-        {
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "001_EldalorLotseProjekt"))) dir = dir.Parent;
-            File.Copy(Path.Combine(dir.FullName, "001_EldalorLotseProjekt", "src", "EldalorLotseProjekt", "Site_File_Map.xml"), schema, true);
-        }
         HttpContext context = TestSite.Request("Default.aspx");
         Global application = TestSite.Application(context);
         application.Application_Start(null, EventArgs.Empty);

@@ -104,9 +104,9 @@ public class SymConSchemaTests
                 File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
             }
             string document = File.ReadAllText(Path.Combine(dir, BaseFile));
-            // An empty group before the group that holds the items.
-            File.WriteAllText(Path.Combine(dir, BaseFile), document.Replace("<s465725989 s465726575=\"light\">",
-                "<s465725989 s465726575=\"empty\" /><s465725989 s465726575=\"light\">"));
+            // An empty group before the group that holds the items (the loader's hidden group element and name attribute).
+            string light = "<" + StringLookup.Get(-465725989) + " " + StringLookup.Get(-465726575) + "=\"light\">";
+            File.WriteAllText(Path.Combine(dir, BaseFile), document.Replace(light, light.Replace("light\">", "empty\" />") + light));
 
             ISymConSchema schema = DefaultSchema(LoadPool(dir), "de-DE");
             Assert.Empty(schema.GetMatchingConf(schema.GetSchemaPrefix() + " SwitchControl empty 1 Office"));

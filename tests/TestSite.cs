@@ -1,7 +1,7 @@
 // Test helper: a request context for page and application code, with a session. It is built
 // like ../shared/NOTES.md shows, but over a worker request, because Server.MapPath (Global,
 // AppPaths, the licence page) maps nothing without one. "~/" is one temporary web root per test
-// run, holding a copy of the shipped App_Data.
+// run, holding a copy of the shipped App_Data and project schema.
 using System;
 using System.IO;
 using System.Reflection;
@@ -21,7 +21,8 @@ static class TestSite
     {
         DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(dir.FullName, "001_EldalorLotseProjekt"))) dir = dir.Parent;
-        string shipped = Path.Combine(dir.FullName, "001_EldalorLotseProjekt", "src", "EldalorLotseProjekt", "App_Data");
+        string site = Path.Combine(dir.FullName, "001_EldalorLotseProjekt", "src", "EldalorLotseProjekt");
+        string shipped = Path.Combine(site, "App_Data");
         string root = Path.Combine(Path.GetTempPath(), "lotse_site_" + Guid.NewGuid().ToString("N"));
         foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
         {
@@ -29,6 +30,8 @@ static class TestSite
             Directory.CreateDirectory(Path.GetDirectoryName(copy));
             File.Copy(file, copy);
         }
+        // The project schema sits at the web root (AppPaths.projectsRoot).
+        File.Copy(Path.Combine(site, "Site_File_Map.xml"), Path.Combine(root, "Site_File_Map.xml"));
         AppDomain.CurrentDomain.SetData(".appPath", root + "/");
         AppDomain.CurrentDomain.SetData(".appVPath", "/");
         return root;

@@ -24,7 +24,7 @@ internal sealed class AppPaths
     internal static string settingsFileName = "~/Options/EmailTemplate.xml";
     internal static string projectFileName = "~/licence/License.key";
     /// <summary>
-    /// The project schema in the web root, whichever request first touches this class.
+    /// The project schema in the web root, mapped when the first request touches this class.
     /// </summary>
     internal static string projectsRoot = System.Web.HttpContext.Current.Server.MapPath("~/Site_File_Map.xml");
     internal static string tempPath = System.Web.HttpContext.Current.Server.MapPath("./Data/icons");

@@ -13,7 +13,7 @@ internal sealed class Category : CsvRow
 
     internal override string ToCsvLine()
     {
-        // Fixed column order: name, asl() three times, then the number.
+        // Fixed column order: name, GetAddress() three times, then the number.
         return StringTable.ajh(-731827681) + Name + StringTable.ajh(-731827681) + GetAddress() + StringTable.ajh(-731827100) + GetAddress() + StringTable.ajh(-731827100) + GetAddress() + StringTable.ajh(-731827681) + FormatNumberField() + StringTable.ajh(-731827681);
     }
 }

@@ -43,13 +43,13 @@ internal static class Constants
     internal const string NodeValueLev1PlaceholderSiteTextID = "PlaceholderSiteText";
 
     /// <summary>
-    /// Quick link types and footer areas as the document model spells them.
+    /// Quick link types and footer areas as the quick-link lists and the sheet tree spell them.
     /// </summary>
-    internal const string QuickLinkType_Controller = "Function";
-    internal const string QuickLinkType_Sheet = "Sheet";
-    internal const string AreaFooterLeft = "FooterLeft";
-    internal const string AreaFooterCenter = "FooterCenter";
-    internal const string AreaFooterRight = "FooterRight";
+    internal const string QuickLinkType_Controller = EldalorLotseProjekt.Controls.SheetConfiguration.Footer.QuickLinkType.FUNCTION;
+    internal const string QuickLinkType_Sheet = EldalorLotseProjekt.Controls.SheetConfiguration.Footer.QuickLinkType.SHEET;
+    internal const string AreaFooterLeft = EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERLEFT_NODE_KEY;
+    internal const string AreaFooterCenter = EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERCENTER_NODE_KEY;
+    internal const string AreaFooterRight = EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERRIGHT_NODE_KEY;
 
     /// <summary>
     /// Type of the link that occupies the footer centre, a sheet link.

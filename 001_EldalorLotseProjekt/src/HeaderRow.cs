@@ -5,7 +5,7 @@ using EldalorLotseProjekt.App_Code.Project.Model;
 internal sealed class HeaderRow : CsvRow
 {
     /// <summary>
-    /// Three asl() values alternate with literal "-" fields, and the row ends with a comma.
+    /// Three GetAddress() values alternate with literal "-" fields, and the row ends with a comma.
     /// </summary>
     internal override string ToCsvLine()
     {

@@ -14,7 +14,6 @@ internal sealed class UserRepository : IEnumerable<ConfigFileStore>
     /// The data directory itself, whose subfolders are the users.
     /// </summary>
     private WorkspaceDirectories _users;
-    private object _syncRoot = new object();
 
     /// <summary>
     /// Creates the data directory and the folders of the default user and of the default role's
@@ -50,10 +49,7 @@ internal sealed class UserRepository : IEnumerable<ConfigFileStore>
         {
             return false;
         }
-        lock (_syncRoot)
-        {
-            return !_users.Exists(name) && _users.Create(name) != null;
-        }
+        return !_users.Exists(name) && _users.Create(name) != null;
     }
 
     internal bool Rename(string oldName, string newName)
@@ -62,10 +58,7 @@ internal sealed class UserRepository : IEnumerable<ConfigFileStore>
         {
             return false;
         }
-        lock (_syncRoot)
-        {
-            return _users.Rename(oldName, newName);
-        }
+        return _users.Rename(oldName, newName);
     }
 
     /// <summary>
@@ -77,10 +70,7 @@ internal sealed class UserRepository : IEnumerable<ConfigFileStore>
         {
             return false;
         }
-        lock (_syncRoot)
-        {
-            return _users.Delete(name);
-        }
+        return _users.Delete(name);
     }
 
     public IEnumerator<ConfigFileStore> GetEnumerator()

@@ -2,6 +2,6 @@
 <asp:UpdatePanel ID="PlacementUpdatePanel" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
 <asp:Label ID="Label10" runat="server" />
 <uc:JSALabelUC ID="PositionJSALabelUcID" runat="server" />
-<asp:DropDownList ID="PositionDropDownListID" runat="server" />
+<asp:DropDownList ID="PositionDropDownListID" runat="server" OnSelectedIndexChanged="PositionDropDownList_SelectedIndexChanged" />
 <asp:Button ID="ResetButtonID" runat="server" OnClick="ResetButtonID_Click" Text="ResetButtonID" />
-<uc:SaveButtonUC ID="SaveButtonUC1" runat="server" />
+<uc:SaveButtonUC ID="SaveButtonUC1" runat="server" OnSaveClick="SaveButton_Click" />

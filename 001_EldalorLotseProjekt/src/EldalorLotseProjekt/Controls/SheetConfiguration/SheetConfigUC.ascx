@@ -13,8 +13,8 @@
 <asp:DropDownList ID="ddl_number_Of_favourites_items" runat="server" OnSelectedIndexChanged="ddl_number_Of_favourites_items_SelectedIndexChanged" AutoPostBack="true" />
 <asp:PlaceHolder ID="PH_favouritesElements" runat="server" />
 <asp:Label ID="Label_max_number_of_favourites" runat="server" />
-<asp:Button ID="ResetBtn" runat="server" Text="ResetBtn" />
-<uc:SaveButtonUC ID="SaveBtnUC" runat="server" />
+<asp:Button ID="ResetBtn" runat="server" OnClick="InsertFavouriteResetButton_Click" Text="ResetBtn" />
+<uc:SaveButtonUC ID="SaveBtnUC" runat="server" OnSaveClick="InsertFavouriteSaveButton_Click" />
 </asp:View>
 <asp:View ID="View_edith_favourite" runat="server">
 <ucl:FavouritesCtrlsDetails ID="favouritesCtrlsDetails" runat="server" />

@@ -5,11 +5,11 @@
 <asp:View ID="View_insert" runat="server">
 <asp:DropDownList ID="DDL_number_of_charts" runat="server" />
 <asp:PlaceHolder ID="PH_charts" runat="server" />
-<uc:SaveButtonUC ID="InsertSaveBtnUC" runat="server" />
+<uc:SaveButtonUC ID="InsertSaveBtnUC" runat="server" OnSaveClick="InsertSaveButton_Click" />
 </asp:View>
 <asp:View ID="View_edit" runat="server">
 <uc:ChartDetailsUC ID="chartDetailsUC" runat="server" />
 <asp:Button ID="Btn_Reset" runat="server" OnClick="Btn_Reset_Click" Text="Btn_Reset" />
-<uc:SaveButtonUC ID="EditSaveBtnUC" runat="server" />
+<uc:SaveButtonUC ID="EditSaveBtnUC" runat="server" OnSaveClick="EditSaveButton_Click" />
 </asp:View>
 </asp:MultiView>

@@ -3,4 +3,4 @@
 <asp:TextBox ID="MinValueTextBox" runat="server" />
 <uc:JSALabelUC ID="MaxValueJSALabelUC" runat="server" />
 <asp:TextBox ID="MaxValueTextBox" runat="server" />
-<asp:CustomValidator ID="MinMaxCustomValidator" runat="server" />
+<asp:CustomValidator ID="MinMaxCustomValidator" runat="server" OnServerValidate="MinMaxCustomValidator_ServerValidate" />

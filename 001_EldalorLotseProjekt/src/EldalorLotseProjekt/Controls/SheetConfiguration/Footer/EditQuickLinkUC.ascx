@@ -12,7 +12,7 @@
 <asp:View ID="View_CenterArea" runat="server">
 <asp:Label ID="Label_EditCenterArea" runat="server" />
 <asp:Label ID="Label2" runat="server" />
-<asp:LinkButton ID="Button_ActivateToggle" runat="server" Text="Button_ActivateToggle" />
-<asp:LinkButton ID="Button_deactivateToggle" runat="server" Text="Button_deactivateToggle" />
+<asp:LinkButton ID="Button_ActivateToggle" runat="server" OnClick="Button_ActivateToggle_Click1" Text="Button_ActivateToggle" />
+<asp:LinkButton ID="Button_deactivateToggle" runat="server" OnClick="Button_deactivateToggle_Click1" Text="Button_deactivateToggle" />
 </asp:View>
 </asp:MultiView>

@@ -3,8 +3,8 @@
 <asp:Label ID="BasicRefValueLabel" runat="server" />
 <asp:Label ID="AppearanceLabel" runat="server" />
 <uc:JSALabelUC ID="BasicRefValueNameJSALabelUC" runat="server" />
-<uc:ColorSettingsUC ID="BasicRefValueLabelColorSettingsUC" runat="server" />
-<uc:ColorSettingsUC ID="BasicRefValueColorValueSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="BasicRefValueLabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
+<uc:ColorSettingsUC ID="BasicRefValueColorValueSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="BasicRefValueNameTextBox" runat="server" />
 <uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
 <asp:Label ID="SettingLabel" runat="server" />

@@ -3,8 +3,8 @@
 <asp:Label ID="Label4" runat="server" />
 <asp:Label ID="Label1" runat="server" />
 <uc:JSALabelUC ID="NameJSALabelUC" runat="server" />
-<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
-<uc:ColorSettingsUC ID="ValueColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
+<uc:ColorSettingsUC ID="ValueColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="BasicRefValueOffsetNameTextBox" runat="server" />
 <uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
 <asp:Label ID="Label3" runat="server" />

@@ -3,8 +3,8 @@
 <asp:Label ID="BlindLabel" runat="server" />
 <asp:Label ID="BlindAppearanceLabel" runat="server" />
 <uc:JSALabelUC ID="BlindNameJSALabelUC" runat="server" />
-<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
-<uc:ColorSettingsUC ID="ValueColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
+<uc:ColorSettingsUC ID="ValueColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="BlindNameTextBox" runat="server" />
 <uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
 <asp:Label ID="BlindSettingsLabel" runat="server" />

@@ -3,7 +3,7 @@
 <asp:Label ID="chartLabel" runat="server" />
 <asp:Label ID="Label1" runat="server" />
 <uc:JSALabelUC ID="LabelJSALabelUC" runat="server" />
-<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="Txt_TextLabel" runat="server" />
 <uc:FontDropDownListUC ID="FontDropDownListUC" runat="server" />
 <uc:RangeDropDownListUC ID="RangeDropDownListUC" runat="server" />

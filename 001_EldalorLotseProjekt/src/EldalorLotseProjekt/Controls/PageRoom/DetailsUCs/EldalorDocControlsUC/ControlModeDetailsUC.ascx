@@ -3,13 +3,13 @@
 <asp:Label ID="ControlModeLabel" runat="server" />
 <asp:Label ID="ControlModeAppearanceLabel" runat="server" />
 <uc:JSALabelUC ID="ControlModeNameJSALabelUC" runat="server" />
-<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="ControlModeNameTextBox" runat="server" />
 <uc:JSALabelUC ID="LabelActiveJSALabelUC" runat="server" />
-<uc:ColorSettingsUC ID="ValueActiveColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="ValueActiveColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="LabelActiveTextBox" runat="server" />
 <uc:JSALabelUC ID="LabelInactiveJSALabelUC" runat="server" />
-<uc:ColorSettingsUC ID="ValueInactiveColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="ValueInactiveColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="LabelInactiveTextBox" runat="server" />
 <uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
 <asp:Label ID="ControlModeSettingLabel" runat="server" />

@@ -3,8 +3,8 @@
 <asp:Label ID="DimmerLabel" runat="server" />
 <asp:Label ID="AppearanceLabel" runat="server" />
 <uc:JSALabelUC ID="DimmerNameJSALabelUC" runat="server" />
-<uc:ColorSettingsUC ID="DimmerLabelColorSettingsUC" runat="server" />
-<uc:ColorSettingsUC ID="DimmerValueColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="DimmerLabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
+<uc:ColorSettingsUC ID="DimmerValueColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="DimmerNameTextBox" runat="server" />
 <uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
 <asp:Label ID="SettingLabel" runat="server" />

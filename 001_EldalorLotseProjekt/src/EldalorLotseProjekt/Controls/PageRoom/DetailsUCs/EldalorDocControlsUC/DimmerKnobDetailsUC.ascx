@@ -3,7 +3,7 @@
 <asp:Label ID="DimmerLabel" runat="server" />
 <asp:Label ID="AppearanceLabel" runat="server" />
 <uc:JSALabelUC ID="NameJSALabelUC" runat="server" />
-<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="txt_Name" runat="server" />
 <uc:FontDropDownListUC ID="fontDropDownListUC" runat="server" />
 <asp:Label ID="SettingLabel" runat="server" />

@@ -3,8 +3,8 @@
 <asp:Label ID="SlatBlindLabel" runat="server" />
 <asp:Label ID="AppearanceLabel" runat="server" />
 <uc:JSALabelUC ID="SlatBlindNameJSALabelUC" runat="server" />
-<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
-<uc:ColorSettingsUC ID="ValueColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
+<uc:ColorSettingsUC ID="ValueColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="SlatBlindNameTextBox" runat="server" />
 <uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
 <asp:Label ID="SettingLabel" runat="server" />

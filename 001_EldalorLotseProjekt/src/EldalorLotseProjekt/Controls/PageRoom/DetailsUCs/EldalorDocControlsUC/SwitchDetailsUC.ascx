@@ -1,11 +1,11 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.SwitchDetailsUC" %>
 <uc:JSALabelUC ID="SwitchNameJSALabelUC" runat="server" />
-<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="SwitchNameTextBox" runat="server" />
 <asp:DropDownList ID="SwitchTypeDropDownList" runat="server" OnSelectedIndexChanged="SwitchTypeDropDownList_SelectedIndexChanged" AutoPostBack="true" />
-<uc:ColorSettingsUC ID="LabelOneColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelOneColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="Txt_LabelActive" runat="server" />
-<uc:ColorSettingsUC ID="LabelZeroColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelZeroColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="Txt_LabelInactive" runat="server" />
 <uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
 <uc:ConnectionsDropDownListUC ID="Switch_ConnectionsDropDownListUC" runat="server" />
