@@ -460,7 +460,11 @@ public class FloorPlanTests
     {
         Open("Schliessen", Sample);
         FloorPlanPresenter presenter = new FloorPlanPresenter(Page());
-        SessionState2.SetLookup(null);
+        Options options = TestSite.Bind(new Options(), HttpContext.Current);
+        typeof(Page).GetField("masterPage", Any).SetValue(options, new SiteMaster { Page = options });
+        typeof(Page).GetField("masterPageFile", Any).SetValue(options, "~/Site.Master");
+        Call(options, "CloseButtonID_Click");
+        Assert.EndsWith("/Default.aspx", HttpContext.Current.Response.RedirectLocation);
         presenter.Reset();
         Assert.Null(SessionState2.GetProject());
     }
