@@ -23,7 +23,7 @@ public class FloorPlanTests
     /// Opens project NAME in a started session as the start page leaves it, after BUILD filled and
     /// saved it.
     /// </summary>
-    static DocProject Open(string name, Action<DocProject> build = null)
+    internal static DocProject Open(string name, Action<DocProject> build = null)
     {
         HttpContext context = TestSite.Request("FloorPlan.aspx");
         Global application = TestSite.Application(context);
@@ -48,7 +48,7 @@ public class FloorPlanTests
     }
 
     /// <summary> Building Haus (levels EG with rooms Kueche and Bad, OG), building Garage. </summary>
-    static void Sample(DocProject project)
+    internal static void Sample(DocProject project)
     {
         EldalorDocBase eg = project.CreateChild("Haus").CreateChild("EG");
         EldalorDocBase group = eg.CreateChild("Kueche").CreateChild("Licht");
@@ -58,12 +58,12 @@ public class FloorPlanTests
         project.CreateChild("Garage").CreateChild("Keller").CreateChild("Werkstatt");
     }
 
-    static T Field<T>(object owner, string name)
+    internal static T Field<T>(object owner, string name)
     {
         return (T)owner.GetType().GetField(name, Any).GetValue(owner);
     }
 
-    static void Call(object owner, string method, object sender = null)
+    internal static void Call(object owner, string method, object sender = null)
     {
         owner.GetType().GetMethod(method, Any, null, new[] { typeof(object), typeof(EventArgs) }, null)
             .Invoke(owner, new[] { sender, EventArgs.Empty });
@@ -73,7 +73,7 @@ public class FloorPlanTests
     /// Creates the controls the markup declares (the fields of OWNER and of its user controls),
     /// each with its field name as ID; a View goes into the MultiView declared before it.
     /// </summary>
-    static T Fill<T>(T owner, int depth = 0) where T : Control
+    internal static T Fill<T>(T owner, int depth = 0) where T : Control
     {
         MultiView multiView = null;
         for (Type type = owner.GetType(); type != typeof(UserControl) && type != typeof(Page); type = type.BaseType)
@@ -109,7 +109,7 @@ public class FloorPlanTests
     /// <summary>
     /// The floor plan page after its first Page_Load, with the building structure chosen.
     /// </summary>
-    static FloorPlan Page()
+    internal static FloorPlan Page()
     {
         FloorPlan page = Fill(TestSite.Bind(new FloorPlan(), HttpContext.Current));
         // The events come from this test, not from rendered markup.
@@ -153,7 +153,7 @@ public class FloorPlanTests
         return page;
     }
 
-    static TreeNode Node(TreeNodeCollection nodes, string value)
+    internal static TreeNode Node(TreeNodeCollection nodes, string value)
     {
         foreach (TreeNode node in nodes)
         {
@@ -170,7 +170,7 @@ public class FloorPlanTests
     /// Clicks NODE of TREE: the tree's postback event, as the browser posts it ("sel|" and the
     /// node's position).
     /// </summary>
-    static void Click(FloorPlan page, TreeView tree, TreeNode node)
+    internal static void Click(FloorPlan page, TreeView tree, TreeNode node)
     {
         string position = "";
         for (TreeNode n = node; n != null; n = n.Parent)
@@ -182,20 +182,20 @@ public class FloorPlanTests
     }
 
     /// <summary> Clicks ELEMENT's node in TREE (default: the project tree). </summary>
-    static void Select(FloorPlan page, EldalorDocBase element, TreeView tree = null)
+    internal static void Select(FloorPlan page, EldalorDocBase element, TreeView tree = null)
     {
         tree = tree ?? page.ProjectTreeView;
         Click(page, tree, Node(tree.Nodes, element.StrGUID));
     }
 
-    static void Choose(Control owner, string list, string value)
+    internal static void Choose(Control owner, string list, string value)
     {
         DropDownList ddl = Field<DropDownList>(owner, list);
         ddl.SelectedValue = value;
         Call(owner, list + "_SelectedIndexChanged", ddl);
     }
 
-    static List<string> Names(EldalorDocBase container)
+    internal static List<string> Names(EldalorDocBase container)
     {
         return ((EldalorDocContainer)container).Children.ConvertAll(child => child.Name);
     }
