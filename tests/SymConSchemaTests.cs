@@ -14,7 +14,7 @@ public class SymConSchemaTests
     // The base schema file is named as the pool's search pattern (hidden strings) spells it.
     static readonly string BaseFile = StringLookup.GetString(-465725730) + StringLookup.GetString(-465726260);
 
-    static string ShippedDir([CallerFilePath] string source = "")
+    internal static string ShippedDir([CallerFilePath] string source = "")
     {
         return Path.Combine(Path.GetDirectoryName(source), "..", "001_EldalorLotseProjekt", "src",
             "EldalorLotseProjekt", "App_Data", "SymConSchemas");
@@ -23,7 +23,7 @@ public class SymConSchemaTests
     // As ApplicationHost.InitializeSchemas: enumerate the directory, then configure the defaults.
     // The stand-in's file patterns name no language (no inner extension), so the languages the
     // listing would give are registered through the pool's own AddSchemaFile.
-    static SymConSchemaPool LoadPool(string dir)
+    internal static SymConSchemaPool LoadPool(string dir)
     {
         SymConSchemaPool pool = new SymConSchemaPool();
         Assert.False(pool.EnumerateSchemaTypes(dir));

@@ -188,8 +188,9 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.Util
             
             foreach(EldalorDocControl element in elementIterator)
             {
-                // Ignore time switches
-                if(element is EldalorDocTimeSwitch && element.Parent is EldalorDocControlGroup)
+                // Ignore time switches and store scenes: the tree shows them connected unless
+                // another control uses their connection
+                if((element is EldalorDocTimeSwitch || element is EldalorDocStoreScene) && element.Parent is EldalorDocControlGroup)
                     continue;                
                 
                 foreach (EldalorDocBase conn in element.Connections.Children)

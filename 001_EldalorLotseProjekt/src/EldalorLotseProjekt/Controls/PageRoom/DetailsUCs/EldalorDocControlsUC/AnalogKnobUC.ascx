@@ -5,8 +5,8 @@
 <uc:JSALabelUC ID="NameJSALabelUC" runat="server" />
 <uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="txt_Name" runat="server" />
-<uc:FontDropDownListUC ID="fontDropDownListUC" runat="server" />
+<uc:FontDropDownListUC ID="fontDropDownListUC" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" />
 <asp:Label ID="SettingLabel" runat="server" />
 <uc:MinMaxUC ID="minMaxUC" runat="server" />
-<uc:ConnectionsDropDownListUC ID="UC_ConnectionsDropDownListUC" runat="server" />
-<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" />
+<uc:ConnectionsDropDownListUC ID="UC_ConnectionsDropDownListUC" runat="server" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" ConnectionType="timeswitch" />

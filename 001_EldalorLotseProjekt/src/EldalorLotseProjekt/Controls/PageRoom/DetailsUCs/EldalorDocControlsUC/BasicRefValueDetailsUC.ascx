@@ -6,8 +6,8 @@
 <uc:ColorSettingsUC ID="BasicRefValueLabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <uc:ColorSettingsUC ID="BasicRefValueColorValueSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="BasicRefValueNameTextBox" runat="server" />
-<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" />
 <asp:Label ID="SettingLabel" runat="server" />
 <uc:MinMaxUC ID="MinMaxUC_BasicRefValue" runat="server" />
-<uc:ConnectionsDropDownListUC ID="UC_ConnectionsDropDownListUC" runat="server" />
-<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" />
+<uc:ConnectionsDropDownListUC ID="UC_ConnectionsDropDownListUC" runat="server" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" ConnectionType="timeswitch" MultiMode="true" />

@@ -6,13 +6,13 @@
 <uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <uc:ColorSettingsUC ID="ValueColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="BasicRefValueOffsetNameTextBox" runat="server" />
-<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" />
 <asp:Label ID="Label3" runat="server" />
 <uc:MinMaxUC ID="MinMaxUC_BasicRefValueOffset" runat="server" />
 <uc:JSALabelUC ID="SymmetricOffsetSizeJSALabelUC" runat="server" />
 <uc:JSALabelUC ID="StepJSALabelUC" runat="server" />
-<asp:DropDownList ID="SymmetricOffsetSizeDropDownList" runat="server" OnSelectedIndexChanged="SymmetricOffsetSizeDropDownList_SelectedIndexChanged" AutoPostBack="true" />
-<asp:XmlDataSource ID="SymmetricOffsetSizeXmlDataSource" runat="server" />
-<asp:DropDownList ID="StepWidthDropDownList" runat="server" OnSelectedIndexChanged="StepWidthDropDownList_SelectedIndexChanged" AutoPostBack="true" />
-<asp:XmlDataSource ID="BasicRefValueOffsetStepWidthXmlDataSource" runat="server" />
-<uc:ConnectionsDropDownListUC ID="BasicRefValueOffset_ConnectionsDropDownListUC" runat="server" />
+<asp:DropDownList ID="SymmetricOffsetSizeDropDownList" runat="server" DataSourceID="SymmetricOffsetSizeXmlDataSource" DataTextField="Value" DataValueField="Value" OnSelectedIndexChanged="SymmetricOffsetSizeDropDownList_SelectedIndexChanged" AutoPostBack="true" />
+<asp:XmlDataSource ID="SymmetricOffsetSizeXmlDataSource" runat="server" DataFile="~/App_Data/BasicRefValueOffsetLists.xml" XPath="Lists/SymmetricOffsetSize/Item" />
+<asp:DropDownList ID="StepWidthDropDownList" runat="server" DataSourceID="BasicRefValueOffsetStepWidthXmlDataSource" DataTextField="Value" DataValueField="Value" OnSelectedIndexChanged="StepWidthDropDownList_SelectedIndexChanged" AutoPostBack="true" />
+<asp:XmlDataSource ID="BasicRefValueOffsetStepWidthXmlDataSource" runat="server" DataFile="~/App_Data/BasicRefValueOffsetLists.xml" XPath="Lists/StepWidth/Item" />
+<uc:ConnectionsDropDownListUC ID="BasicRefValueOffset_ConnectionsDropDownListUC" runat="server" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />

@@ -11,6 +11,6 @@
 <uc:JSALabelUC ID="LabelZeroJSALabelUC" runat="server" />
 <uc:ColorSettingsUC ID="LabelZeroColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="Txt_LabelInactive" runat="server" />
-<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" />
 <asp:Label ID="SettingLabel" runat="server" />
-<uc:ConnectionsDropDownListUC ID="BinaryDisplay_ConnectionsDropDownListUC" runat="server" />
+<uc:ConnectionsDropDownListUC ID="BinaryDisplay_ConnectionsDropDownListUC" runat="server" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />

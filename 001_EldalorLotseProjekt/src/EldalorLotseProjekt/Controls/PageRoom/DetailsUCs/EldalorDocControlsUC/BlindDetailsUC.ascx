@@ -6,9 +6,9 @@
 <uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <uc:ColorSettingsUC ID="ValueColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="BlindNameTextBox" runat="server" />
-<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" />
 <asp:Label ID="BlindSettingsLabel" runat="server" />
 <uc:MinMaxUC ID="MinMaxUC_Blind" runat="server" />
-<uc:ConnectionsDropDownListUC ID="BlindDetailsUC_ConnectionsDropDownListUC" runat="server" />
-<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" />
-<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsStoreSceneUc" runat="server" />
+<uc:ConnectionsDropDownListUC ID="BlindDetailsUC_ConnectionsDropDownListUC" runat="server" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" ConnectionType="timeswitch" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsStoreSceneUc" runat="server" ConnectionType="storescene" />

@@ -5,13 +5,13 @@
 <uc:JSALabelUC ID="LabelJSALabelUC" runat="server" />
 <uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="Txt_TextLabel" runat="server" />
-<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" />
 <asp:Label ID="SettingLabel" runat="server" />
-<asp:DropDownList ID="Connection_1_DDL" runat="server" />
+<asp:DropDownList ID="Connection_1_DDL" runat="server" AutoPostBack="true" OnSelectedIndexChanged="Connection_1_SelectedIndexChanged" />
 <uc:ColorSettingsUC ID="conn_1_ColorSettingsUC" runat="server" OnColorChanged="conn_1_OnColorChanged_Event" />
-<asp:DropDownList ID="Connection_2_DDL" runat="server" />
+<asp:DropDownList ID="Connection_2_DDL" runat="server" AutoPostBack="true" OnSelectedIndexChanged="Connection_2_SelectedIndexChanged" />
 <uc:ColorSettingsUC ID="conn_2_ColorSettingsUC" runat="server" OnColorChanged="conn_2_OnColorChanged_Event" />
-<asp:DropDownList ID="Connection_3_DDL" runat="server" />
+<asp:DropDownList ID="Connection_3_DDL" runat="server" AutoPostBack="true" OnSelectedIndexChanged="Connection_3_SelectedIndexChanged" />
 <uc:ColorSettingsUC ID="conn_3_ColorSettingsUC" runat="server" OnColorChanged="conn_3_OnColorChanged_Event" />
-<asp:DropDownList ID="Connection_4_DDL" runat="server" />
+<asp:DropDownList ID="Connection_4_DDL" runat="server" AutoPostBack="true" OnSelectedIndexChanged="Connection_4_SelectedIndexChanged" />
 <uc:ColorSettingsUC ID="conn_4_ColorSettingsUC" runat="server" OnColorChanged="conn_4_OnColorChanged_Event" />

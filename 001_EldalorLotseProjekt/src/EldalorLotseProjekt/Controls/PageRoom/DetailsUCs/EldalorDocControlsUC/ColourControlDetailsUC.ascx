@@ -5,7 +5,7 @@
 <uc:JSALabelUC ID="LabelJSALabelUC" runat="server" />
 <uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="Txt_TextLabel" runat="server" />
-<uc:FontDropDownListUC ID="FontDropDownListUC" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" />
 <uc:RangeDropDownListUC ID="RangeDropDownListUC" runat="server" />
 <asp:Label ID="SettingLabel" runat="server" />
-<uc:ConnectionsDropDownListUC ID="Connection_ConnectionsDropDownListUC" runat="server" />
+<uc:ConnectionsDropDownListUC ID="Connection_ConnectionsDropDownListUC" runat="server" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />

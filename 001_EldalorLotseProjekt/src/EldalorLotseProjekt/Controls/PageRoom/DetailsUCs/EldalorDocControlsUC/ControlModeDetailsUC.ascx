@@ -11,11 +11,11 @@
 <uc:JSALabelUC ID="LabelInactiveJSALabelUC" runat="server" />
 <uc:ColorSettingsUC ID="ValueInactiveColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="LabelInactiveTextBox" runat="server" />
-<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" />
 <asp:Label ID="ControlModeSettingLabel" runat="server" />
 <uc:JSALabelUC ID="ControlModeTypeJSALabelUC" runat="server" />
 <uc:JSALabelUC ID="Evaluation_JSALabelUC" runat="server" />
 <asp:DropDownList ID="ControlModeTypeDropDownList" runat="server" OnSelectedIndexChanged="ControlModeTypeDropDownList_SelectedIndexChanged" AutoPostBack="true" />
 <asp:XmlDataSource ID="ControlModeTypeXmlDataSource" runat="server" />
 <asp:DropDownList ID="Evaluation_DDL" runat="server" OnSelectedIndexChanged="Evaluation_DDL_SelectedIndexChanged" AutoPostBack="true" />
-<uc:ConnectionsDropDownListUC ID="ControlMode_ConnectionsDropDownListUC" runat="server" />
+<uc:ConnectionsDropDownListUC ID="ControlMode_ConnectionsDropDownListUC" runat="server" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />

@@ -6,12 +6,12 @@
 <uc:ColorSettingsUC ID="DimmerLabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <uc:ColorSettingsUC ID="DimmerValueColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="DimmerNameTextBox" runat="server" />
-<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" />
 <asp:Label ID="SettingLabel" runat="server" />
 <uc:MinMaxUC ID="MinMaxUC_Dimmer" runat="server" />
 <uc:JSALabelUC ID="DimmerStepWidthJSALabelUC" runat="server" />
-<asp:DropDownList ID="StepWidthDropDownList" runat="server" OnSelectedIndexChanged="StepWidthDropDownList_SelectedIndexChanged" AutoPostBack="true" />
-<asp:XmlDataSource ID="StepWidthXmlDataSource" runat="server" />
-<uc:ConnectionsDropDownListUC ID="Dimmer_ConnectionsDropDownListUC" runat="server" />
-<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" />
-<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsStoreSceneUc" runat="server" />
+<asp:DropDownList ID="StepWidthDropDownList" runat="server" DataSourceID="StepWidthXmlDataSource" DataTextField="Value" DataValueField="Value" OnSelectedIndexChanged="StepWidthDropDownList_SelectedIndexChanged" AutoPostBack="true" />
+<asp:XmlDataSource ID="StepWidthXmlDataSource" runat="server" DataFile="~/App_Data/StepWidthLists.xml" XPath="Lists/DimmerStepWidth/Item" />
+<uc:ConnectionsDropDownListUC ID="Dimmer_ConnectionsDropDownListUC" runat="server" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" ConnectionType="timeswitch" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsStoreSceneUc" runat="server" ConnectionType="storescene" />

@@ -127,6 +127,9 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
             // the colours are set.
             this.minMaxUC.SetErrorMinValue(0.0);
             this.minMaxUC.SetErrorMaxValue(100.0);
+            // As the dimmer: the step widths are bound on the first load, before a selection.
+            if (!IsPostBack)
+                this.StepWidthDropDownList.DataBind();
             this.SetEigenschaftenColorControl();
         }
 

@@ -15,7 +15,7 @@
 <%@ Register TagPrefix="ucl" TagName="BlindDetailsUC" Src="BlindDetailsUC.ascx" %>
 <%@ Register TagPrefix="ucl" TagName="SwitchDetailsUC" Src="SwitchDetailsUC.ascx" %>
 <%@ Register TagPrefix="ucl" TagName="BasicRefValueOffsetDetailsUC" Src="BasicRefValueOffsetDetailsUC.ascx" %>
-<asp:MultiView ID="MV_CtrlDetails" runat="server" ActiveViewIndex="0">
+<asp:MultiView ID="MV_CtrlDetails" runat="server">
 <asp:View ID="BasicRefValueOffsetDetailsViewID" runat="server">
 <ucl:BasicRefValueOffsetDetailsUC ID="basicRefValueOffsetDetailsUC" runat="server" />
 </asp:View>

@@ -6,7 +6,7 @@
 <uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <uc:ColorSettingsUC ID="ValueColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="SlatBlindNameTextBox" runat="server" />
-<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" />
 <asp:Label ID="SettingLabel" runat="server" />
 <uc:MinMaxUC ID="MinMaxUC_SlatBlind" runat="server" />
-<uc:ConnectionsDropDownListUC ID="SlatBlind_ConnectionsDropDownListUC" runat="server" />
+<uc:ConnectionsDropDownListUC ID="SlatBlind_ConnectionsDropDownListUC" runat="server" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />

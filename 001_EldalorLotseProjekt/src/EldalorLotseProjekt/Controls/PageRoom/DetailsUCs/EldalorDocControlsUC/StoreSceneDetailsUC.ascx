@@ -3,11 +3,11 @@
 <asp:Label ID="StoreSceneLabel" runat="server" />
 <asp:Label ID="AppearanceLabel" runat="server" />
 <uc:JSALabelUC ID="NameJSALabelUC" runat="server" />
-<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" />
+<uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="txt_Name" runat="server" />
-<uc:FontDropDownListUC ID="fontDropDownListUC" runat="server" />
+<uc:FontDropDownListUC ID="fontDropDownListUC" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" />
 <asp:Label ID="SettingLabel" runat="server" />
 <uc:JSALabelUC ID="JSALabelUC_connection" runat="server" />
-<asp:DropDownList ID="connection_DDL" runat="server" />
-<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" />
-<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsStoreSceneUc" runat="server" />
+<asp:DropDownList ID="connection_DDL" runat="server" AutoPostBack="true" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" ConnectionType="timeswitch" MultiMode="true" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsStoreSceneUc" runat="server" ConnectionType="storescene" MultiMode="true" />

@@ -7,7 +7,7 @@
 <asp:TextBox ID="Txt_LabelActive" runat="server" />
 <uc:ColorSettingsUC ID="LabelZeroColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="Txt_LabelInactive" runat="server" />
-<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" />
-<uc:ConnectionsDropDownListUC ID="Switch_ConnectionsDropDownListUC" runat="server" />
-<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" />
-<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsStoreSceneUc" runat="server" />
+<uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" />
+<uc:ConnectionsDropDownListUC ID="Switch_ConnectionsDropDownListUC" runat="server" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" ConnectionType="timeswitch" />
+<uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsStoreSceneUc" runat="server" ConnectionType="storescene" />

@@ -4,5 +4,5 @@
 <asp:TextBox ID="txt_Name" runat="server" />
 <asp:TextBox ID="Txt_LabelActive" runat="server" />
 <asp:TextBox ID="Txt_LabelInactive" runat="server" />
-<uc:FontDropDownListUC ID="fontDropDownListUC" runat="server" />
-<asp:DropDownList ID="connection_DDL" runat="server" />
+<uc:FontDropDownListUC ID="fontDropDownListUC" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" />
+<asp:DropDownList ID="connection_DDL" runat="server" AutoPostBack="true" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />
