@@ -1,9 +1,10 @@
 // Test helper: a request context for page and application code, with a session. It is built
 // like ../shared/NOTES.md shows, but over a worker request, because Server.MapPath (Global,
 // AppPaths, the licence page) maps nothing without one. "~/" is one temporary web root per test
-// run, holding a copy of the shipped App_Data and project schema.
+// run, holding a copy of the shipped App_Data, documents (Docs) and project schema.
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Web;
 using System.Web.Hosting;
@@ -22,11 +23,11 @@ static class TestSite
         DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(dir.FullName, "001_EldalorLotseProjekt"))) dir = dir.Parent;
         string site = Path.Combine(dir.FullName, "001_EldalorLotseProjekt", "src", "EldalorLotseProjekt");
-        string shipped = Path.Combine(site, "App_Data");
         string root = Path.Combine(Path.GetTempPath(), "lotse_site_" + Guid.NewGuid().ToString("N"));
-        foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+        foreach (string file in Directory.GetFiles(Path.Combine(site, "App_Data"), "*", SearchOption.AllDirectories)
+            .Concat(Directory.GetFiles(Path.Combine(site, "Docs"), "*", SearchOption.AllDirectories)))
         {
-            string copy = Path.Combine(root, "App_Data", file.Substring(shipped.Length + 1));
+            string copy = Path.Combine(root, file.Substring(site.Length + 1));
             Directory.CreateDirectory(Path.GetDirectoryName(copy));
             File.Copy(file, copy);
         }

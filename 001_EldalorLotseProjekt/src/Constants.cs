@@ -23,10 +23,12 @@ internal static class Constants
     internal const string ELDALORLotsLicensePath = "~/App_Data/License";
 
     /// <summary>
-    /// Folder before the file names of the licence and of the online help.
+    /// Addresses before the file names of the licence and of the online help: the PDF handler
+    /// (Web.config) serves them from the documents folder and from its manual folder.
     /// </summary>
-    internal const string ELDALORLotsLicenseShortUrl = "Docs/";
-    internal const string ELDALORLotsOnlineDocsShortUrl = "Docs/";
+    internal const string PdfFileUrl = "GetPdf.ashx?";
+    internal const string ELDALORLotsLicenseShortUrl = PdfFileUrl + StringConstants.PDF_FILE_QUERY_KEY + "=";
+    internal const string ELDALORLotsOnlineDocsShortUrl = PdfFileUrl + StringConstants.PDF_FOLDER_QUERY_KEY + "=" + StringConstants.MANUAL_SUB_DIRECTORY + "&" + StringConstants.PDF_FILE_QUERY_KEY + "=";
 
     /// <summary>
     /// Cookie that keeps the last view of the options page.

@@ -253,7 +253,8 @@ internal sealed class PageCache
     private CsvRow[] GetRowsAsArray( SortedDictionary<string, AddressEntry> gaAddresses, SortedDictionary<string, Category> kategorien, SortedDictionary<string, DetailRow> funktionen )
     {
         // Sized for one header plus every category, detail row and address entry. Entries whose
-        // main and middle group match no stored category and detail row leave trailing slots null.
+        // main and middle group match no stored category and detail row (such as those that
+        // GetAddressEntries added) get no slot; the array is cut to the rows placed.
         CsvRow[] ret = new CsvRow[gaAddresses.Count + kategorien.Count + funktionen.Count + 1];
 
         ret[0] = new HeaderRow();
@@ -285,6 +286,7 @@ internal sealed class PageCache
             } // foreach funktion
         } // foreach kategorie
 
+        Array.Resize( ref ret, index );
         return ret;
     }
 

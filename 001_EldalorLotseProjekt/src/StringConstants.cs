@@ -10,7 +10,6 @@ internal static class StringConstants
     internal const string ADDRESS_REPORT_NAME_ENDING = "_GroupAddresses.csv";
 
     internal const string CONTENT_DISPOSITION = "Content-Disposition";
-    internal const string CONTENT_DISPOSITION_INLINE = "inline";
     internal const string FILE_ATTACHEMENT = "attachment; filename={0}";
     internal const string FILE_ATTACHEMENT_INLINE = "inline; filename={0}_{1}";
     internal const string CONTENT_LENGTH = "Content-Length";

@@ -58,4 +58,11 @@
             <uc:AdminUC ID="AdminUC" runat="server" />
         </asp:View>
     </asp:MultiView>
+    <script type="text/javascript">
+        // After the report button, the page's startup script names the report download in
+        // getProcess; the browser then fetches it from the handler.
+        window.addEventListener('load', function () {
+            if (typeof getProcess !== 'undefined') { window.location.href = getProcess; }
+        });
+    </script>
 </asp:Content>

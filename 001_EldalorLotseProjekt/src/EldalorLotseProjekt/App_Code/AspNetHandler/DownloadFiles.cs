@@ -110,7 +110,8 @@ namespace EldalorLotseProjekt.App_Code.AspNetHandler
                     FileInfo fileInfo = new FileInfo(path);
 
                     context.Response.Clear();
-                    context.Response.AddHeader(StringConstants.CONTENT_DISPOSITION, StringConstants.CONTENT_DISPOSITION_INLINE);
+                    // One Content-Disposition only, the inline one with the file name: browsers
+                    // refuse a response that carries two different ones.
                     context.Response.AddHeader(StringConstants.ACCEPT_RANGES, StringConstants.ACCEPT_RANGES_BYTES);
                     context.Response.AddHeader(StringConstants.X_PERMITTED_CROSS_DOMAIN_POLICIES, StringConstants.X_PERMITTED_CROSS_DOMAIN_POLICIES_NONE);
                     context.Response.AddHeader(

@@ -61,8 +61,8 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
             // CONFIGURE DELETE USER CONFIRM BUTTON
             if (TreeViewUsers.SelectedNode != null)
             {
-                // The confirmation text is set on every load so it always names the node selected
-                // on the previous postback.
+                // The confirmation text is set on every load; a new selection sets it again in
+                // TreeViewUsers_SelectedNodeChanged.
                 BtnDeleteUser_ConfirmButtonExtender.ConfirmText = string.Format(StringResources.DeleteUserConfirmation(), TreeViewUsers.SelectedNode.Value);
             }
 
@@ -230,6 +230,9 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
             // Page_Load and the rename and password handlers read the selected user name back from
             // the session.
             SessionState2.SetExportName(TreeViewUsers.SelectedNode.Value);
+            // The page renders after this event: without the text of the new selection, the next
+            // delete would post without asking.
+            BtnDeleteUser_ConfirmButtonExtender.ConfirmText = string.Format(StringResources.DeleteUserConfirmation(), TreeViewUsers.SelectedNode.Value);
         }
 
         // Save selected TreeView nodes
