@@ -492,6 +492,15 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             case NaviSheetSettings: GetFloorPlan().SheetConfiguration_UC.DeleteSelectedElement(deleteOp); break;
             case NaviCharts: GetFloorPlan().ChartUc.DeleteSelectedElement(deleteOp); break;
+            // The time switch and store scene tabs undo from their own histories and trees.
+            case NaviTimeSwitches:
+                SessionState2.GetPreviousItem().ExecuteOperation(deleteOp);
+                GetFloorPlan().TimeSwitchUc.UpdateTimeSwitchesTreeView(GetProject().TimeSwitches);
+                break;
+            case NaviStoreScenes:
+                SessionState2.GetPendingItem().ExecuteOperation(deleteOp);
+                GetFloorPlan().StoreSceneUc.UpdateStoreSceneTreeView(GetProject().StoreScenes);
+                break;
             default: SessionState2.GetHeaderItem().ExecuteOperation(deleteOp); break;
         }
 
@@ -1153,12 +1162,22 @@ namespace EldalorLotseProjekt
         /// </summary>
         private static TreeNode FooterAreaNode(TreeView tree, string key)
         {
+            return KeyNode(tree, key, StringTable.GetString(-731826181));
+        }
+
+        /// <summary>
+        /// The node of a SheetConfigUC key (its value and target) below the node PARENT; it is added
+        /// there when the tree does not hold it yet.
+        /// </summary>
+        private static TreeNode KeyNode(TreeView tree, string key, string parent)
+        {
             TreeNode node = FindNode(tree.Nodes, key);
-            TreeNode footer = FindNode(tree.Nodes, StringTable.GetString(-731826181));
-            if (node == null && footer != null)
+            TreeNode parentNode = FindNode(tree.Nodes, parent);
+            if (node == null && parentNode != null)
             {
                 node = new TreeNode(key, key);
-                footer.ChildNodes.Add(node);
+                node.Target = key;
+                parentNode.ChildNodes.Add(node);
             }
             return node;
         }
@@ -1197,6 +1216,10 @@ namespace EldalorLotseProjekt
             if (!IsPostBack)
             {
                 presenter.Bind();
+                // The header, functions and favourites views of SheetConfigUC hang below the
+                // general node.
+                foreach (string key in new[] { global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.HEADER_NODE_KEY, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FUNCTIONS_NODE_KEY, global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FAVOURITES_NODE_KEY })
+                    KeyNode(SheetConfigurationTreeView, key, StringTable.GetString(-731826214));
             }
             presenter.Render();
         }

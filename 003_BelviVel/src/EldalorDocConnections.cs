@@ -10,8 +10,9 @@ namespace BelviVel
     public class EldalorDocConnections : EldalorDocContainer
     {
         private static readonly string s_DefaultSchemaPrefixIfNoPrefix = "@default-knx-0";
-        private static readonly string s_Timeswitch_Connection_Prefix = "timeswitch";
-        private static readonly string s_StoreScene_Connection_Prefix = "store_scene";
+        // The slot keys of the time switch and store scene configurations start with these.
+        public static readonly string s_Timeswitch_Connection_Prefix = "timeswitch";
+        public static readonly string s_StoreScene_Connection_Prefix = "store_scene";
 
         public EldalorDocConnections() : this(null)
         {

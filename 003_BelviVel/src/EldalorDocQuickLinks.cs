@@ -16,5 +16,13 @@ namespace BelviVel
         {
             Area = area;
         }
+
+        /// <summary>
+        /// Only quick links may be pasted into an area.
+        /// </summary>
+        public override bool CanPaste(EldalorDocBase element)
+        {
+            return element is EldalorDocQuickLink;
+        }
     }
 }

@@ -46,12 +46,14 @@
                     </asp:View>
                     <asp:View ID="ViewTimeSwitchesNav" runat="server">
                         <asp:TreeView ID="TimeSwitchesTreeView" runat="server" OnSelectedNodeChanged="ProjectTree_SelectedNodeChanged" />
+                        <asp:LinkButton ID="ConnectionsSettingsLinkButton" runat="server" Text="Verbindungen" OnClick="ConnectionsSettingsLinkButton_Click" />
                     </asp:View>
                     <asp:View ID="ViewChartNav" runat="server">
                         <asp:TreeView ID="ChartsTreeView" runat="server" OnSelectedNodeChanged="ProjectTree_SelectedNodeChanged" />
                     </asp:View>
                     <asp:View ID="ViewStoreScenesNav" runat="server">
                         <asp:TreeView ID="StoreScenesTreeView" runat="server" OnSelectedNodeChanged="ProjectTree_SelectedNodeChanged" />
+                        <asp:LinkButton ID="SceneConnectionsSettingsLinkButton" runat="server" Text="Szenenverbindungen" OnClick="SceneConnectionsSettingsLinkButton_Click" />
                     </asp:View>
                     <asp:View ID="ViewWeatherNav" runat="server">
                         <asp:TreeView ID="WeatherTreeView" runat="server" OnSelectedNodeChanged="ProjectTree_SelectedNodeChanged" />
@@ -106,8 +108,6 @@
                 <asp:Panel ID="ChannelAndControlPanel" runat="server" Visible="false">
                     <asp:LinkButton ID="ControlDetailsLinkButton" runat="server" Text="Bedienelemente" OnClick="ControlDetailsLinkButton_Click" />
                     <asp:LinkButton ID="ChannelsLinkButton" runat="server" Text="Kanäle" OnClick="ChannelsLinkButton_Click" />
-                    <asp:LinkButton ID="ConnectionsSettingsLinkButton" runat="server" Text="Verbindungen" OnClick="ConnectionsSettingsLinkButton_Click" />
-                    <asp:LinkButton ID="SceneConnectionsSettingsLinkButton" runat="server" Text="Szenenverbindungen" OnClick="SceneConnectionsSettingsLinkButton_Click" />
                 </asp:Panel>
             </td>
             <td valign="top">

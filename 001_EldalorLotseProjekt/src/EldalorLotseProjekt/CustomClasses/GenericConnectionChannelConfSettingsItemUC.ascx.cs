@@ -50,7 +50,8 @@ namespace EldalorLotseProjekt.CustomClasses
         }
 
         /// <summary>
-        /// Slot key ("0:1" to "0:16"), set again on every request by the host.
+        /// Slot key (the configuration prefix and 1 to 16, e.g. "timeswitch 3"), set again on every
+        /// request by the host.
         /// </summary>
         public string ConnectionValue { get; set; }
 

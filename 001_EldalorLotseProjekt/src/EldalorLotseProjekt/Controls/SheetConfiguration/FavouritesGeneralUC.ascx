@@ -3,4 +3,4 @@
 <uc:JSALabelUC ID="LabelJSALabelUC" runat="server" />
 <asp:TextBox ID="TextLabelTextBox" runat="server" />
 <asp:Button ID="Btn_Reset" runat="server" OnClick="Btn_Reset_Click" Text="Btn_Reset" />
-<uc:SaveButtonUC ID="SaveButtonUC1" runat="server" />
+<uc:SaveButtonUC ID="SaveButtonUC1" runat="server" OnSaveClick="SaveButton_Click" />

@@ -3,5 +3,5 @@
 <asp:Label ID="Label_Name" runat="server" />
 <asp:Label ID="Label_functionsName" runat="server" />
 <asp:TextBox ID="TextBox_functionName" runat="server" />
-<asp:Label ID="Label_Error" runat="server" />
+<asp:Label ID="Label_Error" runat="server" Text=" *" ForeColor="Red" />
 <asp:DropDownList ID="DropDownList_position" runat="server" OnSelectedIndexChanged="DropDownList_position_SelectedIndexChanged" AutoPostBack="true" />

@@ -5,4 +5,4 @@
 <asp:Label ID="Label_position" runat="server" />
 <asp:PlaceHolder ID="PlaceHolder_Functions" runat="server" />
 <asp:Button ID="Btn_Reset" runat="server" OnClick="Btn_Reset_Click" Text="Btn_Reset" />
-<uc:SaveButtonUC ID="SaveButtonUC1" runat="server" />
+<uc:SaveButtonUC ID="SaveButtonUC1" runat="server" OnSaveClick="SaveButton_Click" />

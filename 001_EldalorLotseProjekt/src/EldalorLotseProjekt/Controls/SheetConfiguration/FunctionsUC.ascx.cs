@@ -175,7 +175,9 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
             {
                 // Items not in the document follow the active ones, get their display name back
                 // and are marked inactive.
-                if (!this.PlaceHolder_Functions.Controls.Contains(f))
+                // The parent is asked rather than Controls.Contains, which on Mono still finds
+                // the controls that Clear removed above.
+                if (f.Parent != this.PlaceHolder_Functions)
                 {
                     this.PlaceHolder_Functions.Controls.Add(f);
                     if (f.DefaultName != f.DisplayName)

@@ -3,5 +3,5 @@
 <asp:Label ID="Label_function" runat="server" />
 <asp:Label ID="Label_defaultName" runat="server" />
 <asp:PlaceHolder ID="PlaceHolder_storeSceneConfiguration" runat="server" />
-<asp:Button ID="Btn_Reset" runat="server" OnClick="Btn_Reset_Click" Text="Btn_Reset" />
-<uc:SaveButtonUC ID="SaveButtonUC" runat="server" />
+<asp:Button ID="Btn_Reset" runat="server" OnClick="Btn_Reset_Click" Text="Zurücksetzen" />
+<uc:SaveButtonUC ID="SaveButtonUC" runat="server" OnSaveClick="SaveButton_Click" />

@@ -13,8 +13,8 @@ namespace EldalorLotseProjekt.Controls.StoreScene
     public class StoreSceneSettingsUC : UserControl
     {
         /// <summary>
-        /// Number of scene slots built in OnInit; each slot gets the connection value "0:1" up to
-        /// "0:16".
+        /// Number of scene slots built in OnInit; each slot gets the connection value "store_scene 1"
+        /// up to "store_scene 16".
         /// </summary>
         public const int MAX_STORESCENES = 16;
 
@@ -61,8 +61,8 @@ namespace EldalorLotseProjekt.Controls.StoreScene
                 uc.ConnectionName = StringResources.TextDefault__sceneDefaultname +"-" + (i + 1);
                 uc.Name = StringResources.TextDefault__sceneDefaultname +"-" + (i + 1);
                 // The slot key used to look up, activate and deactivate the configuration; the
-                // prefix "0:" followed by the 1-based index, so index 0 gives "0:1".
-                uc.ConnectionValue = "0:" + (i + 1);
+                // prefix and the 1-based index, so index 0 gives "store_scene 1".
+                uc.ConnectionValue = EldalorDocConnections.s_StoreScene_Connection_Prefix + " " + (i + 1);
                 uc.ConfigurationSelectionChanged += GenericConnectionChannelConfSettingsItemUC_OnConfigurationSelectionChanged;
                 uc.ConnectionNameChanged += GenericConnectionChannelConfSettingsItemUC_OnNameChanged;
                 PlaceHolder_storeSceneConfiguration.Controls.Add(uc);

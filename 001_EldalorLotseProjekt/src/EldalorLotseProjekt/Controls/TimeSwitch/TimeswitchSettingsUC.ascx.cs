@@ -13,8 +13,8 @@ namespace EldalorLotseProjekt.Controls.TimeSwitch
     public class TimeswitchSettingsUC : UserControl
     {
         /// <summary>
-        /// Number of time-switch slots built in OnInit, with the connection values "0:1" up to
-        /// "0:16".
+        /// Number of time-switch slots built in OnInit, with the connection values "timeswitch 1"
+        /// up to "timeswitch 16".
         /// </summary>
         public const int MAX_TIMESWITCHS = 16;
 
@@ -56,8 +56,8 @@ namespace EldalorLotseProjekt.Controls.TimeSwitch
                 uc.ID = "TimeswitchConfigUc_" + i;
                 uc.ConnectionName = StringResources.TextDefault__timeswitchDefaultname + "-" + (i + 1);
                 uc.Name = StringResources.TextDefault__timeswitchDefaultname +"-" + (i + 1);
-                // The slot key is "0:" followed by the 1-based index, so index 15 gives "0:16".
-                uc.ConnectionValue = "0:" + (i + 1);
+                // The slot key is the prefix and the 1-based index, so index 15 gives "timeswitch 16".
+                uc.ConnectionValue = EldalorDocConnections.s_Timeswitch_Connection_Prefix + " " + (i + 1);
                 uc.ConfigurationSelectionChanged += GenericConnectionChannelConfSettingsItemUC_OnConfigurationSelectionChanged;
                 uc.ConnectionNameChanged += GenericConnectionChannelConfSettingsItemUC_OnTimeswitchNameChanged;
                 PlaceHolder_timeswitchConfiguration.Controls.Add(uc);

@@ -328,11 +328,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
           BelviVel.EldalorDocWeatherValues.Tags.XML_ATTRIB_UNIT_0_LABEL,
           GetXmlAttributeValue(element, BelviVel.EldalorDocWeatherValues.Tags.XML_ATTRIB_UNIT_0, string.Empty)
         ),
-        GetXmlAttributeValue(
-          element,
-          BelviVel.EldalorDocWeatherValues.Tags.XML_ATTRIB_UNIT_0_LABEL,
-          GetXmlAttributeValue(element, BelviVel.EldalorDocWeatherValues.Tags.XML_ATTRIB_UNIT_1, string.Empty)
-        ),
+        GetXmlAttributeValue(element, BelviVel.EldalorDocWeatherValues.Tags.XML_ATTRIB_UNIT_1, string.Empty),
         element.Attribute(BelviVel.EldalorDocWeatherValues.Tags.XML_ATTRIB_UNDEFINED_LBL).Value,
         GetXmlAttributeValue(element, BelviVel.EldalorDocWeatherValues.Tags.XML_ATTIR_DECIMAL_PLACES, DecimalPlaces),
         element.Attribute(BelviVel.EldalorDocWeatherValues.Tags.XML_ATTRIB_ICON_NAME).Value,

@@ -3,11 +3,11 @@
 <asp:MultiView ID="MultiView_AreaQuickLinks" runat="server" ActiveViewIndex="0">
 <asp:View ID="View_LeftAndRightArea" runat="server">
 <asp:Label ID="Label1" runat="server" />
-<ucl:QuickLinkUC ID="quickLinkUC" runat="server" />
+<ucl:QuickLinkUC ID="quickLinkUC" runat="server" OnType_SelectedIndexChanged="Type_SelectedIndexChanged" OnArea_SelectedIndexChanged="Area_SelectedIndexChanged" OnFunction_SelectedIndexChanged="Function_SelectedIndexChanged" OnIcon_SelectedIndexChanged="Icon_SelectedIndexChanged" />
 <uc:JSALabelUC ID="Lbl_error_position" runat="server" />
 <asp:DropDownList ID="DDL_position" runat="server" OnSelectedIndexChanged="DDL_position_SelectedIndexChanged" AutoPostBack="true" />
 <asp:Button ID="Btn_Reset" runat="server" OnClick="Btn_Reset_Click" Text="Btn_Reset" />
-<uc:SaveButtonUC ID="SaveButtonUC1" runat="server" />
+<uc:SaveButtonUC ID="SaveButtonUC1" runat="server" OnSaveClick="SaveButton_Click" />
 </asp:View>
 <asp:View ID="View_CenterArea" runat="server">
 <asp:Label ID="Label_EditCenterArea" runat="server" />
