@@ -42,28 +42,32 @@ namespace EldalorLotseProjekt.CustomClasses
                 return;
             }
 
-            List<EldalorDocControl> controls = new List<EldalorDocControl>();
-            if (genericConnectionChannelConfs.Project != null)
+            // Each control's map of connection to channel, read once.
+            List<KeyValuePair<string, IDictionary<string, int>>> channelsByControl = new List<KeyValuePair<string, IDictionary<string, int>>>();
+            PropertyInfo property = string.IsNullOrEmpty(runtimeChannelConnectionsPropName) ? null : typeof(EldalorDocControl).GetProperty(runtimeChannelConnectionsPropName);
+            if (genericConnectionChannelConfs.Project != null && property != null)
             {
                 foreach (EldalorDocControl control in new EldalorDocControlIterator(genericConnectionChannelConfs.Project))
                 {
-                    controls.Add(control);
+                    IDictionary<string, int> channelByConnection = property.GetValue(control, null) as IDictionary<string, int>;
+                    if (channelByConnection != null)
+                    {
+                        channelsByControl.Add(new KeyValuePair<string, IDictionary<string, int>>(control.Name, channelByConnection));
+                    }
                 }
             }
-            PropertyInfo property = string.IsNullOrEmpty(runtimeChannelConnectionsPropName) ? null : typeof(EldalorDocControl).GetProperty(runtimeChannelConnectionsPropName);
 
             foreach (EldalorDocGenericConnectionChannelConf conf in genericConnectionChannelConfs)
             {
                 foreach (EldalorDocChannel channel in conf.Channels)
                 {
                     List<string> names = new List<string>();
-                    foreach (EldalorDocControl control in controls)
+                    foreach (KeyValuePair<string, IDictionary<string, int>> control in channelsByControl)
                     {
-                        IDictionary<string, int> channelByConnection = property != null ? property.GetValue(control, null) as IDictionary<string, int> : null;
                         int number;
-                        if (channelByConnection != null && channelByConnection.TryGetValue(conf.Connection, out number) && number == channel.Number)
+                        if (control.Value.TryGetValue(conf.Connection, out number) && number == channel.Number)
                         {
-                            names.Add(control.Name);
+                            names.Add(control.Key);
                         }
                     }
                     TableRow row = new TableRow();

@@ -12,7 +12,7 @@
 <uc:JSALabelUC ID="SymmetricOffsetSizeJSALabelUC" runat="server" />
 <uc:JSALabelUC ID="StepJSALabelUC" runat="server" />
 <asp:DropDownList ID="SymmetricOffsetSizeDropDownList" runat="server" DataSourceID="SymmetricOffsetSizeXmlDataSource" DataTextField="Value" DataValueField="Value" OnSelectedIndexChanged="SymmetricOffsetSizeDropDownList_SelectedIndexChanged" AutoPostBack="true" />
-<asp:XmlDataSource ID="SymmetricOffsetSizeXmlDataSource" runat="server" DataFile="~/App_Data/BasicRefValueOffsetLists.xml" XPath="Lists/SymmetricOffsetSize/Item" />
+<asp:XmlDataSource ID="SymmetricOffsetSizeXmlDataSource" runat="server" DataFile="~/App_Data/Lists.xml" XPath="Lists/SymmetricOffsetSize/Item" />
 <asp:DropDownList ID="StepWidthDropDownList" runat="server" DataSourceID="BasicRefValueOffsetStepWidthXmlDataSource" DataTextField="Value" DataValueField="Value" OnSelectedIndexChanged="StepWidthDropDownList_SelectedIndexChanged" AutoPostBack="true" />
-<asp:XmlDataSource ID="BasicRefValueOffsetStepWidthXmlDataSource" runat="server" DataFile="~/App_Data/BasicRefValueOffsetLists.xml" XPath="Lists/StepWidth/Item" />
+<asp:XmlDataSource ID="BasicRefValueOffsetStepWidthXmlDataSource" runat="server" DataFile="~/App_Data/Lists.xml" XPath="Lists/StepWidth/Item" />
 <uc:ConnectionsDropDownListUC ID="BasicRefValueOffset_ConnectionsDropDownListUC" runat="server" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />

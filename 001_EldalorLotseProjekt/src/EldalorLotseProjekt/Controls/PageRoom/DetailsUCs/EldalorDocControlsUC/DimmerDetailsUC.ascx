@@ -11,7 +11,7 @@
 <uc:MinMaxUC ID="MinMaxUC_Dimmer" runat="server" />
 <uc:JSALabelUC ID="DimmerStepWidthJSALabelUC" runat="server" />
 <asp:DropDownList ID="StepWidthDropDownList" runat="server" DataSourceID="StepWidthXmlDataSource" DataTextField="Value" DataValueField="Value" OnSelectedIndexChanged="StepWidthDropDownList_SelectedIndexChanged" AutoPostBack="true" />
-<asp:XmlDataSource ID="StepWidthXmlDataSource" runat="server" DataFile="~/App_Data/StepWidthLists.xml" XPath="Lists/DimmerStepWidth/Item" />
+<asp:XmlDataSource ID="StepWidthXmlDataSource" runat="server" DataFile="~/App_Data/Lists.xml" XPath="Lists/DimmerStepWidth/Item" />
 <uc:ConnectionsDropDownListUC ID="Dimmer_ConnectionsDropDownListUC" runat="server" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />
 <uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" ConnectionType="timeswitch" />
 <uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsStoreSceneUc" runat="server" ConnectionType="storescene" />

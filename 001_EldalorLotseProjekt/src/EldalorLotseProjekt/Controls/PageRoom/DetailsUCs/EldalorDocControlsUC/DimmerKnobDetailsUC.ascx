@@ -10,7 +10,7 @@
 <uc:MinMaxUC ID="minMaxUC" runat="server" />
 <uc:JSALabelUC ID="DimmerStepWidthJSALabelUC" runat="server" />
 <asp:DropDownList ID="StepWidthDropDownList" runat="server" DataSourceID="StepWidthXmlDataSource" DataTextField="Value" DataValueField="Value" OnSelectedIndexChanged="StepWidthDropDownList_SelectedIndexChanged" AutoPostBack="true" />
-<asp:XmlDataSource ID="StepWidthXmlDataSource" runat="server" DataFile="~/App_Data/StepWidthLists.xml" XPath="Lists/DimmerKnobStepWidth/Item" />
+<asp:XmlDataSource ID="StepWidthXmlDataSource" runat="server" DataFile="~/App_Data/Lists.xml" XPath="Lists/DimmerKnobStepWidth/Item" />
 <uc:ConnectionsDropDownListUC ID="connectionsDropDownListUC" runat="server" OnSelectedIndexChanged="Connection_SelectedIndexChanged" />
 <uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsUc" runat="server" ConnectionType="timeswitch" />
 <uc:ChooseMultipleChannelsUC ID="ChooseMultipleChannelsStoreSceneUc" runat="server" ConnectionType="storescene" />
