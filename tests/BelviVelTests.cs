@@ -5,18 +5,12 @@ using System.Linq;
 using System.Xml.Schema;
 using BelviVel;
 using Xunit;
+using static FloorPlanTests;
 
 public class BelviVelTests
 {
     // The schema ships in the web root of 001 under the name AppPaths.projectsRoot maps.
-    static readonly string Xsd = FindXsd();
-
-    static string FindXsd()
-    {
-        DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-        while (!Directory.Exists(Path.Combine(dir.FullName, "001_EldalorLotseProjekt"))) dir = dir.Parent;
-        return Path.Combine(dir.FullName, "001_EldalorLotseProjekt", "src", "EldalorLotseProjekt", "Site_File_Map.xml");
-    }
+    static readonly string Xsd = Path.Combine(TestSite.Site, "Site_File_Map.xml");
 
     static string TempFile() { return Path.Combine(Path.GetTempPath(), "belvivel_" + Guid.NewGuid().ToString("N") + ".xml"); }
 
@@ -90,11 +84,6 @@ public class BelviVelTests
         EldalorDocProject p = reader.ReadDocument();
         error = reader.ReadException;
         return p;
-    }
-
-    static List<string> Names(EldalorDocBase container)
-    {
-        return ((EldalorDocContainer)container).Children.Select(c => c.Name).ToList();
     }
 
     [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using BelviVel;
@@ -14,38 +13,12 @@ using static FloorPlanTests;
 using static ControlDetailsTests;
 
 /// <summary>
-/// Issue 8 (part b): the control panels of tunable white, reference values, multi read-only,
-/// binary display, chart, store scene and time switch, and the choice of channels.
+/// Issue 8 (part b): the control panels of chart, store scene, time switch and reference value
+/// with offset, and the choice of channels; the other panels of this part are among
+/// ControlDetailsTests.Kinds.
 /// </summary>
 public class ControlDetailsChannelTests
 {
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-    /// <summary>
-    /// The kinds of this part with a connection list, as ControlDetailsTests.Kinds describes them:
-    /// their panels go through the same jobs as the other part's.
-    /// </summary>
-    public static IEnumerable<object[]> Kinds()
-    {
-        yield return new object[] { "TunableWhiteControl", "Txt_TextLabel", "LabelJSALabelUC", "LabelColorSettingsUC", "MinMaxUC_TunableWhite" };
-        yield return new object[] { "BasicSetPointControl", "BasicRefValueNameTextBox", "BasicRefValueNameJSALabelUC", "BasicRefValueLabelColorSettingsUC", "MinMaxUC_BasicRefValue" };
-        yield return new object[] { "BasicSetPointShiftControl", "BasicRefValueOffsetNameTextBox", "NameJSALabelUC", "LabelColorSettingsUC", "MinMaxUC_BasicRefValueOffset" };
-        yield return new object[] { "MultiReadControl", "MultiReadOnlyNameTextBox", "MultiReadOnlyNameJSALabelUC", "LabelColorSettingsUC", "MinMaxUC_MultiReadOnly" };
-        yield return new object[] { "BinaryDisplayControl", "TextLabelTextBox", "LabelJSALabelUC", "LabelColorSettingsUC", "Txt_LabelActive" };
-    }
-
-    [Theory, MemberData(nameof(Kinds))]
-    public void ThePanelShowsTheControlSavesEditsIntoTheProjectFileAndResetShowsTheStoredValues(string xml, string nameBox, string marker, string colour, string own)
-    {
-        new ControlDetailsTests().ThePanelShowsTheControlSavesEditsIntoTheProjectFileAndResetShowsTheStoredValues(xml, nameBox, marker, colour, own);
-    }
-
-    [Theory, MemberData(nameof(Kinds))]
-    public void AMistakeShowsItsMarkerSavesNothingAndResetHidesIt(string xml, string nameBox, string marker, string colour, string own)
-    {
-        new ControlDetailsTests().AMistakeShowsItsMarkerSavesNothingAndResetHidesIt(xml, nameBox, marker, colour, own);
-    }
-
     /// <summary>
     /// Controls NAME, XMLNAMES with the time switch configurations Morgens (timeswitch 1) and
     /// Abends (timeswitch 2) and the scene block Szenen (store_scene 1).
@@ -91,7 +64,7 @@ public class ControlDetailsChannelTests
         configurations.SelectedValue = "timeswitch 2";
         Call(panel, "Connection_SelectedIndexChanged", configurations);
         Save(page);
-        typeof(FloorPlan).GetMethod("OnPreRender", Any).Invoke(page, new object[] { EventArgs.Empty });
+        PreRender(page);
         Assert.Equal(TreeNodeBuilder.ConnectedIconUrl, Node(page.ProjectTreeView.Nodes, control.StrGUID).ImageUrl);
         EldalorDocTimeSwitch saved = (EldalorDocTimeSwitch)Reopened("Uhr");
         Assert.Equal(new[] { "Wecker", "an", "aus", "timeswitch 2" }, new[] { saved.Name, saved.LabelOne, saved.LabelZero, saved.ConnectionName });
@@ -126,7 +99,7 @@ public class ControlDetailsChannelTests
         Call(Field<List<ChooseChannelUC>>(timers, "l_chooseChannelUCs")[1], "RemoveButton_Click");
         Pick(Field<ChooseMultipleChannelsUC>(panel, "ChooseMultipleChannelsStoreSceneUc"), 0, "Ddl_use_in_element", "store_scene 1");
         Save(page);
-        typeof(FloorPlan).GetMethod("OnPreRender", Any).Invoke(page, new object[] { EventArgs.Empty });
+        PreRender(page);
         Assert.Equal(TreeNodeBuilder.ConnectedIconUrl, Node(page.ProjectTreeView.Nodes, control.StrGUID).ImageUrl);
 
         EldalorDocStoreScene saved = (EldalorDocStoreScene)Reopened("Szenenwahl");

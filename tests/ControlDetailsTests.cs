@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using BelviVel;
@@ -20,8 +19,6 @@ using static FloorPlanTests;
 /// </summary>
 public class ControlDetailsTests
 {
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
     /// <summary>
     /// Opens project NAME holding one control of each XML name in group Kueche/Licht and builds
     /// FloorPlan with every user control of the details host filled.
@@ -93,7 +90,7 @@ public class ControlDetailsTests
         {
             Call(binding.GetUserControl(), "Page_Load");
         }
-        typeof(Control).GetMethod("OnPreRender", Any).Invoke(host, new object[] { EventArgs.Empty });
+        PreRender(host);
         return host.GetCurrentDetails().GetUserControl();
     }
 
@@ -134,7 +131,7 @@ public class ControlDetailsTests
     }
 
     /// <summary>
-    /// Each kind of this part: XML name, name box, name marker, label colour picker and
+    /// Each kind with a connection list: XML name, name box, name marker, label colour picker and
     /// one value of its own (a label box, the min/max pair or the range list).
     /// </summary>
     public static IEnumerable<object[]> Kinds()
@@ -147,6 +144,11 @@ public class ControlDetailsTests
         yield return new object[] { "SlatControl", "SlatBlindNameTextBox", "SlatBlindNameJSALabelUC", "LabelColorSettingsUC", "MinMaxUC_SlatBlind" };
         yield return new object[] { "BlindControl", "BlindNameTextBox", "BlindNameJSALabelUC", "LabelColorSettingsUC", "MinMaxUC_Blind" };
         yield return new object[] { "ColourControl", "Txt_TextLabel", "LabelJSALabelUC", "LabelColorSettingsUC", "RangeDropDownListUC" };
+        yield return new object[] { "TunableWhiteControl", "Txt_TextLabel", "LabelJSALabelUC", "LabelColorSettingsUC", "MinMaxUC_TunableWhite" };
+        yield return new object[] { "BasicSetPointControl", "BasicRefValueNameTextBox", "BasicRefValueNameJSALabelUC", "BasicRefValueLabelColorSettingsUC", "MinMaxUC_BasicRefValue" };
+        yield return new object[] { "BasicSetPointShiftControl", "BasicRefValueOffsetNameTextBox", "NameJSALabelUC", "LabelColorSettingsUC", "MinMaxUC_BasicRefValueOffset" };
+        yield return new object[] { "MultiReadControl", "MultiReadOnlyNameTextBox", "MultiReadOnlyNameJSALabelUC", "LabelColorSettingsUC", "MinMaxUC_MultiReadOnly" };
+        yield return new object[] { "BinaryDisplayControl", "TextLabelTextBox", "LabelJSALabelUC", "LabelColorSettingsUC", "Txt_LabelActive" };
     }
 
     /// <summary> The model property the own value of a panel stands for, and its input. </summary>
@@ -243,7 +245,7 @@ public class ControlDetailsTests
         list.SelectedIndex = 1;
         Call(panel, "Connection_SelectedIndexChanged", panel.GetConnectionsDropDownList());
         Save(page);
-        typeof(FloorPlan).GetMethod("OnPreRender", Any).Invoke(page, new object[] { EventArgs.Empty });
+        PreRender(page);
         Assert.Equal(TreeNodeBuilder.ConnectedIconUrl, Node(page.ProjectTreeView.Nodes, control.StrGUID).ImageUrl);
         // Read back, a name without the schema mark gets the default schema's (the hidden prefix lacks it).
         Assert.EndsWith(" " + list.Items[1].Value, Reopened("Verbinden").ConnectionName);

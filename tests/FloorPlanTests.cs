@@ -17,7 +17,7 @@ using Xunit;
 /// </summary>
 public class FloorPlanTests
 {
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+    internal const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
     /// <summary>
     /// Opens project NAME in a started session as the start page leaves it, after BUILD filled and
@@ -25,11 +25,7 @@ public class FloorPlanTests
     /// </summary>
     internal static DocProject Open(string name, Action<DocProject> build = null)
     {
-        HttpContext context = TestSite.Request("FloorPlan.aspx");
-        Global application = TestSite.Application(context);
-        application.Application_Start(null, EventArgs.Empty);
-        application.Session_Start(null, EventArgs.Empty);
-        Global.EldalorNaviState = Global.ApplicationState.unlocked;
+        TestSite.Started("FloorPlan.aspx");
         ProjectCollection projects = SessionState2.GetViewState().GetWorker();
         if (projects.GetProject(name) == null)
         {
@@ -67,6 +63,28 @@ public class FloorPlanTests
     {
         owner.GetType().GetMethod(method, Any, null, new[] { typeof(object), typeof(EventArgs) }, null)
             .Invoke(owner, new[] { sender, EventArgs.Empty });
+    }
+
+    /// <summary> Wires EVENT of SOURCE to HANDLER of TARGET, as the markup's On... attribute does. </summary>
+    internal static void On(object source, string name, object target, string handler)
+    {
+        EventInfo e = source.GetType().GetEvent(name);
+        e.AddEventHandler(source, Delegate.CreateDelegate(e.EventHandlerType, target, target.GetType().GetMethod(handler, Any)));
+    }
+
+    internal static void PreRender(Control control)
+    {
+        typeof(Control).GetMethod("OnPreRender", Any).Invoke(control, new object[] { EventArgs.Empty });
+    }
+
+    /// <summary> Gives PAGE the site's master page (Site.Master) with its info label. </summary>
+    internal static T WithMaster<T>(T page) where T : Page
+    {
+        SiteMaster master = new SiteMaster { Page = page };
+        typeof(SiteMaster).GetField("InfoLabelID", Any).SetValue(master, new Label());
+        typeof(Page).GetField("masterPage", Any).SetValue(page, master);
+        typeof(Page).GetField("masterPageFile", Any).SetValue(page, "~/Site.Master");
+        return page;
     }
 
     /// <summary>
@@ -111,13 +129,9 @@ public class FloorPlanTests
     /// </summary>
     internal static FloorPlan Page()
     {
-        FloorPlan page = Fill(TestSite.Bind(new FloorPlan(), HttpContext.Current));
+        FloorPlan page = WithMaster(Fill(TestSite.Bind(new FloorPlan(), HttpContext.Current)));
         // The events come from this test, not from rendered markup.
         page.EnableEventValidation = false;
-        SiteMaster master = new SiteMaster();
-        typeof(SiteMaster).GetField("InfoLabelID", Any).SetValue(master, new Label());
-        typeof(Page).GetField("masterPage", Any).SetValue(page, master);
-        typeof(Page).GetField("masterPageFile", Any).SetValue(page, "~/Site.Master");
         for (int i = 0; i <= 6; i++)
         {
             page.DDL_ProjectOptionsSwitcher.Items.Add(i.ToString());
@@ -248,14 +262,14 @@ public class FloorPlanTests
         Call(page, "InsertLinkButton_Click");
         Assert.Same(view, page.CurrentDetailsView);
         ((DropDownList)EldalorLotseProjekt.App_Code.App.Controller.EldalorNaviPage.FindControlUpwards(insert, Settings.FourthSettingName)).SelectedValue = names.Length.ToString();
-        typeof(Control).GetMethod("OnPreRender", Any).Invoke(insert, new object[] { EventArgs.Empty });
+        PreRender(insert);
         ControlCollection rows = ((ElementInfosUserControlUC)insert.FindControl("SingleElementInfos1")).Parent.Controls;
         for (int i = 0; i < names.Length; i++)
         {
             ((ElementInfosUserControlUC)rows[i]).Name = names[i];
         }
         Call(insert, "SaveButton_Click");
-        typeof(FloorPlan).GetMethod("OnPreRender", Any).Invoke(page, new object[] { EventArgs.Empty });
+        PreRender(page);
         return rows;
     }
 
@@ -272,7 +286,7 @@ public class FloorPlanTests
         Field<TextBox>(page.BuildingInsert_Uc, "BuildingNameTextBox").Text = "Haus";
         ((DropDownList)rows[0].FindControl("FlatCount")).SelectedValue = "2";
         Call(page.BuildingInsert_Uc, "SaveButton_Click");
-        typeof(FloorPlan).GetMethod("OnPreRender", Any).Invoke(page, new object[] { EventArgs.Empty });
+        PreRender(page);
         TreeNode haus = page.ProjectTreeView.Nodes[0];
         Assert.Equal(new[] { "Haus", "EG", "OG" }, new[] { haus.Text, haus.ChildNodes[0].Text, haus.ChildNodes[1].Text });
         Assert.Equal(2, haus.ChildNodes[0].ChildNodes.Count);
@@ -294,7 +308,7 @@ public class FloorPlanTests
 
         ((ElementInfosUserControlUC)rows[1]).Name = "Decke";
         Call(page.GroupInsert_Uc, "SaveButton_Click");
-        typeof(FloorPlan).GetMethod("OnPreRender", Any).Invoke(page, new object[] { EventArgs.Empty });
+        PreRender(page);
         Assert.Equal(new[] { "Spiegel", "Decke" }, Names(bad));
         Assert.Equal(2, Node(page.ProjectTreeView.Nodes, bad.StrGUID).ChildNodes.Count);
 
@@ -460,9 +474,7 @@ public class FloorPlanTests
     {
         Open("Schliessen", Sample);
         FloorPlanPresenter presenter = new FloorPlanPresenter(Page());
-        Options options = TestSite.Bind(new Options(), HttpContext.Current);
-        typeof(Page).GetField("masterPage", Any).SetValue(options, new SiteMaster { Page = options });
-        typeof(Page).GetField("masterPageFile", Any).SetValue(options, "~/Site.Master");
+        Options options = WithMaster(TestSite.Bind(new Options(), HttpContext.Current));
         Call(options, "CloseButtonID_Click");
         Assert.EndsWith("/Default.aspx", HttpContext.Current.Response.RedirectLocation);
         presenter.Reset();

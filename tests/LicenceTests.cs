@@ -1,12 +1,12 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Web;
 using System.Web.UI.WebControls;
 using EldalorLotseProjekt;
 using EldalorLotseProjekt.ErrorSites;
 using Xunit;
+using static FloorPlanTests;
 using State = EldalorLotseProjekt.Global.ApplicationState;
 
 /// <summary>
@@ -26,30 +26,14 @@ public class LicenceTests
         return context;
     }
 
-    static object Field(object page, string name, object value)
-    {
-        page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, value);
-        return value;
-    }
-
-    static void Call(object page, string handler)
-    {
-        page.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, EventArgs.Empty });
-    }
-
     /// <summary>
-    /// The licence page with the views and text box its code uses, after its first Page_Load.
+    /// The licence page with the controls its markup declares, after its first Page_Load.
     /// </summary>
     static License LicensePage(HttpContext context, out MultiView views)
     {
-        License page = TestSite.Bind(new License(), context);
-        views = (MultiView)Field(page, "LicenseMultiView", new MultiView());
-        foreach (string view in new[] { "LicenseView", "LicenseRefusedView", "InvalidLisenceView" })
-        {
-            views.Views.Add((View)Field(page, view, new View { ID = view }));
-        }
+        License page = Fill(TestSite.Bind(new License(), context));
+        views = Field<MultiView>(page, "LicenseMultiView");
         views.ActiveViewIndex = 0;
-        Field(page, "LicenseTxt", new TextBox());
         Call(page, "Page_Load");
         return page;
     }
@@ -67,7 +51,7 @@ public class LicenceTests
         MultiView views;
         License page = LicensePage(context, out views);
         string text = File.ReadAllText(Path.Combine(TestSite.Root, "App_Data", "License", StringResources.LicenseTextFilename()), Encoding.Default);
-        Assert.Equal(text, ((TextBox)page.GetType().GetField("LicenseTxt", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text);
+        Assert.Equal(text, Field<TextBox>(page, "LicenseTxt").Text);
         Assert.Equal("LicenseView", views.GetActiveView().ID);
 
         Call(page, "acceptBtn_Click");

@@ -4,12 +4,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Web;
-using System.Web.Hosting;
-using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using AjaxControlToolkit;
@@ -28,16 +25,10 @@ using static FloorPlanTests;
 /// </summary>
 public class OptionsPageTests
 {
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
     /// <summary> A started application and session behind the licence, without a project. </summary>
     static Options Start()
     {
-        HttpContext context = TestSite.Request("Options.aspx");
-        Global application = TestSite.Application(context);
-        application.Application_Start(null, EventArgs.Empty);
-        application.Session_Start(null, EventArgs.Empty);
-        Global.EldalorNaviState = Global.ApplicationState.unlocked;
+        TestSite.Started("Options.aspx");
         SiteCulture();
         return Page();
     }
@@ -58,11 +49,7 @@ public class OptionsPageTests
     /// </summary>
     static Options Page()
     {
-        Options page = Fill(TestSite.Bind(new Options(), HttpContext.Current));
-        SiteMaster master = new SiteMaster { Page = page };
-        typeof(SiteMaster).GetField("InfoLabelID", Any).SetValue(master, new Label());
-        typeof(Page).GetField("masterPage", Any).SetValue(page, master);
-        typeof(Page).GetField("masterPageFile", Any).SetValue(page, "~/Site.Master");
+        Options page = WithMaster(Fill(TestSite.Bind(new Options(), HttpContext.Current)));
         AdminUC admin = Field<AdminUC>(page, "AdminUC");
         foreach (MultiView views in new[] { Field<MultiView>(page, "optionsMultiView"), Field<MultiView>(Login(page), "MultiViewLogin"), Field<MultiView>(admin, "MultiViewAdmin") })
         {
@@ -78,17 +65,6 @@ public class OptionsPageTests
 
     static LoginUC Login(Options page) { return Field<LoginUC>(page, "LoginID"); }
 
-    static void On(object source, string name, object target, string handler)
-    {
-        EventInfo e = source.GetType().GetEvent(name);
-        e.AddEventHandler(source, Delegate.CreateDelegate(e.EventHandlerType, target, target.GetType().GetMethod(handler, Any)));
-    }
-
-    static void PreRender(Control control)
-    {
-        control.GetType().GetMethod("OnPreRender", Any).Invoke(control, new object[] { EventArgs.Empty });
-    }
-
     static string InfoText(Options page) { return Field<Label>(page.Master, "InfoLabelID").Text; }
 
     static void Enter(Control owner, string box, string text) { Field<TextBox>(owner, box).Text = text; }
@@ -96,12 +72,8 @@ public class OptionsPageTests
     /// <summary> The browser's next request of this session, for URL; it becomes the current one. </summary>
     static Response Next(string url)
     {
-        HttpContext previous = HttpContext.Current;
         Response response = new Response(url);
-        HttpContext context = new HttpContext(response);
-        SessionStateUtility.AddHttpSessionStateToContext(context, SessionStateUtility.GetHttpSessionStateFromContext(previous));
-        context.ApplicationInstance = previous.ApplicationInstance;
-        HttpContext.Current = context;
+        TestSite.Next(response);
         return response;
     }
 
@@ -117,13 +89,13 @@ public class OptionsPageTests
     }
 
     /// <summary> A request that keeps the response's headers and body. </summary>
-    sealed class Response : SimpleWorkerRequest
+    sealed class Response : TestSite.Worker
     {
         internal readonly MemoryStream Body = new MemoryStream();
         internal readonly List<string> Headers = new List<string>();
         internal string Cookie;
 
-        internal Response(string url) : base("/", TestSite.Root, url.Split('?')[0], url.Contains("?") ? url.Substring(url.IndexOf('?') + 1) : "", new StringWriter()) { }
+        internal Response(string url) : base(url.Split('?')[0], url.Contains("?") ? url.Substring(url.IndexOf('?') + 1) : "") { }
 
         public override string GetKnownRequestHeader(int index) { return index == HeaderCookie ? Cookie : base.GetKnownRequestHeader(index); }
 
@@ -138,25 +110,17 @@ public class OptionsPageTests
             byte[] data = File.ReadAllBytes(filename);
             Body.Write(data, (int)offset, (int)(length < 0 ? data.Length - offset : length));
         }
-
-        public override string MapPath(string virtualPath) { return Path.Combine(TestSite.Root, virtualPath.TrimStart('/')); }
     }
 
     /// <summary>
     /// The schema file patterns of the token stand-in name no language, so the site's pool holds no
-    /// schema: the languages are registered through the pool's own AddSchemaFile, as the listing
-    /// would have registered them. Returns the session's default schema.
+    /// schema: the site gets the pool of its schema directory as SymConSchemaTests loads it, with
+    /// the languages the listing would have registered. Returns the session's default schema.
     /// </summary>
     static ISymConSchema RegisterSchemaLanguages()
     {
         SiteCulture();
-        SymConSchemaPool pool = ApplicationHost.GetSchemaPool();
-        string file = Path.Combine(AppPaths.SchemaDirectory, StringLookup.GetString(-465725730) + StringLookup.GetString(-465726260));
-        foreach (string language in new[] { "de", "en" })
-        {
-            typeof(SymConSchemaPool).GetMethod("AddSchemaFile", Any).Invoke(pool, new object[] { language, StringLookup.GetString(-465725779), file });
-        }
-        pool.ConfigureDefaults();
+        ApplicationHost.SetSchemaPool(SymConSchemaTests.LoadPool(AppPaths.SchemaDirectory));
         return ApplicationHost.GetDefaultSchema();
     }
 

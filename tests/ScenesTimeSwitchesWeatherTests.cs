@@ -41,7 +41,7 @@ public class ScenesTimeSwitchesWeatherTests
             row.ConfigurationSelectionChanged += (GenericConnectionChannelConfSettingsItemUC.ConfigurationSelectionChangedHandler)Delegate.CreateDelegate(
                 typeof(GenericConnectionChannelConfSettingsItemUC.ConfigurationSelectionChangedHandler), settings, "GenericConnectionChannelConfSettingsItemUC_OnConfigurationSelectionChanged");
             row.ConnectionNameChanged += (GenericConnectionChannelConfSettingsItemUC.ConnectionNameChangedHandler)Delegate.CreateDelegate(
-                typeof(GenericConnectionChannelConfSettingsItemUC.ConnectionNameChangedHandler), settings, settings.GetType().GetMethods(BindingFlags).First(m => m.Name.EndsWith("NameChanged")));
+                typeof(GenericConnectionChannelConfSettingsItemUC.ConnectionNameChangedHandler), settings, settings.GetType().GetMethods(Any).First(m => m.Name.EndsWith("NameChanged")));
             rows.Controls.Add(row);
         }
         TreeView tree = tab == "3" ? page.StoreScenesTreeView : page.TimeSwitchesTreeView;
@@ -51,8 +51,6 @@ public class ScenesTimeSwitchesWeatherTests
         Call(host, "Page_Load");
         return page;
     }
-
-    const System.Reflection.BindingFlags BindingFlags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
 
     static GenericConnectionChannelConfSettingsItemUC Slot(UserControl host, int i)
     {
@@ -271,7 +269,7 @@ public class ScenesTimeSwitchesWeatherTests
             row.WeatherValueChanged += (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), weather, "WeatherValuesPosition_Changed");
             rows.Add(row);
         }
-        typeof(WeatherUC).GetField("cWeatherValueSettingUCs", BindingFlags).SetValue(weather, rows);
+        typeof(WeatherUC).GetField("cWeatherValueSettingUCs", Any).SetValue(weather, rows);
         Load(weather, rows);
         return weather;
     }
@@ -281,11 +279,6 @@ public class ScenesTimeSwitchesWeatherTests
     {
         Call(weather, "Page_Load");
         rows.ForEach(row => Call(row, "Page_Load"));
-    }
-
-    static void Render(Control control)
-    {
-        typeof(Control).GetMethod("OnPreRender", BindingFlags).Invoke(control, new object[] { EventArgs.Empty });
     }
 
     static WeatherValueSettingUC Row(List<WeatherValueSettingUC> rows, string valueType)
@@ -326,17 +319,17 @@ public class ScenesTimeSwitchesWeatherTests
         Assert.Equal(new[] { "Rain", "Temperature", "Custom_2" }, ((Control)Field<PlaceHolder>(weather, "PlaceHolder_WeatherValues")).Controls.Cast<WeatherValueSettingUC>().Take(3).Select(r => r.ValueType));
 
         // An invalid name shows its marker and saves nothing; reset brings back the saved values.
-        Render(weather);
+        PreRender(weather);
         Load(weather, rows);
         Tick(Row(rows, "Brightness"), true);
         Row(rows, "Temperature").DisplayName = "";
         Press((FloorPlan)weather.Page, "SaveButton_Click", weather);
-        Render(weather);
+        PreRender(weather);
         Assert.Equal(new[] { false, true }, new[] { "Rain", "Temperature" }.Select(t => Field<Label>(Row(rows, t), "Label_Error").Visible));
         Assert.Equal(3, project.WeatherValues.Children.Count);
         Load(weather, rows);
         Call(weather, "Btn_Reset_Click");
-        Render(weather);
+        PreRender(weather);
         Assert.Equal(new[] { "", "Niederschlag" }, new[] { "Brightness", "Rain" }.Select(t => Row(rows, t).ValueSelected ? Row(rows, t).DisplayName : ""));
 
         DocProject reopened = Open("Wetter");

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using BelviVel;
@@ -18,8 +17,6 @@ using static FloorPlanTests;
 /// </summary>
 public class SheetConfigTests
 {
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
     /// <summary>
     /// The floor plan page on its sheet settings tab after the first request's Page_Load, with the
     /// rows that the user controls load in OnInit.
@@ -52,7 +49,7 @@ public class SheetConfigTests
         EditQuickLinkUC edit = Field<EditQuickLinkUC>(sheet, "editQuickLinkUC");
         foreach (string list in new[] { "Type", "Area", "Function", "Icon" })
         {
-            typeof(QuickLinkUC).GetEvent(list + "_SelectedIndexChanged").AddEventHandler(edit.QuickLink_UC, Delegate.CreateDelegate(typeof(EventHandler), edit, list + "_SelectedIndexChanged"));
+            On(edit.QuickLink_UC, list + "_SelectedIndexChanged", edit, list + "_SelectedIndexChanged");
         }
         // The markup's three items: back button, date, time.
         Field<CheckBoxList>(Field<HeaderUC>(sheet, "HeaderUC1"), "CheckBoxList_header").Items.AddRange(new[] { new ListItem("1"), new ListItem("2"), new ListItem("3") });
@@ -78,20 +75,20 @@ public class SheetConfigTests
     /// </summary>
     static void Render(FloorPlan page, params Control[] views)
     {
-        typeof(FloorPlan).GetMethod("OnPreRender", Any).Invoke(page, new object[] { EventArgs.Empty });
-        typeof(Control).GetMethod("OnPreRender", Any).Invoke(page.SheetConfiguration_UC, new object[] { EventArgs.Empty });
+        PreRender(page);
+        PreRender(page.SheetConfiguration_UC);
         foreach (Control view in views)
         {
-            PreRender(view);
+            PreRenderAll(view);
         }
     }
 
-    static void PreRender(Control control)
+    static void PreRenderAll(Control control)
     {
-        typeof(Control).GetMethod("OnPreRender", Any).Invoke(control, new object[] { EventArgs.Empty });
+        PreRender(control);
         foreach (Control child in control.Controls)
         {
-            PreRender(child);
+            PreRenderAll(child);
         }
     }
 

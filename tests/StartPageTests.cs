@@ -1,11 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Web;
-using System.Web.Hosting;
-using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using EldalorLotseProjekt;
@@ -15,6 +12,7 @@ using EldalorLotseProjekt.App_Code.Project.Model;
 using EldalorLotseProjekt.Controls.PageProject;
 using Ionic.Zip;
 using Xunit;
+using static FloorPlanTests;
 
 /// <summary>
 /// Issue 6: the start page lists, creates, opens, renames, deletes, duplicates, exports and
@@ -22,18 +20,12 @@ using Xunit;
 /// </summary>
 public class StartPageTests
 {
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
     /// <summary>
     /// A started application and session in which a new user USER is logged in, as LoginUC does it.
     /// </summary>
     static HttpContext Start(out string user)
     {
-        HttpContext context = TestSite.Request("Default.aspx");
-        Global application = TestSite.Application(context);
-        application.Application_Start(null, EventArgs.Empty);
-        application.Session_Start(null, EventArgs.Empty);
-        Global.EldalorNaviState = Global.ApplicationState.unlocked;
+        HttpContext context = TestSite.Started("Default.aspx");
         user = "u" + Guid.NewGuid().ToString("N").Substring(0, 8);
         UserRepository users = ApplicationHost.GetInstance().GetConnector();
         users.CreateAndSaveUser(user);
@@ -45,53 +37,17 @@ public class StartPageTests
 
     static string Folder(string project) { return SessionState2.GetViewState().GetProjectFolderPath(project); }
 
-    static T Field<T>(object owner, string name) { return (T)owner.GetType().GetField(name, Any).GetValue(owner); }
-
-    static void Call(object owner, string method, object sender = null)
-    {
-        owner.GetType().GetMethod(method, Any, null, new[] { typeof(object), typeof(EventArgs) }, null).Invoke(owner, new[] { sender, EventArgs.Empty });
-    }
-
-    /// <summary> Wires EVENT of SOURCE to HANDLER of TARGET, as the markup's On... attribute does. </summary>
-    static void On(object source, string name, object target, string handler)
-    {
-        EventInfo e = source.GetType().GetEvent(name);
-        e.AddEventHandler(source, Delegate.CreateDelegate(e.EventHandlerType, target, target.GetType().GetMethod(handler, Any)));
-    }
-
-    /// <summary>
-    /// Creates the controls the markup declares (the fields of OWNER and of its user controls),
-    /// each with its field name as ID; a View goes into the MultiView declared before it.
-    /// </summary>
-    static T Fill<T>(T owner) where T : Control
-    {
-        MultiView multiView = null;
-        foreach (FieldInfo field in owner.GetType().GetFields(Any | BindingFlags.DeclaredOnly).Where(f => typeof(Control).IsAssignableFrom(f.FieldType)))
-        {
-            Control control = (Control)Activator.CreateInstance(field.FieldType);
-            control.ID = field.Name;
-            field.SetValue(owner, control is UserControl ? Fill(control) : control);
-            (control is View && multiView != null ? multiView.Controls : owner.Controls).Add(control);
-            multiView = control as MultiView ?? multiView;
-        }
-        foreach (MultiView views in owner.Controls.OfType<MultiView>())
-        {
-            views.ActiveViewIndex = 0;
-        }
-        return owner;
-    }
-
     /// <summary>
     /// The start page after its first Page_Load, its controls joined as Default.aspx and the
     /// user controls' markup join them.
     /// </summary>
     static _Default Page(HttpContext context)
     {
-        _Default page = Fill(TestSite.Bind(new _Default(), context));
-        SiteMaster master = new SiteMaster();
-        typeof(SiteMaster).GetField("InfoLabelID", Any).SetValue(master, new Label());
-        typeof(Page).GetField("masterPage", Any).SetValue(page, master);
-        typeof(Page).GetField("masterPageFile", Any).SetValue(page, "~/Site.Master");
+        _Default page = WithMaster(Fill(TestSite.Bind(new _Default(), context)));
+        foreach (MultiView views in new[] { page.MultiView, Field<MultiView>(Options(page), "MultiViewProjectOptions"), Field<MultiView>(Upload(page), "MultiView1") })
+        {
+            views.ActiveViewIndex = 0;
+        }
         On(page.ProjectTreeView, "SelectedNodeChanged", page, "OnNodeSelected");
         GenerateProjectUC generator = Field<GenerateProjectUC>(page, "ProjectGenerator");
         On(generator, "SaveClick", page, "ProjectGen_SaveClick");
@@ -137,29 +93,19 @@ public class StartPageTests
     static HttpContext PostBack(_Default page, string file = null, byte[] data = null)
     {
         string field = Field<FileUpload>(Upload(page), "FileUpload_project").UniqueID;
-        HttpContext context = Next(HttpContext.Current, new Worker("Default.aspx", "", field, file, data));
+        HttpContext context = TestSite.Next(new Worker("Default.aspx", "", field, file, data));
         TestSite.Bind(page, context);
         typeof(Page).GetField("isPostBack", Any).SetValue(page, true);
         return context;
     }
 
-    /// <summary> The next request of PREVIOUS's session, served by WORKER. </summary>
-    static HttpContext Next(HttpContext previous, Worker worker)
-    {
-        HttpContext context = new HttpContext(worker);
-        SessionStateUtility.AddHttpSessionStateToContext(context, SessionStateUtility.GetHttpSessionStateFromContext(previous));
-        context.ApplicationInstance = previous.ApplicationInstance;
-        HttpContext.Current = context;
-        return context;
-    }
-
     /// <summary> A request that may post one file, keeping the response body. </summary>
-    sealed class Worker : SimpleWorkerRequest
+    sealed class Worker : TestSite.Worker
     {
         readonly byte[] body;
         internal readonly MemoryStream Output = new MemoryStream();
 
-        internal Worker(string page, string query, string field, string file, byte[] data) : base("/", TestSite.Root, page, query, new StringWriter())
+        internal Worker(string page, string query, string field, string file, byte[] data) : base(page, query)
         {
             if (file != null)
             {
@@ -182,8 +128,6 @@ public class StartPageTests
         public override bool IsEntireEntityBodyIsPreloaded() { return true; }
 
         public override void SendResponseFromMemory(byte[] data, int length) { Output.Write(data, 0, length); }
-
-        public override string MapPath(string virtualPath) { return Path.Combine(TestSite.Root, virtualPath.TrimStart('/')); }
     }
 
     /// <summary>
@@ -200,7 +144,7 @@ public class StartPageTests
         string location = context.Response.RedirectLocation;
         Assert.StartsWith("/Controllers/DownloadProjectController.ashx?", location);
         Worker download = new Worker("Controllers/DownloadProjectController.ashx", location.Substring(location.IndexOf('?') + 1), null, null, null);
-        new ProjectZipFileDownload().ProcessRequest(Next(context, download));
+        new ProjectZipFileDownload().ProcessRequest(TestSite.Next(download));
         HttpContext.Current = context;
         return download.Output.ToArray();
     }
@@ -260,7 +204,7 @@ public class StartPageTests
         Assert.Equal(new[] { "Alt", user }, new[] { name.Text, author.Text });
         Assert.NotEmpty(Field<Label>(options, "CreationDateValueLabel").Text);
         Assert.NotEmpty(Field<Label>(options, "RevisionDateValueLabel").Text);
-        typeof(ProjectOptionsUC).GetMethod("OnPreRender", Any).Invoke(options, new object[] { EventArgs.Empty });
+        PreRender(options);
         Assert.True(new[] { "OpenBtn", "DeleteBtn", "BtnDuplicate", "BtnExport" }.All(b => Field<Button>(options, b).Enabled));
 
         Call(options, "UpdateBtn_Click");
@@ -302,7 +246,7 @@ public class StartPageTests
         ProjectOptionsUC options = Select(page, "Weg");
 
         Call(options, "DeleteBtn_Click");
-        typeof(_Default).GetMethod("OnPreRender", Any).Invoke(page, new object[] { EventArgs.Empty });
+        PreRender(page);
 
         Assert.Equal(new[] { "Bleibt" }, Tree(page));
         Assert.False(Directory.Exists(Folder("Weg")));
@@ -343,7 +287,6 @@ public class StartPageTests
         Projects.TryAddProject("Export");
         _Default page = Page(context);
         ProjectOptionsUC options = Select(page, "Export");
-        MethodInfo preRender = typeof(ProjectOptionsUC).GetMethod("OnPreRender", Any);
         ListItem secured = Field<RadioButtonList>(options, "RadioBtnList_Export_Type").Items[1];
 
         using (ZipFile zip = ZipFile.Read(new MemoryStream(Export(page, 0))))
@@ -351,7 +294,7 @@ public class StartPageTests
             Assert.True(zip.ContainsEntry(ExportTarget.GetProjectFileName()));
             Assert.False(zip.Any(e => e.UsesEncryption));
         }
-        preRender.Invoke(options, new object[] { EventArgs.Empty });
+        PreRender(options);
         Assert.True(secured.Enabled);
         using (ZipFile zip = ZipFile.Read(new MemoryStream(Export(page, 1))))
         {
@@ -359,7 +302,7 @@ public class StartPageTests
         }
 
         Global.EldalorNaviState = Global.ApplicationState.unlockedLater;
-        preRender.Invoke(options, new object[] { EventArgs.Empty });
+        PreRender(options);
         Assert.False(secured.Enabled);
         Assert.Equal("disabled", secured.Attributes["disabled"]);
     }

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using Mivezo.Lotse.SymConSchemas;
 using Xunit;
 
@@ -14,10 +13,9 @@ public class SymConSchemaTests
     // The base schema file is named as the pool's search pattern (hidden strings) spells it.
     static readonly string BaseFile = StringLookup.GetString(-465725730) + StringLookup.GetString(-465726260);
 
-    internal static string ShippedDir([CallerFilePath] string source = "")
+    internal static string ShippedDir()
     {
-        return Path.Combine(Path.GetDirectoryName(source), "..", "001_EldalorLotseProjekt", "src",
-            "EldalorLotseProjekt", "App_Data", "SymConSchemas");
+        return Path.Combine(TestSite.Site, "App_Data", "SymConSchemas");
     }
 
     // As ApplicationHost.InitializeSchemas: enumerate the directory, then configure the defaults.

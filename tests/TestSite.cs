@@ -16,23 +16,30 @@ using Xunit;
 
 static class TestSite
 {
+    /// <summary> The site's source folder (its web root in 001). </summary>
+    internal static readonly string Site = FindSite();
+
     internal static readonly string Root = CreateRoot();
 
-    static string CreateRoot()
+    static string FindSite()
     {
         DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(dir.FullName, "001_EldalorLotseProjekt"))) dir = dir.Parent;
-        string site = Path.Combine(dir.FullName, "001_EldalorLotseProjekt", "src", "EldalorLotseProjekt");
+        return Path.Combine(dir.FullName, "001_EldalorLotseProjekt", "src", "EldalorLotseProjekt");
+    }
+
+    static string CreateRoot()
+    {
         string root = Path.Combine(Path.GetTempPath(), "lotse_site_" + Guid.NewGuid().ToString("N"));
-        foreach (string file in Directory.GetFiles(Path.Combine(site, "App_Data"), "*", SearchOption.AllDirectories)
-            .Concat(Directory.GetFiles(Path.Combine(site, "Docs"), "*", SearchOption.AllDirectories)))
+        foreach (string file in Directory.GetFiles(Path.Combine(Site, "App_Data"), "*", SearchOption.AllDirectories)
+            .Concat(Directory.GetFiles(Path.Combine(Site, "Docs"), "*", SearchOption.AllDirectories)))
         {
-            string copy = Path.Combine(root, file.Substring(site.Length + 1));
+            string copy = Path.Combine(root, file.Substring(Site.Length + 1));
             Directory.CreateDirectory(Path.GetDirectoryName(copy));
             File.Copy(file, copy);
         }
         // The project schema sits at the web root (AppPaths.projectsRoot).
-        File.Copy(Path.Combine(site, "Site_File_Map.xml"), Path.Combine(root, "Site_File_Map.xml"));
+        File.Copy(Path.Combine(Site, "Site_File_Map.xml"), Path.Combine(root, "Site_File_Map.xml"));
         AppDomain.CurrentDomain.SetData(".appPath", root + "/");
         AppDomain.CurrentDomain.SetData(".appVPath", "/");
         return root;
@@ -46,6 +53,30 @@ static class TestSite
         HttpContext context = new HttpContext(new Worker(page, query));
         SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer(Guid.NewGuid().ToString("N"),
             new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+        HttpContext.Current = context;
+        return context;
+    }
+
+    /// <summary>
+    /// A request for PAGE in a started application and session, behind the licence.
+    /// </summary>
+    internal static HttpContext Started(string page)
+    {
+        HttpContext context = Request(page);
+        EldalorLotseProjekt.Global application = Application(context);
+        application.Application_Start(null, EventArgs.Empty);
+        application.Session_Start(null, EventArgs.Empty);
+        EldalorLotseProjekt.Global.EldalorNaviState = EldalorLotseProjekt.Global.ApplicationState.unlocked;
+        return context;
+    }
+
+    /// <summary> The browser's next request of the current session, served by WORKER; it becomes the current one. </summary>
+    internal static HttpContext Next(HttpWorkerRequest worker)
+    {
+        HttpContext previous = HttpContext.Current;
+        HttpContext context = new HttpContext(worker);
+        SessionStateUtility.AddHttpSessionStateToContext(context, SessionStateUtility.GetHttpSessionStateFromContext(previous));
+        context.ApplicationInstance = previous.ApplicationInstance;
         HttpContext.Current = context;
         return context;
     }
@@ -73,7 +104,8 @@ static class TestSite
         return target;
     }
 
-    sealed class Worker : SimpleWorkerRequest
+    /// <summary> A request below the web root; tests derive their own to post or keep more. </summary>
+    internal class Worker : SimpleWorkerRequest
     {
         internal Worker(string page, string query) : base("/", Root, page, query, new StringWriter()) { }
 
