@@ -226,6 +226,8 @@ public class ControlDetailsTests
             Save(page);
             Assert.True(Field<JSALabelUC>(minMax, "MaxValueJSALabelUC").ShowError);
             Assert.Equal(xml + "1", control.Name);
+            Call(page.UcEldalorDocCtrlsDetails, "OnResetButton_Click");
+            Assert.False(Field<JSALabelUC>(minMax, "MaxValueJSALabelUC").ShowError);
         }
     }
 

@@ -226,6 +226,7 @@ public class ScenesTimeSwitchesWeatherTests
         Field<TextBox>(details, "txt_Name").Text = "Arbeit";
         Field<TextBox>(details, "Txt_LabelActive").Text = "an";
         Press(page, "SaveButton_Click", edit);
+        Assert.False(details.LabelJsaLabelUc.ShowError);
         Assert.Equal(new[] { "Arbeit", "Urlaub" }, TreeNames(page.TimeSwitchesTreeView));
         Call(page, "UndoButton_Click");
         Assert.Equal(new[] { "Werktag", "Urlaub" }, TreeNames(page.TimeSwitchesTreeView));

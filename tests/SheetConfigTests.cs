@@ -241,6 +241,11 @@ public class SheetConfigTests
         Call(sheet, "InsertFavouriteSaveButton_Click");
         Assert.Equal(new[] { "Licht0", "Licht1" }, Names(project.SheetConfiguartion.Favourites));
         Assert.Equal(2, page.ProjectFavouritesNode.ChildNodes.Count);
+        // Undo and redo of the insert show in the tree.
+        Call(page, "UndoButton_Click");
+        int undone = page.ProjectFavouritesNode.ChildNodes.Count;
+        Call(page, "RedoButton_Click");
+        Assert.Equal(new[] { 0, 2 }, new[] { undone, page.ProjectFavouritesNode.ChildNodes.Count });
 
         // The favourite's own control panel edits it; the save goes to the favourites.
         FavouritesCtrlsDetails details = Field<FavouritesCtrlsDetails>(sheet, "favouritesCtrlsDetails");

@@ -1175,11 +1175,27 @@ namespace EldalorLotseProjekt
             TreeNode parentNode = FindNode(tree.Nodes, parent);
             if (node == null && parentNode != null)
             {
-                node = new TreeNode(key, key);
+                node = new TreeNode(KeyText(key), key);
                 node.Target = key;
                 parentNode.ChildNodes.Add(node);
             }
             return node;
+        }
+
+        /// <summary>
+        /// The shown text of a key node.
+        /// </summary>
+        private static string KeyText(string key)
+        {
+            switch (key)
+            {
+                case global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.HEADER_NODE_KEY: return StringResources.SheetSettingsHeader();
+                case global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FUNCTIONS_NODE_KEY: return StringResources.SheetSettingsFunctions();
+                case global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FAVOURITES_NODE_KEY: return StringResources.ProjectSettingsTreeNodeSettingsFavourite();
+                case global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERLEFT_NODE_KEY: return StringResources.QuickLinkAreaBottom();
+                case global::EldalorLotseProjekt.Controls.SheetConfiguration.FloorPlanConstants.FOOTERCENTER_NODE_KEY: return StringResources.QuickLinkAreaTop();
+                default: return StringResources.QuickLinkAreaRight();
+            }
         }
 
         private static TreeNode FindNode(TreeNodeCollection nodes, string value)

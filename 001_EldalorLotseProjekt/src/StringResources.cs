@@ -2073,6 +2073,21 @@ internal sealed class StringResources
 		return StringResources.GetNamedResourceManager().GetString("QuickLinkAreaBottom", StringResources.resourceCulture);
 	}
 
+	internal static string QuickLinkAreaRight()
+	{
+		return StringResources.GetNamedResourceManager().GetString("QuickLinkAreaRight", StringResources.resourceCulture);
+	}
+
+	internal static string SheetSettingsHeader()
+	{
+		return StringResources.GetNamedResourceManager().GetString("SheetSettingsHeader", StringResources.resourceCulture);
+	}
+
+	internal static string SheetSettingsFunctions()
+	{
+		return StringResources.GetNamedResourceManager().GetString("SheetSettingsFunctions", StringResources.resourceCulture);
+	}
+
 	internal static string ErrorSheetNameEmpty()
 	{
 		return StringResources.GetNamedResourceManager().GetString("ErrorSheetNameEmpty", StringResources.resourceCulture);

@@ -25,7 +25,7 @@
         </asp:View>
         <asp:View ID="aboutView" runat="server">
             <asp:Label ID="Label6" runat="server" Text="Über" /><br />
-            <asp:Label ID="Label7" runat="server" />
+            <asp:Label ID="Label7" runat="server" Text="Produkt:" />
             <asp:Label ID="ProductInfoLabel" runat="server" /><br />
             <asp:Label ID="Label9" runat="server" Text="Seriennummer:" />
             <asp:Label ID="SerienNrLabel" runat="server" /><br />

@@ -1,8 +1,8 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.SheetConfiguration.FunctionsUC" %>
-<asp:Label ID="Label_active" runat="server" />
-<asp:Label ID="Label_function" runat="server" />
-<asp:Label ID="Label_defaultName" runat="server" />
-<asp:Label ID="Label_position" runat="server" />
+<asp:Label ID="Label_active" runat="server" Text="Aktiv" />
+<asp:Label ID="Label_function" runat="server" Text="Funktion" />
+<asp:Label ID="Label_defaultName" runat="server" Text="Name" />
+<asp:Label ID="Label_position" runat="server" Text="Position" />
 <asp:PlaceHolder ID="PlaceHolder_Functions" runat="server" />
-<asp:Button ID="Btn_Reset" runat="server" OnClick="Btn_Reset_Click" Text="Btn_Reset" />
+<asp:Button ID="Btn_Reset" runat="server" OnClick="Btn_Reset_Click" Text="Zurücksetzen" />
 <uc:SaveButtonUC ID="SaveButtonUC1" runat="server" OnSaveClick="SaveButton_Click" />

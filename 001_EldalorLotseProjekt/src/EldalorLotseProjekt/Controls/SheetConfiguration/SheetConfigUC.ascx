@@ -8,12 +8,12 @@
 <ucl:FavouritesGeneralUC ID="FavouritesGeneralUC" runat="server" />
 </asp:View>
 <asp:View ID="View_insert_favourite" runat="server">
-<asp:Label ID="LabelInfo" runat="server" />
-<asp:Label ID="Label1" runat="server" />
+<asp:Label ID="LabelInfo" runat="server" Text="Neue Favoriten" />
+<asp:Label ID="Label1" runat="server" Text="Anzahl" />
 <asp:DropDownList ID="ddl_number_Of_favourites_items" runat="server" OnSelectedIndexChanged="ddl_number_Of_favourites_items_SelectedIndexChanged" AutoPostBack="true" />
 <asp:PlaceHolder ID="PH_favouritesElements" runat="server" />
-<asp:Label ID="Label_max_number_of_favourites" runat="server" />
-<asp:Button ID="ResetBtn" runat="server" OnClick="InsertFavouriteResetButton_Click" Text="ResetBtn" />
+<asp:Label ID="Label_max_number_of_favourites" runat="server" Text="Höchstzahl erreicht" />
+<asp:Button ID="ResetBtn" runat="server" OnClick="InsertFavouriteResetButton_Click" Text="Zurücksetzen" />
 <uc:SaveButtonUC ID="SaveBtnUC" runat="server" OnSaveClick="InsertFavouriteSaveButton_Click" />
 </asp:View>
 <asp:View ID="View_edith_favourite" runat="server">

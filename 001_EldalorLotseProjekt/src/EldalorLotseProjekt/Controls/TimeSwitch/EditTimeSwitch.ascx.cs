@@ -156,11 +156,12 @@ namespace EldalorLotseProjekt.Controls.TimeSwitch
 
         /// <summary>
         /// Despite its name, this checks whether the name is valid and flags the label with an
-        /// error when it is not.
+        /// error when it is not; a valid name clears the flag.
         /// </summary>
         private bool CheckIfValueExists()
         {
             var val = false;
+            TimeswitchDetailsUc.LabelJsaLabelUc.ShowError = false;
             if (!NameValidator.IsValidEntryName(WorkingCopy.Name))
             {
                 TimeswitchDetailsUc.LabelJsaLabelUc.ShowError = true;

@@ -6,7 +6,8 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
 {
   /// <summary>
   /// Favourites of the sheet configuration. Operations on the favourites run through the project's
-  /// Apply; afterwards the registered handler gets the new list of favourites.
+  /// Apply; afterwards the registered handler gets the new list of favourites. The inverse runs
+  /// here as well, so undo and redo reach the handler.
   /// </summary>
   [Serializable]
   public sealed class DocFavourites : EldalorDocFavourites
@@ -55,6 +56,10 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
       else if (Project != null)
       {
         lookupOp = Project.Apply(theAktOp);
+      }
+      if (lookupOp != null)
+      {
+        lookupOp.Executor = this;
       }
 
       if (m_FavoritesChanged != null)

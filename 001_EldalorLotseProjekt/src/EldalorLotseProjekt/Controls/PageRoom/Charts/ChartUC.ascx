@@ -9,7 +9,7 @@
 </asp:View>
 <asp:View ID="View_edit" runat="server">
 <uc:ChartDetailsUC ID="chartDetailsUC" runat="server" />
-<asp:Button ID="Btn_Reset" runat="server" OnClick="Btn_Reset_Click" Text="Btn_Reset" />
+<asp:Button ID="Btn_Reset" runat="server" OnClick="Btn_Reset_Click" Text="Zurücksetzen" />
 <uc:SaveButtonUC ID="EditSaveBtnUC" runat="server" OnSaveClick="EditSaveButton_Click" />
 </asp:View>
 </asp:MultiView>

@@ -3,7 +3,7 @@
 <asp:Label ID="InfoControlGroupLabel" runat="server" Text="Bediengruppe" />
 <div><uc:JSALabelUC ID="ControlGroupNameJSALabelUC" runat="server" Text="Name" /> <asp:TextBox ID="ControlGroupNameTextBox" runat="server" /></div>
 <div><asp:Label ID="AppearanceLabel" runat="server" Text="Schrift" /> <ucl:FontDropDownListUC ID="FontDropDownListUC1" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" /></div>
-<asp:Label ID="RoomPositionLabel" runat="server" />
+<asp:Label ID="RoomPositionLabel" runat="server" Text="Platzierung" />
 <div><uc:JSALabelUC ID="BuildingJSALabelUC" runat="server" Text="Gebäude" />
 <asp:DropDownList ID="BuildingDropDownListID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="BuildingDropDownListID_SelectedIndexChanged" /></div>
 <div><uc:JSALabelUC ID="LevelJSALabelUC" runat="server" Text="Etage" />

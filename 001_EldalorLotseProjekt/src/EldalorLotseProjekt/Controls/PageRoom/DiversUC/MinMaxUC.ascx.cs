@@ -6,7 +6,8 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DiversUC
 
     /// <summary>
     /// Minimum and maximum of a control's value range. An input that is not a number gives the
-    /// default value; values outside the error bounds, where set, make the page invalid.
+    /// default value; values outside the error bounds, where set, make the page invalid. A value
+    /// set from the control clears its marker.
     /// </summary>
     public class MinMaxUC : System.Web.UI.UserControl
     {
@@ -19,13 +20,13 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DiversUC
         public double MinValue
         {
             get { return ReadValue(MinValueTextBox, "DefaultMinValue"); }
-            set { MinValueTextBox.Text = value.ToString(CultureInfo.CurrentCulture); }
+            set { MinValueTextBox.Text = value.ToString(CultureInfo.CurrentCulture); MinValueJSALabelUC.ShowError = false; }
         }
 
         public double MaxValue
         {
             get { return ReadValue(MaxValueTextBox, "DefaultMaxValue"); }
-            set { MaxValueTextBox.Text = value.ToString(CultureInfo.CurrentCulture); }
+            set { MaxValueTextBox.Text = value.ToString(CultureInfo.CurrentCulture); MaxValueJSALabelUC.ShowError = false; }
         }
 
         public void SetDefaultMinValue(double value)

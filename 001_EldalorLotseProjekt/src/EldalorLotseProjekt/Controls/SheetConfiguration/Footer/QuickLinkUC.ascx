@@ -1,8 +1,8 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.SheetConfiguration.Footer.QuickLinkUC" %>
-<asp:Label ID="Lbl_type" runat="server" />
-<asp:Label ID="Lbl_area" runat="server" />
+<asp:Label ID="Lbl_type" runat="server" Text="Typ" />
+<asp:Label ID="Lbl_area" runat="server" Text="Bereich" />
 <uc:JSALabelUC ID="Lbl_error_sheetName" runat="server" />
-<uc:JSALabelUC ID="Lbl_error_icon" runat="server" />
+<uc:JSALabelUC ID="Lbl_error_icon" runat="server" Text="Symbol" />
 <asp:DropDownList ID="DDL_quickLink_type" runat="server" OnSelectedIndexChanged="DDL_quickLink_type_SelectedIndexChanged" AutoPostBack="true" />
 <asp:DropDownList ID="DDL_quickLink_area" runat="server" OnSelectedIndexChanged="DDL_quickLink_area_SelectedIndexChanged" AutoPostBack="true" />
 <asp:TextBox ID="Txt_sheet_name" runat="server" />

@@ -221,8 +221,8 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration.Footer
                 DropDownListExtensions.AddOption(Area_DDL, StringResources.QuickLinkAreaTop(), QuickLinkAreaString.TOP);
                 DropDownListExtensions.AddOption(Area_DDL, StringResources.QuickLinkAreaBottom(), QuickLinkAreaString.BOTTOM);
                 // The tree's right area node takes inserts as well, and EditQuickLinkUC moves links
-                // there: its entry is named by its key, as the tree names it.
-                DropDownListExtensions.AddSimpleOption(Area_DDL, FloorPlanConstants.FOOTERRIGHT_NODE_KEY);
+                // there.
+                DropDownListExtensions.AddOption(Area_DDL, StringResources.QuickLinkAreaRight(), FloorPlanConstants.FOOTERRIGHT_NODE_KEY);
                 
                 
                 // Null configurations are skipped so they add no empty option; the option text is

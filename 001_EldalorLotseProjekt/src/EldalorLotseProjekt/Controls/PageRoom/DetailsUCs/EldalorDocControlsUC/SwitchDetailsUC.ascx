@@ -1,5 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.SwitchDetailsUC" %>
-<uc:JSALabelUC ID="SwitchNameJSALabelUC" runat="server" />
+<uc:JSALabelUC ID="SwitchNameJSALabelUC" runat="server" Text="Name" />
 <uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="SwitchNameTextBox" runat="server" />
 <asp:DropDownList ID="SwitchTypeDropDownList" runat="server" OnSelectedIndexChanged="SwitchTypeDropDownList_SelectedIndexChanged" AutoPostBack="true" />

@@ -1,5 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.TimeswitchDetailsUC" %>
-<uc:JSALabelUC ID="NameJSALabelUC" runat="server" />
+<uc:JSALabelUC ID="NameJSALabelUC" runat="server" Text="Name" />
 <uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="txt_Name" runat="server" />
 <asp:TextBox ID="Txt_LabelActive" runat="server" />

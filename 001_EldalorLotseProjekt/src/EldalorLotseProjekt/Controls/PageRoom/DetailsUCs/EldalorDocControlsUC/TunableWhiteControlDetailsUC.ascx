@@ -1,5 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC.TunableWhiteControlDetailsUC" %>
-<uc:JSALabelUC ID="LabelJSALabelUC" runat="server" />
+<uc:JSALabelUC ID="LabelJSALabelUC" runat="server" Text="Name" />
 <uc:ColorSettingsUC ID="LabelColorSettingsUC" runat="server" OnColorChanged="OnColorChanged_Event" />
 <asp:TextBox ID="Txt_TextLabel" runat="server" />
 <uc:FontDropDownListUC ID="FontDropDownListUC1" runat="server" OnSelectedIndexChanged="DDL_fonts_SelectedIndexChanged" />
