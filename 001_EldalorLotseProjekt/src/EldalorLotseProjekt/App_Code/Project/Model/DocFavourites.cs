@@ -45,13 +45,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
       if (insertOp != null)
       {
         // New favourites are created here; the project has no case for them, so it is saved here.
-        lookupOp = insertOp.CreateFavourites(this);
-        DocProject project = Project as DocProject;
-        if (project != null)
-        {
-          project.IsModified = true;
-          project.SaveIfModified();
-        }
+        lookupOp = EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocLevel.Saved(Project, insertOp.CreateFavourites(this));
       }
       else if (Project != null)
       {
