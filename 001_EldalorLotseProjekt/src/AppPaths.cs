@@ -46,7 +46,7 @@ internal sealed class AppPaths
 
     internal static string CreateSubfolder(string RoomsFilesPath, string BuildingSectionPath)
     {
-        string buildingSectionRoomPath = "\\Room-" + BuildingSectionPath;
+        string buildingSectionRoomPath = "Room-" + BuildingSectionPath;
         
         buildingSectionRoomPath = System.IO.Path.Combine(RoomsFilesPath, buildingSectionRoomPath);
         // CreateDirectory also creates missing parent folders, so one call builds the whole path.

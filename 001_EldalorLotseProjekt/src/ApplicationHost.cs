@@ -80,7 +80,7 @@ internal sealed class ApplicationHost
         Exception lastError = HttpContext.Current.Server.GetLastError();
     }
 
-    public void OnApplicationStart()
+    public void OnApplicationEnd()
     {
     }
 
@@ -124,7 +124,7 @@ internal sealed class ApplicationHost
         }
     }
 
-    public void OnSessionStart()
+    public void OnSessionEnd()
     {
     }
 

@@ -34,12 +34,16 @@ internal sealed class OperationHistory
 
     /// <summary>
     /// The oldest entry is removed from the front before the new one is appended at the back, so
-    /// the count never goes above the capacity.
+    /// the count never goes above the capacity; a stack without capacity keeps nothing.
     /// </summary>
     internal void Push(BelviVel.EldalorDocOp op)
     {
         if (GetCount() + 1 > GetCapacity())
         {
+            if (GetCount() == 0)
+            {
+                return;
+            }
             m_history.RemoveFirst();
         }
 

@@ -106,8 +106,12 @@ internal sealed class ProjectCollection : IEnumerable
                 ProjectEntry entry = new ProjectEntry(name, info, directories.Open(name));
 
                 // The name is not registered yet, so SaveProject takes the new-document branch. It
-                // registers the entry before the export runs.
+                // registers the entry before the export runs; a failed export unregisters it.
                 result = this.SaveProject(entry, true);
+                if (!result)
+                {
+                    this.projects.Remove(name);
+                }
             }
             else
             {

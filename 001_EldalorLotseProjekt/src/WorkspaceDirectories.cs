@@ -26,9 +26,8 @@ internal sealed class WorkspaceDirectories {
 	/// </summary>
 	public bool Exists( string name )
 	{
-		string path = GetFullPath( name );
 		try {
-			return Directory.Exists( path );
+			return Directory.Exists( GetFullPath( name ) );
 		} catch ( Exception ) {
 		}
 		return false;

@@ -137,7 +137,7 @@ namespace EldalorLotseProjekt
         public void Application_End(Object sender, EventArgs e)
         {
             logger.Debug("Method Application_End");
-            ApplicationHost.GetInstance().OnApplicationStart();
+            ApplicationHost.GetInstance().OnApplicationEnd();
         }
 
         public void Application_Error(Object sender, EventArgs e)
@@ -179,7 +179,7 @@ namespace EldalorLotseProjekt
             logger.Debug("Method Session_End");
 
 
-            ApplicationHost.GetInstance().OnSessionStart();
+            ApplicationHost.GetInstance().OnSessionEnd();
         }
 
         /**

@@ -177,7 +177,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
 
         protected void SaveBtn_Click( object sender, EventArgs e )
         {
-            if ( DocumentSession == null && ProjectTreeModel == null )
+            if ( DocumentSession == null || ProjectTreeModel == null )
             {
                 return;
             }

@@ -46,7 +46,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
         {
             _ConfigStore = SessionState2.GetViewState();
             _ProjectTreeModel = _ConfigStore.GetWorker();
-            _OriginalProjectName = Txt_OldPrjName.Text;
+            _OriginalProjectName = Path.GetFileName( Txt_OldPrjName.Text );
             _OriginalVirtualFileName = _OriginalProjectName + ".fapzip";
             _ProjectPathString = _ConfigStore.GetOwner().GetRootPath();
         }

@@ -81,8 +81,8 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
     {
       BelviVel.EldalorDocOp lookupOp = null;
 
-      // Known operation types count as modifying. The default branch clears the flag, so
-      // IsModified reflects only the latest operation.
+      // Known operation types count as modifying. The default branch leaves the flag as it was, so
+      // an export that failed before is tried again by the next Apply.
       bool docModified = true;
 
       switch (theAktOp.OpType)
@@ -169,7 +169,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
           break;
       }
 
-      IsModified = docModified;
+      IsModified = IsModified || docModified;
 
       return lookupOp;
     }

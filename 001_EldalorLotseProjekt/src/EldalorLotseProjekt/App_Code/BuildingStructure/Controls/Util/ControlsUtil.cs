@@ -84,8 +84,7 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.Util
         public static Boolean IsConnectionAlreadyUsed(String connection)
         {
             Dictionary<String, int> map = SessionState2.GetLookup();
-            // Throws if no lookup has been stored in the session yet.
-            return map.ContainsKey(connection);
+            return map != null && map.ContainsKey(connection);
         }
 
         internal static void ReleaseConnection(String connection)
