@@ -83,6 +83,18 @@ public class SymConSchemaTests
     }
 
     [Fact]
+    public void AttributePairsNeedARoomType()
+    {
+        ISymConSchema schema = DefaultSchema(LoadPool(ShippedDir()), "de-DE");
+        string light = schema.GetSchemaPrefix() + " SwitchControl light";
+        Assert.Equal(new[] { "01/0/005 on_off", "01/1/005 feedback" },
+            schema.GetAddressInfoConAttributePairs(light + " 5 Office").Select(p => p.First + " " + p.Second));
+        // Without a room type a field binding has no address.
+        Assert.Empty(schema.GetAddressInfoConAttributePairs(light));
+        Assert.Empty(schema.GetAddressInfoConAttributePairs(light + " 5"));
+    }
+
+    [Fact]
     public void MissingSchemaDirectoryIsReported()
     {
         SymConSchemaPool pool = new SymConSchemaPool();

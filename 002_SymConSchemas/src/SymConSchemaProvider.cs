@@ -765,7 +765,8 @@ sealed class SymConSchemaProvider : ISymConSchema
     {
         string retVal = String.Empty;
         FieldBinding fieldBinding = rangeItem as FieldBinding;
-        if (fieldBinding != null)
+        // A field binding has an address only within a room type.
+        if (fieldBinding != null && roomType != null)
         {
             int switchingState = fieldBinding.GetSource().GetMainGroupNumber();
             int switchingUser2 = fieldBinding.GetTarget().GetPosition();
