@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using Mivezo.Lotse.SymConSchemas;
 using Xunit;
 
@@ -125,6 +126,24 @@ public class SymConSchemaTests
         finally
         {
             Directory.Delete(dir, true);
+        }
+    }
+
+    [Fact]
+    public void NullLanguageGivesTheSchemasOfTheUiLanguage()
+    {
+        SymConSchemaPool pool = LoadPool(ShippedDir());
+        CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture;
+        try
+        {
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+            ISymConSchema schema = Assert.Single(pool.GetSchemas(null));
+            Assert.Same(pool.GetSchemas("en")[0], schema);
+            Assert.Same(schema, pool.GetSchema(null, schema.GetSchemaPrefix()));
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentUICulture = uiCulture;
         }
     }
 

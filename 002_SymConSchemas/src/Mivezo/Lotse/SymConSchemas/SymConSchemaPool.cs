@@ -4,6 +4,7 @@ using System.Collections.Generic;
 namespace Mivezo.Lotse.SymConSchemas {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Linq;
     using System.Text;
     using System.IO;
@@ -325,8 +326,10 @@ namespace Mivezo.Lotse.SymConSchemas {
         public ISymConSchema GetSchema(string language, string schemaPrefix) {
             ISymConSchema symConSchema = null;
             IDictionary<string, ISymConSchema> symConSchemaLanguage = null;
+            // A null language stands for the current UI language, as in GetSchemas.
+            language = (language ?? CultureInfo.CurrentUICulture.TwoLetterISOLanguageName).ToLowerInvariant();
             lock (syncRoot) {
-                if (schemasByLanguage.TryGetValue(language.ToLowerInvariant(), out symConSchemaLanguage)) {
+                if (schemasByLanguage.TryGetValue(language, out symConSchemaLanguage)) {
                     symConSchemaLanguage.TryGetValue(schemaPrefix, out symConSchema);
                 }
             }
@@ -360,8 +363,8 @@ namespace Mivezo.Lotse.SymConSchemas {
         /// <param name="twoLetterIsoLanguage">The language identifier, like en, de etc., or null for the default SymCon scheme.</param>
         /// <returns>The found SymCon schemas or an empty list, if not found.</returns>
         public IList<ISymConSchema> GetSchemas(string twoLetterIsoLanguage) {
-            // A null language throws here.
-            twoLetterIsoLanguage = twoLetterIsoLanguage.ToLowerInvariant();
+            // A null language stands for the current UI language, whose schemas are the default.
+            twoLetterIsoLanguage = (twoLetterIsoLanguage ?? CultureInfo.CurrentUICulture.TwoLetterISOLanguageName).ToLowerInvariant();
             List<ISymConSchema> symConSchemas = new List<ISymConSchema>();
             IDictionary<string, ISymConSchema> symConSchemaLanguage = null;
             lock (syncRoot) {
