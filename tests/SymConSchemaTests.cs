@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using Mivezo.Lotse.SymConSchemas;
 using Xunit;
 
@@ -83,6 +84,18 @@ public class SymConSchemaTests
     }
 
     [Fact]
+    public void AttributePairsNeedARoomType()
+    {
+        ISymConSchema schema = DefaultSchema(LoadPool(ShippedDir()), "de-DE");
+        string light = schema.GetSchemaPrefix() + " SwitchControl light";
+        Assert.Equal(new[] { "01/0/005 on_off", "01/1/005 feedback" },
+            schema.GetAddressInfoConAttributePairs(light + " 5 Office").Select(p => p.First + " " + p.Second));
+        // Without a room type a field binding has no address.
+        Assert.Empty(schema.GetAddressInfoConAttributePairs(light));
+        Assert.Empty(schema.GetAddressInfoConAttributePairs(light + " 5"));
+    }
+
+    [Fact]
     public void MissingSchemaDirectoryIsReported()
     {
         SymConSchemaPool pool = new SymConSchemaPool();
@@ -113,6 +126,24 @@ public class SymConSchemaTests
         finally
         {
             Directory.Delete(dir, true);
+        }
+    }
+
+    [Fact]
+    public void NullLanguageGivesTheSchemasOfTheUiLanguage()
+    {
+        SymConSchemaPool pool = LoadPool(ShippedDir());
+        CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture;
+        try
+        {
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+            ISymConSchema schema = Assert.Single(pool.GetSchemas(null));
+            Assert.Same(pool.GetSchemas("en")[0], schema);
+            Assert.Same(schema, pool.GetSchema(null, schema.GetSchemaPrefix()));
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentUICulture = uiCulture;
         }
     }
 
