@@ -114,8 +114,19 @@ public class SheetConfigTests
         Field<TextBox>(header, "BackButtonLabelTextBox").Text = "Weg";
         Call(header, "Btn_Reset_Click");
         Assert.Equal("Zurueck", Field<TextBox>(header, "BackButtonLabelTextBox").Text);
+        // A box changed and then reset is not saved by the next save.
+        Call(header, "Page_Load");
+        list.Items[1].Selected = true;
+        Call(header, "CheckBoxList_header_SelectedIndexChanged", list);
+        Call(header, "Btn_Reset_Click");
+        Call(header, "Page_Load");
+        Call(header, "SaveButton_Click");
         EldalorDocHeader saved = Open("Kopf").SheetConfiguartion.Header;
         Assert.Equal(new object[] { true, false, true, "Zurueck" }, new object[] { saved.IsBackButtonSelected, saved.IsShowDateSelected, saved.IsShowTimeSelected, saved.BackButtonLabel });
+
+        // A sheet configuration without header: the page's first request shows an empty form.
+        Open("Kopflos").SheetConfiguartion.Header = null;
+        Assert.Equal("", Field<TextBox>(Field<HeaderUC>(Sheet().SheetConfiguration_UC, "HeaderUC1"), "BackButtonLabelTextBox").Text);
     }
 
     /// <summary>
@@ -157,6 +168,11 @@ public class SheetConfigTests
         Assert.Equal(4, footer.RightQuickLinks.Children.Count);
         Assert.Single(footer.CenterQuickLinks.Children);
         Assert.Equal(4, page.FooterRightNode.ChildNodes.Count);
+        // The insert form's reset with no node selected puts the first row's area to the first entry.
+        InsertQuickLinkUC insert = Field<InsertQuickLinkUC>(page.SheetConfiguration_UC, "InsertQuickLinkUC1");
+        page.SheetConfigurationTreeView.SelectedNode.Selected = false;
+        Call(insert, "Btn_Reset_Click");
+        Assert.Equal(0, ((QuickLinkUC)Field<PlaceHolder>(insert, "PH_quickLinks").Controls[0]).Area_DDL.SelectedIndex);
 
         // Edit: the sheet link gets another icon and moves to the top of the right area; the menu
         // link becomes a link to the second function.
@@ -318,6 +334,15 @@ public class SheetConfigTests
 
         Row(functions, "Heating").DefaultName = "Waerme";
         Call(functions, "SaveButton_Click");
+
+        // A request with no project and no functions edit in the session: save and reset change nothing.
+        SessionState2.SetProject(null);
+        SessionState2.SetEditState(null);
+        FunctionsUC idle = Fill(new FunctionsUC { ID = "Idle" });
+        page.SheetConfiguration_UC.Controls.Add(idle);
+        Call(idle, "Page_Load");
+        Call(idle, "SaveButton_Click");
+        Call(idle, "Btn_Reset_Click");
         Assert.Equal(new[] { "Waerme", "Licht" }, Names(Open("Funktionen").SheetConfiguartion.Functions));
     }
 

@@ -119,7 +119,8 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
         protected void Btn_Reset_Click(object sender, EventArgs e)
         {
             // Discards the working copy; it is rebuilt from the document on the next refresh.
-            _SheetfunctionsValidation.ApplyCopyMode();
+            if (_SheetfunctionsValidation != null)
+                _SheetfunctionsValidation.ApplyCopyMode();
         }
         #endregion
 
@@ -214,6 +215,8 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
         private void SetFunctionsDefaultName()
         {
             FunctionSettingItemUC uc;
+            if (_doc == null)
+                return;
             // Children without a matching item keep their current name.
             foreach (EldalorDocFunction doc in _doc.Children)
             {

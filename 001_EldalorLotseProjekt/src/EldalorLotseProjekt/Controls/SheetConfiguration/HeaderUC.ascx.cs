@@ -45,7 +45,7 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
                  SessionState2.GetProject().SheetConfiguartion.Header != null)
             {
                 // Stays null if the project or its configuration has no header; DataBind then
-                // fails.
+                // shows nothing.
                 _headerDisplayValues = SessionState2.GetProject().SheetConfiguartion.Header;
             }
 
@@ -63,6 +63,8 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
         /// </summary>
         public override void DataBind()
         {
+            if (_headerDisplayValues == null)
+                return;
             // Checkbox order is fixed: 0 back button, 1 date, 2 time. The list needs at least
             // three items.
             this.CheckBoxList_header.Items[0].Selected = _headerDisplayValues.IsBackButtonSelected;
@@ -177,6 +179,9 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
         /// <param name="e">Event_Arg</param>
         protected void Btn_Reset_Click(object sender, EventArgs e)
         {
+            // The working copy is made again from the saved header, so a later save keeps it.
+            if (_headerValidation != null)
+                _headerValidation.ApplyCopyMode();
             this.DataBind();
         }
         protected override void OnPreRender(EventArgs e)

@@ -197,10 +197,10 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration.Footer
             // set default value for area_DDL
             if (this.FloorPlanPage != null
                 && this.FloorPlanPage.SheetConfigurationTreeView.SelectedNode != null
-                && this.FloorPlanPage.SheetConfigurationTreeView.SelectedNode.Target == QuickLinkArea.Top
+                && (this.FloorPlanPage.SheetConfigurationTreeView.SelectedNode.Target == QuickLinkArea.Top
                 && _CenterQuickLinksValidation != null
                 && ((EldalorDocContainer)_CenterQuickLinksValidation.GetFooter().CenterQuickLinks).Children.Count == 0
-                 || quickLink.Area_DDL.Items.FindByValue(this.FloorPlanPage.SheetConfigurationTreeView.SelectedNode.Target) != null)
+                 || quickLink.Area_DDL.Items.FindByValue(this.FloorPlanPage.SheetConfigurationTreeView.SelectedNode.Target) != null))
             {
                 quickLink.Area_DDL.SelectedValue = this.FloorPlanPage.SheetConfigurationTreeView.SelectedNode.Target;
             }
