@@ -333,6 +333,15 @@ public class ScenesTimeSwitchesWeatherTests
         PreRender(weather);
         Assert.Equal(new[] { "", "Niederschlag" }, new[] { "Brightness", "Rain" }.Select(t => Row(rows, t).ValueSelected ? Row(rows, t).DisplayName : ""));
 
+        // A request with no project and no weather edit in the session: save and reset change nothing.
+        SessionState2.SetProject(null);
+        SessionState2.SetWeatherOperation(null);
+        WeatherUC idle = Fill(new WeatherUC { ID = "Idle" });
+        weather.Parent.Controls.Add(idle);
+        Call(idle, "Page_Load");
+        Press((FloorPlan)idle.Page, "SaveButton_Click", idle);
+        Call(idle, "Btn_Reset_Click");
+
         DocProject reopened = Open("Wetter");
         Assert.Equal(Values(project.WeatherValues), Values(reopened.WeatherValues));
         EldalorDocWeatherBinaryValue saved = (EldalorDocWeatherBinaryValue)reopened.WeatherValues.Children[0];

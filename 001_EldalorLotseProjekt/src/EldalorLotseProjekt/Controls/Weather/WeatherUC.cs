@@ -120,7 +120,8 @@ namespace EldalorLotseProjekt.Controls.Weather
         {
             // Resets the working copy to the saved state; the display is refreshed again in
             // OnPreRender.
-            cEldalorDocElementWeatherValues.ApplyCopyMode();
+            if (cEldalorDocElementWeatherValues != null)
+                cEldalorDocElementWeatherValues.ApplyCopyMode();
         }
 
         protected override void OnPreRender(EventArgs e)
@@ -235,6 +236,8 @@ namespace EldalorLotseProjekt.Controls.Weather
 
         private void UpdateWeatherValueNames()
         {
+            if (cWeatherValues == null)
+                return;
             foreach (EldalorDocBase child in cWeatherValues.Children)
             {
                 IEldalorDocWeatherValue weatherValue = child as IEldalorDocWeatherValue;
