@@ -332,7 +332,8 @@ internal sealed class FloorPlanPresenter : IPageActions
         GetFloorPlan().SheetConfigurationTreeView.Nodes.Add(sheetConfigFavourites);
         GetFloorPlan().TemplateSheetConfigurationTreeView.Nodes.Add(TreeNodeBuilder.CreateSheetNode(sheetSettings, StringTable.GetString(-731828179)));
         GetFloorPlan().TemplateSheetConfigurationTreeView.Nodes.Add(TreeNodeBuilder.CreateRoomNode(favourites, StringTable.GetString(-731828176)));
-        FillFavouriteNodes(sheetConfigFavourites, GetFavoritesMarkup().Children);
+        if (GetFavoritesMarkup() != null)
+            FillFavouriteNodes(sheetConfigFavourites, GetFavoritesMarkup().Children);
         BuildSheetConfigurationViews();
         BuildTemplateSheetConfigurationViews();
         // Node 0 is the template level node added first in BuildSheetConfiguration.
