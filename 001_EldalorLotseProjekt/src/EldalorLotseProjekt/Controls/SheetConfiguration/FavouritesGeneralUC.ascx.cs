@@ -45,8 +45,8 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
 			{
 				TextLabelTextBox.Text = _favourites.Name;
 			}
-			// ValidateName returns true when the name is invalid and shows the error; here the
-			// error is cleared again, so binding never leaves it showing.
+			// ValidateName returns true when the name is invalid and shows the error; a valid
+			// name clears any error left from an earlier save, an invalid one keeps its marker.
 			if (!ValidateName())
 			{
 				ClearNameError();

@@ -129,6 +129,11 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
     private static System.Globalization.CultureInfo currentCulture = null;
 
     /// <summary>
+    /// Guards the list and its culture, so a request never reads one while another reloads them.
+    /// </summary>
+    private static readonly object syncRoot = new object();
+
+    /// <summary>
     /// Decimal places of a weather value whose definition names none.
     /// </summary>
     private const string DecimalPlaces = "0";
@@ -142,17 +147,20 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
     {
       get
       {
-        // The cache is valid only for the culture it was loaded for. Switching culture forces a
-        // reload.
-        if (docConfs != null && currentCulture != null &&
-            currentCulture.Name == SessionState2.GetCulture().Name)
+        lock (syncRoot)
         {
+          // The cache is valid only for the culture it was loaded for. Switching culture forces a
+          // reload.
+          if (docConfs != null && currentCulture != null &&
+              currentCulture.Name == SessionState2.GetCulture().Name)
+          {
+            return docConfs;
+          }
+
+          LoadConfig();
+
           return docConfs;
         }
-
-        LoadConfig();
-
-        return docConfs;
       }
     }
 
