@@ -361,6 +361,12 @@ public class FloorPlanTests
         Assert.Empty(kueche.Children);
         Assert.Equal("Licht", werkstatt.Children[0].Name);
         Assert.Same(werkstatt, werkstatt.Children[0].Parent);
+
+        // The time switches' channel settings leave an edit without element: the panel binds
+        // nothing from it.
+        page.TimeSwitchUc.ConnectionsSettingsClick(null, EventArgs.Empty);
+        page.UcControlGroupDetails.DataBind();
+        Assert.Equal("Licht", Field<TextBox>(page.UcControlGroupDetails, "ControlGroupNameTextBox").Text);
     }
 
     [Fact]

@@ -191,14 +191,14 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs
 
             this.ClearAllErrors();
 
-            // Assumes the element hangs under room, level and building; a shallower parent chain
-            // makes these casts null or throws.
-            SessionState2.SetExportBuilding(this.GetDetailsModel().Element.Parent.Parent.Parent as DocBuilding);
-            SessionState2.SetExportLevel(this.GetDetailsModel().Element.Parent.Parent as DocLevel);
-            SessionState2.SetExportRoom(this.GetDetailsModel().Element.Parent as DocRoom);
-
             if (this.GetDetailsModel().Element != null)
             {
+                // Assumes the element hangs under room, level and building; a shallower parent
+                // chain makes these casts null or throws.
+                SessionState2.SetExportBuilding(this.GetDetailsModel().Element.Parent.Parent.Parent as DocBuilding);
+                SessionState2.SetExportLevel(this.GetDetailsModel().Element.Parent.Parent as DocLevel);
+                SessionState2.SetExportRoom(this.GetDetailsModel().Element.Parent as DocRoom);
+
                 this.Name = this.GetDetailsModel().Element.Name;
 
                 if (this.GetDetailsModel().GetWorkingElement() is IHasFont)
