@@ -89,10 +89,16 @@ public class ControlDetailsChannelTests
         Assert.Same(page.ViewEldalorDocControlsDetails, page.CurrentDetailsView);
         StoreSceneDetailsUC panel = (StoreSceneDetailsUC)Show(page, control);
         Assert.Equal(new[] { "StoreSceneControl1", "Szenen" }, new[] { panel.ControlName, panel.DDL_Connection.Items[1].Text });
+        // Until the scene is connected its rows are disabled, their channel lists too, even with a
+        // time switch picked.
+        ChooseMultipleChannelsUC timers = Field<ChooseMultipleChannelsUC>(panel, "ChooseMultipleChannelsUc");
+        ChooseChannelUC first = Field<List<ChooseChannelUC>>(timers, "l_chooseChannelUCs")[0];
+        Pick(timers, 0, "Ddl_use_in_element", "timeswitch 2");
+        PreRender(first);
+        Assert.Equal(new[] { false, false }, new[] { first.DDL_UsedInElement.Enabled, first.DDL_Channels.Enabled });
 
         panel.DDL_Connection.SelectedValue = "store_scene 1";
         Call(panel, "Connection_SelectedIndexChanged", panel.DDL_Connection);
-        ChooseMultipleChannelsUC timers = Field<ChooseMultipleChannelsUC>(panel, "ChooseMultipleChannelsUc");
         Pick(timers, 0, "Ddl_use_in_element", "timeswitch 2");
         Pick(timers, 0, "Ddl_Channel", "3");
         Pick(timers, 1, "Ddl_use_in_element", "timeswitch 1");

@@ -190,18 +190,16 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs
         {
             if (this.HideLabels)
             {
-                UseInLabel.Visible = false;
-                ChannelLabel.Visible = false;
+                // Hidden, not left out: the labels keep their text and size, so a row with hidden
+                // labels still lines up with the row above it.
+                UseInLabel.Style[System.Web.UI.HtmlTextWriterStyle.Visibility] = "hidden";
+                ChannelLabel.Style[System.Web.UI.HtmlTextWriterStyle.Visibility] = "hidden";
             }
+
+            if (this.ConnectionType == s_ConTypeStoreScene)
+                UseInLabel.Text = StringResources.DetailsSceneUseSelectableChannelsLabel();
             else
-            {
-                // Only the label text changes here; the labels keep their size, so a row with
-                // hidden labels still lines up with the row above it.
-                if (this.ConnectionType == s_ConTypeStoreScene)
-                    UseInLabel.Text = StringResources.DetailsSceneUseSelectableChannelsLabel();
-                else
-                    UseInLabel.Text = StringResources.DetailsTimeProgrammUseSelectableChannelsLabel();
-            }
+                UseInLabel.Text = StringResources.DetailsTimeProgrammUseSelectableChannelsLabel();
 
             RemoveButton.Visible = this.ShowRemove;
             AddButton.Visible = this.ShowAdd;
@@ -212,9 +210,9 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs
             DDL_UsedInElement.ForeColor = Ddl_use_in_element.Enabled ? System.Drawing.Color.Black : System.Drawing.Color.Gray;
 
             // Index 0 is the "none" entry of the connection list, so the channel list is only
-            // usable once a real connection is picked. An index of -1 also counts as a choice
-            // here.
-            DDL_Channels.Enabled = this.DDL_UsedInElement.SelectedIndex != 0;
+            // usable in an enabled row once a real connection is picked. An index of -1 also
+            // counts as a choice here.
+            DDL_Channels.Enabled = this.Enabled && this.DDL_UsedInElement.SelectedIndex != 0;
             DDL_Channels.ForeColor = DDL_Channels.Enabled ? System.Drawing.Color.Black : System.Drawing.Color.Gray;
 
             // Runs after the settings above, so the rendered state follows the last values set
