@@ -164,7 +164,8 @@ namespace EldalorLotseProjekt.Controls.PageRoom.InsertUCs
 
 			DropDownListExtensions.FillFromContainer(BuildingDropDownListID, SessionState2.GetProject());
 			// Building and level are preselected only when a tree node is selected and the session
-			// holds them; otherwise the level list is emptied.
+			// holds them; otherwise the level list stays empty.
+			DropDownListExtensions.FillFromContainer(LevelDropDownListID, null);
 			if (SelectedProjectTreeView.SelectedNode != null)
 			{
 				if (SessionState2.GetBuilding() != null)
@@ -179,10 +180,6 @@ namespace EldalorLotseProjekt.Controls.PageRoom.InsertUCs
 						}
 					}
 				}
-			}
-			else
-			{
-				DropDownListExtensions.FillFromContainer(LevelDropDownListID, null);
 			}
 
 			PrepareNameOfElementUCs();

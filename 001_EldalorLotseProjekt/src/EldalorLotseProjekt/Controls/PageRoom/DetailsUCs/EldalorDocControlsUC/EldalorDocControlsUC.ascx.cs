@@ -203,6 +203,8 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
             //Dictionary contains the Key EldalorDocControls.XXXX_TREE_NODE_VALUE ('XXXX' is a Constant Method in FloorPlan page)
             if (BuildDetailsMap().ContainsKey(key))
                 BuildDetailsMap().TryGetValue(key, out currentlyDisplayedUI);
+            else
+                currentlyDisplayedUI = null;
         }
         /// <summary>
         /// sets SelectedTreeNode to the tree node instance which is selected by the user
