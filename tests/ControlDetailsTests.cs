@@ -249,6 +249,11 @@ public class ControlDetailsTests
         Save(page);
         PreRender(page);
         Assert.Equal(TreeNodeBuilder.ConnectedIconUrl, Node(page.ProjectTreeView.Nodes, control.StrGUID).ImageUrl);
+        // A save after the session's edit ended (as opening the sheet settings ends it) saves
+        // nothing and says so.
+        SessionState2.SetCurrentOperation(null);
+        Save(page);
+        Assert.Equal(StringResources.GetProjectOptionsTextNotAllFieldsAreFilled(), Field<Label>(page.Master, "InfoLabelID").Text);
         // Read back, a name without the schema mark gets the default schema's (the hidden prefix lacks it).
         Assert.EndsWith(" " + list.Items[1].Value, Reopened("Verbinden").ConnectionName);
     }

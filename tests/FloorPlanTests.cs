@@ -362,10 +362,11 @@ public class FloorPlanTests
         Assert.Equal("Licht", werkstatt.Children[0].Name);
         Assert.Same(werkstatt, werkstatt.Children[0].Parent);
 
-        // The time switches' channel settings leave an edit without element: the panel binds
+        // The time switches' channel settings leave an edit without element: the panels bind
         // nothing from it.
         page.TimeSwitchUc.ConnectionsSettingsClick(null, EventArgs.Empty);
         page.UcControlGroupDetails.DataBind();
+        page.UcBuildingDetails.DataBind();
         Assert.Equal("Licht", Field<TextBox>(page.UcControlGroupDetails, "ControlGroupNameTextBox").Text);
     }
 

@@ -19,32 +19,38 @@ namespace EldalorLotseProjekt.App_Code.App.Util
 
         private static CultureInfo _culture;
 
+        private static readonly object _syncRoot = new object();
+
         public static ListItem[] ListItems
         {
             get
             {
-                // The cache is reused only while the session culture name matches the one it was
-                // built for; sessions with different languages take turns rebuilding it.
-                if (_listItems != null && _culture.Name == SessionState2.GetCulture().Name)
+                lock (_syncRoot)
                 {
+                    // The cache is reused only while the session culture name matches the one it
+                    // was built for; sessions with different languages take turns rebuilding it,
+                    // one at a time, so none reads the items of another language.
+                    if (_listItems != null && _culture.Name == SessionState2.GetCulture().Name)
+                    {
+                        return _listItems;
+                    }
+
+                    _culture = SessionState2.GetCulture();
+
+                    // The language folder is the upper-cased two-letter ISO code, for example "DE"
+                    // for de-DE.
+                    string path = Path.Combine(AppPaths.ResourcesPath, _culture.TwoLetterISOLanguageName.ToUpper());
+                    path = Path.Combine(path, "Icons.xml");
+
+                    XDocument doc = XDocument.Load(path);
+                    // Each item shows the symbol name and carries "@Symbol=" plus the file name as
+                    // its value; a symbol without a name or file attribute throws.
+                    _listItems = doc.Descendants("symbol")
+                            .Select(e => new ListItem(e.Attribute("name").Value, "@Symbol=" + e.Attribute("file").Value))
+                            .ToArray<System.Web.UI.WebControls.ListItem>();
+
                     return _listItems;
                 }
-
-                _culture = SessionState2.GetCulture();
-
-                // The language folder is the upper-cased two-letter ISO code, for example "DE" for
-                // de-DE.
-                string path = Path.Combine(AppPaths.ResourcesPath, _culture.TwoLetterISOLanguageName.ToUpper());
-                path = Path.Combine(path, "Icons.xml");
-
-                XDocument doc = XDocument.Load(path);
-                // Each item shows the symbol name and carries "@Symbol=" plus the file name as its
-                // value; a symbol without a name or file attribute throws.
-                _listItems = doc.Descendants("symbol")
-                        .Select(e => new ListItem(e.Attribute("name").Value, "@Symbol=" + e.Attribute("file").Value))
-                        .ToArray<System.Web.UI.WebControls.ListItem>();
-
-                return _listItems;
             }
         }
 

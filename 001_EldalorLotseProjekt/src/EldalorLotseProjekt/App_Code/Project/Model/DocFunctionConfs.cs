@@ -50,6 +50,8 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
 
     private static System.Globalization.CultureInfo currentCulture = null;
 
+    private static readonly object syncRoot = new object();
+
     /// <summary>
     /// The configured functions keyed by their technical name, in file order.
     /// </summary>
@@ -57,15 +59,19 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
     {
       get
       {
-        if (currentCulture != null && SessionState2.GetCulture() != null &&
-            currentCulture.Name == SessionState2.GetCulture().Name)
+        // One request at a time, so none reads the list of another culture while it reloads.
+        lock (syncRoot)
         {
+          if (currentCulture != null && SessionState2.GetCulture() != null &&
+              currentCulture.Name == SessionState2.GetCulture().Name)
+          {
+            return docConfs;
+          }
+
+          LoadConfig();
+
           return docConfs;
         }
-
-        LoadConfig();
-
-        return docConfs;
       }
     }
 

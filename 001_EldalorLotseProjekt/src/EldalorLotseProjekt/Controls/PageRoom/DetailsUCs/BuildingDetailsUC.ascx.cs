@@ -69,7 +69,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs
         public override void DataBind()
         {
             base.DataBind();         
-            if ( GetDetailsModel() == null )
+            if ( GetDetailsModel() == null || GetDetailsModel().GetWorkingElement() == null )
             {
                 return;
             }
