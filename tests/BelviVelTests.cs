@@ -171,6 +171,25 @@ public class BelviVelTests
             new EldalorDocControlIterator(p, new EldalorDocTimeSwitchControlFilter()).Cast<EldalorDocControl>().Select(c => c.Name));
     }
 
+    [Fact]
+    public void ChannelConfigurationsBelongToTheirProjectAndOccupyOnlyFreeChannels()
+    {
+        EldalorDocProject p = Build();
+        Assert.Same(p, new EldalorDocTimeSwitchConfiguration("Clock 2", "@ts 2", p.TimeSwitchConfigurations).Project);
+        Assert.Same(p, new EldalorDocStoreSceneConfiguration("Scenes 2", "@ss 2", p.StoreSceneConfigurations).Project);
+        Assert.Same(p, new EldalorDocGenericConnectionChannelConf("Chart 2", "@chart 2", p.CsChartsConfigurations).Project);
+
+        // Channel 3 of "@ts 1" is taken; an unknown connection or channel number occupies nothing.
+        EldalorDocTimeSwitchConfigurations confs = p.TimeSwitchConfigurations;
+        Assert.False(confs.OccupyChannelIfFree("@ts 1", 3, "@default-knx-0 DimmerControl 3"));
+        Assert.False(confs.OccupyChannelIfFree("@ts 9", 4, "@default-knx-0 DimmerControl 3"));
+        Assert.False(confs.OccupyChannelIfFree("@ts 1", 17, "@default-knx-0 DimmerControl 3"));
+        Assert.True(confs.OccupyChannelIfFree("@ts 1", 4, "@default-knx-0 DimmerControl 3"));
+        EldalorDocGenericConnectionChannelConf clock = confs.GetGenericConnectionChannelConfByConnectionName("@ts 1");
+        Assert.Equal(new[] { "@default-knx-0 SwitchControl 1", "@default-knx-0 DimmerControl 3" },
+            new[] { clock.GetChannelByNumber(3).ConnectionName, clock.GetChannelByNumber(4).ConnectionName });
+    }
+
     class CountingVisitor : EldalorDocDefaultVisitor
     {
         public List<string> Seen = new List<string>();

@@ -13,10 +13,7 @@ namespace BelviVel
         public string Connection { get; set; }
         public EldalorDocChannels Channels { get; set; }
         public EldalorDocGenericConnectionChannelConf() : this(string.Empty, null) { }
-        /// <summary>
-        /// The parent argument is not passed on, so this instance starts with no parent.
-        /// </summary>
-        public EldalorDocGenericConnectionChannelConf(string name, string connectionName, EldalorDocBase parent) : this(name, null) { Connection = connectionName; }
+        public EldalorDocGenericConnectionChannelConf(string name, string connectionName, EldalorDocBase parent) : this(name, parent) { Connection = connectionName; }
         public EldalorDocGenericConnectionChannelConf(string name, EldalorDocBase parent) : base(name, parent)
         {
             Channels = new EldalorDocChannels();

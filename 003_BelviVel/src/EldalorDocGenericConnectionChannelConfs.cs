@@ -233,19 +233,20 @@ namespace BelviVel
 		}
 
 		/// <summary>Set the given channel to the given symbolic connection name if free otherwise do nothing</summary>
+		/// <returns>True only when the channel was free and is now occupied</returns>
 		public bool OccupyChannelIfFree (string genericConnection, int channelNumber, string ctrlSymConnection)
 		{
+			bool occupied = false;
 			EldalorDocGenericConnectionChannelConf conf = GetGenericConnectionChannelConfByConnectionName (genericConnection);
 			if (conf != null) {
 				EldalorDocChannel channel = conf.GetChannelByNumber (channelNumber);
 				// A taken channel is left unchanged.
 				if ((channel != null) && (channel.IsFree)) {
 					channel.ConnectionName = ctrlSymConnection;
+					occupied = true;
 				}
 			}
-			// Returns true whether or not the channel was occupied, so callers cannot use the
-			// result to detect success.
-			return true;
+			return occupied;
 		}
 
 		/// <summary>

@@ -18,7 +18,7 @@ namespace BelviVel
 
         }
 
-        public EldalorDocTimeSwitchConfiguration(string name, string connectionName, EldalorDocBase parent) : base(name, connectionName, null)
+        public EldalorDocTimeSwitchConfiguration(string name, string connectionName, EldalorDocBase parent) : base(name, connectionName, parent)
         {
 
         }
