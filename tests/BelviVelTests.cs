@@ -56,7 +56,7 @@ public class BelviVelTests
 
         ((IEldalorDocWeatherValue)p.WeatherValues.CreateChild("Temp", EldalorDocWeatherValues.eType.INPUT_VALUE))
             .Config("temp", "t", "Temperature", "°C", "", "n/a", "1", "temp.png", "@weather temp");
-        p.WeatherValues.CreateChild("Ph", EldalorDocWeatherValues.eType.VIRT_OUTPUT).Name = "Spare";
+        p.WeatherValues.CreateChild("Spare", EldalorDocWeatherValues.eType.VIRT_OUTPUT);
         ((IEldalorDocWeatherValue)p.WeatherValues.CreateChild("Rain", EldalorDocWeatherValues.eType.OUTPUT_VALUE))
             .Config("rain", "r", "Rain", "dry", "wet", "n/a", "", "rain.png", "@weather rain");
 

@@ -50,7 +50,7 @@ namespace BelviVel
                     }
                 case EldalorDocWeatherValues.eType.eType_Placeholder:
                     {
-                        child = new EldalorDocWeatherPlaceholder();
+                        child = new EldalorDocWeatherPlaceholder(name, this);
                         break;
                     }
             }
