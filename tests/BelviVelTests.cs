@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml.Schema;
 using BelviVel;
 using Xunit;
@@ -108,6 +109,13 @@ public class BelviVelTests
         // Writing the read project again gives the same file.
         string second = Save(read);
         Assert.Equal(File.ReadAllText(first), File.ReadAllText(second));
+
+        // An empty placeholder text written as a self-closing element, and a project element with
+        // no namespace and no Id, still read up to the buildings.
+        File.WriteAllText(second, Regex.Replace(File.ReadAllText(first), "<PlaceholderSiteText>[^<]*</PlaceholderSiteText>", "<PlaceholderSiteText />"), System.Text.Encoding.Unicode);
+        Assert.Equal(new[] { "House" }, Names(Load(second, out error)));
+        File.WriteAllText(second, File.ReadAllText(first).Replace(" Id=\"{" + original.StrGUID + "}\"", "").Replace(" xmlns=\"http://schemas.example/EldalorLotse/1.2\"", ""), System.Text.Encoding.Unicode);
+        Assert.Equal(new[] { "House" }, Names(Load(second, out error)));
     }
 
     [Fact]

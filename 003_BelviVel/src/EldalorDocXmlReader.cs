@@ -110,7 +110,7 @@ namespace BelviVel
             string value = m_xmlReader.GetAttribute("Id");
             // Braces are stripped before parsing. A value the Guid constructor cannot parse
             // throws, and ReadDocument's catch turns that into a null result.
-            if (value != string.Empty)
+            if (!string.IsNullOrEmpty(value))
             {
                 value = value.Replace("{","");
                 value = value.Replace("}", "");
@@ -440,9 +440,7 @@ namespace BelviVel
                         }
                         break;                   
                 }
-                // The loop ends at the end of PlaceholderSiteText rather than ProjectSettings. The
-                // caller's loop then reads the remaining nodes and ignores them.
-                if (m_xmlReader.NodeType == XmlNodeType.EndElement && m_xmlReader.Name == "PlaceholderSiteText") return;
+                if (m_xmlReader.NodeType == XmlNodeType.EndElement && m_xmlReader.Name == "ProjectSettings") return;
             }         
         }
         private void ReadBuildings()
