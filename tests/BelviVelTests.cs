@@ -110,6 +110,11 @@ public class BelviVelTests
         string second = Save(read);
         Assert.Equal(File.ReadAllText(first), File.ReadAllText(second));
 
+        // A save that fails partway (a project child that is no building) keeps the file saved before.
+        read.InsertAt(1, new EldalorDocRoom("Loose", null));
+        Assert.False(new EldalorDocXmlWriter(second, read).WriteDocument());
+        Assert.Equal(File.ReadAllText(first), File.ReadAllText(second));
+
         // An empty placeholder text written as a self-closing element, and a project element with
         // no namespace and no Id, still read up to the buildings.
         File.WriteAllText(second, Regex.Replace(File.ReadAllText(first), "<PlaceholderSiteText>[^<]*</PlaceholderSiteText>", "<PlaceholderSiteText />"), System.Text.Encoding.Unicode);

@@ -69,19 +69,20 @@ namespace BelviVel
         {
             try
             {
-                // The old file is deleted before writing. If writing then fails, the previous
-                // project is gone and a partial file may remain.
+                // The project is written to a file beside the old one, which is replaced only once
+                // writing has succeeded, so a failed save leaves the previous project in place.
+                string tempPath = m_filePath + ".tmp";
+                // Disposing the writer flushes and closes the file before it replaces the old one.
+                using (m_xmlWriter = XmlWriter.Create(tempPath, this.m_xmlWriterSettings))
+                {
+                    this.WriteProject();
+                }
                 if (File.Exists(m_filePath))
                 {
                     File.Delete(m_filePath);
                 }
-                // Disposing the writer flushes and closes the file before true is returned.
-                using (m_xmlWriter = XmlWriter.Create(this.m_filePath, this.m_xmlWriterSettings))
-                {
-                    this.WriteProject();
-                    return true;
-                }
-
+                File.Move(tempPath, m_filePath);
+                return true;
             }
             catch (Exception ex)
             {
