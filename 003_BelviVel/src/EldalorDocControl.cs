@@ -146,9 +146,9 @@ namespace BelviVel
             private RuntimeChannelConnectionComparer() { }
             public static RuntimeChannelConnectionComparer Instance { get { return s_Instance; } }
             /// <summary>
-            /// Keys with fewer than two words always compare as smaller; keys with equal numbers
-            /// compare equal, so the dictionary treats them as the same key. A non-numeric second
-            /// word throws FormatException.
+            /// Keys with fewer than two words sort before all others, by their text; keys with equal
+            /// numbers compare equal, so the dictionary treats them as the same key. A non-numeric
+            /// second word throws FormatException.
             /// </summary>
             public int Compare(string x, string y)
             {
@@ -156,7 +156,7 @@ namespace BelviVel
                 var yy = y.Split(' ');
                 if (xx.Length < 2 || yy.Length < 2)
                 {
-                    return -1;
+                    return (xx.Length < 2 && yy.Length < 2) ? string.CompareOrdinal(x, y) : (xx.Length < 2 ? -1 : 1);
                 }
                 // Subtraction can overflow for numbers of opposite sign near the int limits.
                 return System.Convert.ToInt32(xx[1]) - System.Convert.ToInt32(yy[1]);
