@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml.Schema;
 using BelviVel;
 using Xunit;
@@ -56,7 +57,7 @@ public class BelviVelTests
 
         ((IEldalorDocWeatherValue)p.WeatherValues.CreateChild("Temp", EldalorDocWeatherValues.eType.INPUT_VALUE))
             .Config("temp", "t", "Temperature", "°C", "", "n/a", "1", "temp.png", "@weather temp");
-        p.WeatherValues.CreateChild("Ph", EldalorDocWeatherValues.eType.VIRT_OUTPUT).Name = "Spare";
+        p.WeatherValues.CreateChild("Spare", EldalorDocWeatherValues.eType.VIRT_OUTPUT);
         ((IEldalorDocWeatherValue)p.WeatherValues.CreateChild("Rain", EldalorDocWeatherValues.eType.OUTPUT_VALUE))
             .Config("rain", "r", "Rain", "dry", "wet", "n/a", "", "rain.png", "@weather rain");
 
@@ -108,6 +109,18 @@ public class BelviVelTests
         // Writing the read project again gives the same file.
         string second = Save(read);
         Assert.Equal(File.ReadAllText(first), File.ReadAllText(second));
+
+        // A save that fails partway (a project child that is no building) keeps the file saved before.
+        read.InsertAt(1, new EldalorDocRoom("Loose", null));
+        Assert.False(new EldalorDocXmlWriter(second, read).WriteDocument());
+        Assert.Equal(File.ReadAllText(first), File.ReadAllText(second));
+
+        // An empty placeholder text written as a self-closing element, and a project element with
+        // no namespace and no Id, still read up to the buildings.
+        File.WriteAllText(second, Regex.Replace(File.ReadAllText(first), "<PlaceholderSiteText>[^<]*</PlaceholderSiteText>", "<PlaceholderSiteText />"), System.Text.Encoding.Unicode);
+        Assert.Equal(new[] { "House" }, Names(Load(second, out error)));
+        File.WriteAllText(second, File.ReadAllText(first).Replace(" Id=\"{" + original.StrGUID + "}\"", "").Replace(" xmlns=\"http://schemas.example/EldalorLotse/1.2\"", ""), System.Text.Encoding.Unicode);
+        Assert.Equal(new[] { "House" }, Names(Load(second, out error)));
     }
 
     [Fact]
@@ -169,6 +182,25 @@ public class BelviVelTests
         Assert.Equal(13, connected.Count);
         Assert.Equal(new[] { "TimeSwitchControl 1", "Morning" },
             new EldalorDocControlIterator(p, new EldalorDocTimeSwitchControlFilter()).Cast<EldalorDocControl>().Select(c => c.Name));
+    }
+
+    [Fact]
+    public void ChannelConfigurationsBelongToTheirProjectAndOccupyOnlyFreeChannels()
+    {
+        EldalorDocProject p = Build();
+        Assert.Same(p, new EldalorDocTimeSwitchConfiguration("Clock 2", "@ts 2", p.TimeSwitchConfigurations).Project);
+        Assert.Same(p, new EldalorDocStoreSceneConfiguration("Scenes 2", "@ss 2", p.StoreSceneConfigurations).Project);
+        Assert.Same(p, new EldalorDocGenericConnectionChannelConf("Chart 2", "@chart 2", p.CsChartsConfigurations).Project);
+
+        // Channel 3 of "@ts 1" is taken; an unknown connection or channel number occupies nothing.
+        EldalorDocTimeSwitchConfigurations confs = p.TimeSwitchConfigurations;
+        Assert.False(confs.OccupyChannelIfFree("@ts 1", 3, "@default-knx-0 DimmerControl 3"));
+        Assert.False(confs.OccupyChannelIfFree("@ts 9", 4, "@default-knx-0 DimmerControl 3"));
+        Assert.False(confs.OccupyChannelIfFree("@ts 1", 17, "@default-knx-0 DimmerControl 3"));
+        Assert.True(confs.OccupyChannelIfFree("@ts 1", 4, "@default-knx-0 DimmerControl 3"));
+        EldalorDocGenericConnectionChannelConf clock = confs.GetGenericConnectionChannelConfByConnectionName("@ts 1");
+        Assert.Equal(new[] { "@default-knx-0 SwitchControl 1", "@default-knx-0 DimmerControl 3" },
+            new[] { clock.GetChannelByNumber(3).ConnectionName, clock.GetChannelByNumber(4).ConnectionName });
     }
 
     class CountingVisitor : EldalorDocDefaultVisitor
