@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Web;
+using System.Web.Configuration;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using EldalorLotseProjekt;
@@ -296,9 +298,14 @@ public class StartPageTests
         }
         PreRender(options);
         Assert.True(secured.Enabled);
+        // The password is the installation's setting; unhosted, Mono reads no Web.config, so the
+        // download's settings get one here.
+        NameValueCollection settings = (NameValueCollection)WebConfigurationManager.GetSection("appSettings", "/Controllers/DownloadProjectController.ashx");
+        settings["DownloadArchivePassword"] = "Testkennwort";
         using (ZipFile zip = ZipFile.Read(new MemoryStream(Export(page, 1))))
         {
             Assert.True(zip.All(e => e.UsesEncryption));
+            zip[ExportTarget.GetProjectFileName()].ExtractWithPassword(new MemoryStream(), "Testkennwort");
         }
 
         Global.EldalorNaviState = Global.ApplicationState.unlockedLater;

@@ -32,7 +32,10 @@ internal static class StringConstants
     internal const string DOWNLOAD_ARCHIVE_QUERY_KEY = "filename";
     internal const string DOT = ".";
     internal const string ENCRYPT_FILE_EXTENSION = "zip";
-    internal const string DOWNLOAD_ARCHIVE_PASSWORD = "EldalorLotseProjekt";
+    /// <summary>
+    /// The Web.config setting that holds the encrypted archive's password.
+    /// </summary>
+    internal const string DOWNLOAD_ARCHIVE_PASSWORD_SETTING = "DownloadArchivePassword";
     internal const string ARCHIVE_ZIP_CONTENT_TYPE = "application/zip";
     internal const string ARCHIVE_CONTENT_DISPOSITION_KEY = "Content-Disposition";
     internal const string OCTET_STREAM = "attachment";

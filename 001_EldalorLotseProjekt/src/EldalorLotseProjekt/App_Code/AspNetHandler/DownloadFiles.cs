@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Web;
+using System.Web.Configuration;
 using Ionic.Zip;
 
 namespace EldalorLotseProjekt.App_Code.AspNetHandler
@@ -155,7 +156,7 @@ namespace EldalorLotseProjekt.App_Code.AspNetHandler
                 // all others are plain zips.
                 if (ext == StringConstants.DOT + StringConstants.ENCRYPT_FILE_EXTENSION)
                 {
-                    zip.Password = StringConstants.DOWNLOAD_ARCHIVE_PASSWORD;
+                    zip.Password = WebConfigurationManager.AppSettings[StringConstants.DOWNLOAD_ARCHIVE_PASSWORD_SETTING];
                     zip.Encryption = EncryptionAlgorithm.WinZipAes256;
                 }
                 zip.AlternateEncodingUsage = ZipOption.AsNecessary;
