@@ -117,11 +117,19 @@ public class SymConSchemaTests
             string document = File.ReadAllText(Path.Combine(dir, BaseFile));
             // An empty group before the group that holds the items (the loader's hidden group element and name attribute).
             string light = "<" + StringLookup.Get(-465725989) + " " + StringLookup.Get(-465726575) + "=\"light\">";
-            File.WriteAllText(Path.Combine(dir, BaseFile), document.Replace(light, light.Replace("light\">", "empty\" />") + light));
+            // And an interval whose first item is empty (the loader's hidden interval, item, child, min and max names).
+            Func<int, string> n = StringLookup.Get;
+            string name = " " + n(-465726575) + "=";
+            string interval = "<" + n(-465726841) + name + "\"levels\" " + n(-465726556) + "=\"1\" " + n(-465726511) + "=\"4\">"
+                + "<" + n(-465726815) + name + "\"empty\" /><" + n(-465726815) + name + "\"full\"><" + n(-465726780) + name + "\"Value\" /></"
+                + n(-465726815) + "></" + n(-465726841) + ">";
+            File.WriteAllText(Path.Combine(dir, BaseFile), document.Replace(light, light.Replace("light\">", "empty\" />") + interval + light));
 
             ISymConSchema schema = DefaultSchema(LoadPool(dir), "de-DE");
             Assert.Empty(schema.GetMatchingConf(schema.GetSchemaPrefix() + " SwitchControl empty 1 Office"));
             Assert.Equal(2, schema.GetMatchingConf(schema.GetSchemaPrefix() + " SwitchControl light 1 Office").Count);
+            Assert.Equal(new[] { "empty:", "full:value" },
+                schema.GetMatchingConf(schema.GetSchemaPrefix() + " SwitchControl levels 1").Select(c => c.ConnectionAttribute + ":" + string.Join(",", c.MatchNames)));
         }
         finally
         {
