@@ -573,8 +573,8 @@ namespace BelviVel
         {
             EldalorDocBasicRefValueOffset eldalorDocBasicRefValueOffset = (EldalorDocBasicRefValueOffset)control;
             WriteMinMaxAttributes(eldalorDocBasicRefValueOffset);
-            // The offset size uses the current culture, while StepSize uses the invariant culture.
-            // A decimal comma is possible only in the first.
+            // The offset size is a whole number, which has no decimal separator in any culture;
+            // StepSize may have a fraction and is written in the invariant culture.
             m_xmlWriter.WriteAttributeString("SymmetricOffsetSize", eldalorDocBasicRefValueOffset.SymmetricOffsetSize.ToString());
             m_xmlWriter.WriteAttributeString("StepSize", eldalorDocBasicRefValueOffset.StepSize.ToString(CultureInfo.InvariantCulture));
         }
