@@ -234,11 +234,11 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.UI
 
                 // A chain that does not fit makes these casts throw; the exception is swallowed
                 // and the remaining steps are skipped.
-                SessionState2.SetExportBuilding(((EldalorDocBase)Element).Parent.Parent.Parent.Parent as DocBuilding);
-                SessionState2.SetExportLevel(((EldalorDocBase)Element).Parent.Parent.Parent as DocLevel);
-                SessionState2.SetExportRoom(((EldalorDocBase)Element).Parent.Parent as DocRoom);
+                SessionState2.SetExportBuilding(Element.Parent.Parent.Parent.Parent as DocBuilding);
+                SessionState2.SetExportLevel(Element.Parent.Parent.Parent as DocLevel);
+                SessionState2.SetExportRoom(Element.Parent.Parent as DocRoom);
 
-                WorkingCopy.Parent = ((EldalorDocBase)Element).Parent as DocControlGroup;
+                WorkingCopy.Parent = Element.Parent as DocControlGroup;
                 GetEditState().Position = Element.GetPosition();
             }
             catch (Exception)

@@ -123,7 +123,6 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
 
         #endregion
         #region New property code
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal override EldalorLotseProjekt.Controls.ConnectionsDropDownList.ConnectionsDropDownListUC GetConnectionsDropDownList()
         {
             return this.SlatBlind_ConnectionsDropDownListUC;

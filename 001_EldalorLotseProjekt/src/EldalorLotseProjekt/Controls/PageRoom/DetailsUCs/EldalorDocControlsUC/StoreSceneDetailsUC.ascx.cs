@@ -19,7 +19,6 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
 
         #region overridden methods
 
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal override EldalorLotseProjekt.Controls.ConnectionsDropDownList.ConnectionsDropDownListUC GetConnectionsDropDownList()
         {
 
@@ -36,7 +35,6 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
         /// <summary>
         /// channel UC
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal override ChooseMultipleChannelsUC GetChannelsControl()
         {
             return ChooseMultipleChannelsUc;
@@ -45,7 +43,6 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
         /// <summary>
         /// StoreScene level channel UC
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
         internal override ChooseMultipleChannelsUC GetSecondaryChannelsControl()
         {
             return ChooseMultipleChannelsStoreSceneUc;
