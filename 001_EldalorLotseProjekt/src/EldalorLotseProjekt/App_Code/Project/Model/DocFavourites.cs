@@ -38,22 +38,22 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
     /// </summary>
     public override EldalorDocOp Apply(EldalorDocOp theAktOp)
     {
-      EldalorDocOp lookupOp = null;
+      EldalorDocOp inverseOp = null;
       EldalorLotseProjekt.Controls.SheetConfiguration.FavouritesOperation insertOp =
         theAktOp as EldalorLotseProjekt.Controls.SheetConfiguration.FavouritesOperation;
 
       if (insertOp != null)
       {
         // New favourites are created here; the project has no case for them, so it is saved here.
-        lookupOp = EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocLevel.Saved(Project, insertOp.CreateFavourites(this));
+        inverseOp = EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocLevel.Saved(Project, insertOp.CreateFavourites(this));
       }
       else if (Project != null)
       {
-        lookupOp = Project.Apply(theAktOp);
+        inverseOp = Project.Apply(theAktOp);
       }
-      if (lookupOp != null)
+      if (inverseOp != null)
       {
-        lookupOp.Executor = this;
+        inverseOp.Executor = this;
       }
 
       if (m_FavoritesChanged != null)
@@ -61,7 +61,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
         m_FavoritesChanged(Children);
       }
 
-      return lookupOp;
+      return inverseOp;
     }
   }
 }

@@ -55,13 +55,13 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
     /// </summary>
     public override EldalorDocOp Apply(EldalorDocOp theAktOp)
     {
-      EldalorDocOp lookupOp = null;
+      EldalorDocOp inverseOp = null;
 
       // Exceptions are logged and rethrown unchanged. SaveIfModified is skipped on failure, so a
       // half-applied operation is not exported.
       try
       {
-        lookupOp = ApplyIntern(theAktOp);
+        inverseOp = ApplyIntern(theAktOp);
       }
       catch (Exception exce)
       {
@@ -71,7 +71,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
 
       SaveIfModified();
 
-      return lookupOp;
+      return inverseOp;
     }
 
     /// <summary>
@@ -79,7 +79,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
     /// </summary>
     private EldalorDocOp ApplyIntern(EldalorDocOp theAktOp)
     {
-      BelviVel.EldalorDocOp lookupOp = null;
+      BelviVel.EldalorDocOp inverseOp = null;
 
       // Known operation types count as modifying. The default branch leaves the flag as it was, so
       // an export that failed before is tried again by the next Apply.
@@ -115,43 +115,43 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
           }
 
           // The inverse of adding a building deletes the whole building with its floors and flats.
-          lookupOp = new EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocOpDelete(newBuilding);
+          inverseOp = new EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocOpDelete(newBuilding);
           break;
 
         case EldalorDocOp.JSADocOpType.MoveBack:
           // MoveBack and MoveFuture produce each other's operation type, so undo and redo
           // alternate between MoveElement and MoveElementBack.
-          lookupOp = MoveElement(theAktOp as CopyOperation);
+          inverseOp = MoveElement(theAktOp as CopyOperation);
           break;
 
         case EldalorDocOp.JSADocOpType.MoveFuture:
-          lookupOp = MoveElementBack(theAktOp as ControlPositionOp);
+          inverseOp = MoveElementBack(theAktOp as ControlPositionOp);
           break;
 
         case EldalorDocOp.JSADocOpType.MoveTo:
-          lookupOp = RecreateElement(theAktOp);
+          inverseOp = RecreateElement(theAktOp);
           break;
 
         case EldalorDocOp.JSADocOpType.Paste:
           // Paste and PasteLinked are each other's inverse. DeleteControls returns a DocOperation
           // for ReinsertDeleted, and ReinsertDeleted returns a DocOpDelete for DeleteControls.
-          lookupOp = DeleteControls(theAktOp);
+          inverseOp = DeleteControls(theAktOp);
           break;
 
         case EldalorDocOp.JSADocOpType.PasteLinked:
-          lookupOp = ReinsertDeleted(theAktOp);
+          inverseOp = ReinsertDeleted(theAktOp);
           break;
 
         case EldalorDocOp.JSADocOpType.ElementOverviewAllDelete:
-          lookupOp = OpElementOverviewRemoveAll(theAktOp as ElementInfoOperation);
+          inverseOp = OpElementOverviewRemoveAll(theAktOp as ElementInfoOperation);
           break;
 
         case EldalorDocOp.JSADocOpType.TimeSwitchOverviewAllDelete:
-          lookupOp = OpTimeSwitchOverviewRemoveAll(theAktOp as ElementInfosOp);
+          inverseOp = OpTimeSwitchOverviewRemoveAll(theAktOp as ElementInfosOp);
           break;
 
         case EldalorDocOp.JSADocOpType.QuicklinkAllDelete:
-          lookupOp = OpQuicklinkRemoveAll(theAktOp as FooterQuickLinkOp);
+          inverseOp = OpQuicklinkRemoveAll(theAktOp as FooterQuickLinkOp);
           break;
 
         case EldalorDocOp.JSADocOpType.PageConfUpdateFunctions:
@@ -171,7 +171,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
 
       IsModified = IsModified || docModified;
 
-      return lookupOp;
+      return inverseOp;
     }
 
     private EldalorDocOp OpElementOverviewRemoveAll(ElementInfoOperation theDocOp)
@@ -183,7 +183,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
         return null;
       }
 
-      EldalorDocOp lookup = null;
+      EldalorDocOp inverseOp = null;
 
       IList<BelviVel.EldalorDocBase> deletedElements = new List<BelviVel.EldalorDocBase>();
 
@@ -199,10 +199,10 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
       // An empty control list gives a null inverse instead of an empty delete.
       if (deletedElements.Count > 0)
       {
-        lookup = new EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocOpDelete(deletedElements);
+        inverseOp = new EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocOpDelete(deletedElements);
       }
 
-      return lookup;
+      return inverseOp;
     }
 
     private EldalorDocOp OpTimeSwitchOverviewRemoveAll(ElementInfosOp theDocOp)
@@ -212,7 +212,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
         return null;
       }
 
-      EldalorDocOp lookup = null;
+      EldalorDocOp inverseOp = null;
 
       IList<BelviVel.EldalorDocBase> deletedElements = new List<BelviVel.EldalorDocBase>();
 
@@ -229,10 +229,10 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
 
       if (deletedElements.Count > 0)
       {
-        lookup = new EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocOpDelete(deletedElements);
+        inverseOp = new EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocOpDelete(deletedElements);
       }
 
-      return lookup;
+      return inverseOp;
     }
 
     private EldalorDocOp OpQuicklinkRemoveAll(FooterQuickLinkOp theDocOp)
@@ -242,7 +242,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
         return null;
       }
 
-      EldalorDocOp lookup = null;
+      EldalorDocOp inverseOp = null;
       IList<BelviVel.EldalorDocBase> deletedElements = new List<BelviVel.EldalorDocBase>();
 
       foreach (EldalorLotseProjekt.Controls.SheetConfiguration.Footer.QuickLinkUC element in theDocOp.GetQuickLinks())
@@ -283,10 +283,10 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
 
       if (deletedElements.Count > 0)
       {
-        lookup = new EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocOpDelete(deletedElements);
+        inverseOp = new EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocOpDelete(deletedElements);
       }
 
-      return lookup;
+      return inverseOp;
     }
 
     private void OpPageConfUpdateFunctions(ValidatedOperation theDocOp)
@@ -368,7 +368,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
       }
     }
 
-    private bool CheckConnectionNameExists(BelviVel.EldalorDocControl nodeNode)
+    private bool CheckConnectionNameExists(BelviVel.EldalorDocControl control)
     {
       bool result = false;
 
@@ -381,7 +381,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
         docControl = obj as BelviVel.EldalorDocControl;
         // Empty names never count as a match. The control itself is excluded by reference, so only
         // other controls are counted.
-        if (!string.IsNullOrEmpty(docControl.ConnectionName) && docControl.ConnectionName == nodeNode.ConnectionName && docControl != nodeNode)
+        if (!string.IsNullOrEmpty(docControl.ConnectionName) && docControl.ConnectionName == control.ConnectionName && docControl != control)
         {
           result = true;
 
