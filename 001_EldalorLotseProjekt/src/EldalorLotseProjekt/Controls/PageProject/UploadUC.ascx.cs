@@ -110,14 +110,14 @@ namespace EldalorLotseProjekt.Controls.PageProject
                         {
                             ExportTarget currProject = _ConfigStore.GetOwner().Create( newProjectName );
                             String projectPath = currProject.GetProjectDirectory();
-                            foreach ( ZipEntry e1 in archive )
+                            foreach ( ZipEntry entry in archive )
                             {
-                                if ( !IsInsideFolder( projectPath, e1.FileName ) )
+                                if ( !IsInsideFolder( projectPath, entry.FileName ) )
                                 {
-                                    _Logger.Warn( "Skipping archive entry outside of project folder: " + e1.FileName );
+                                    _Logger.Warn( "Skipping archive entry outside of project folder: " + entry.FileName );
                                     continue;
                                 }
-                                e1.Extract( projectPath, ExtractExistingFileAction.OverwriteSilently );
+                                entry.Extract( projectPath, ExtractExistingFileAction.OverwriteSilently );
                             }
                             AddProjectToProjectTree( _ConfigStore.GetOwner(), _ProjectTreeModel, saveFolder );
                             if ( SaveClick != null )

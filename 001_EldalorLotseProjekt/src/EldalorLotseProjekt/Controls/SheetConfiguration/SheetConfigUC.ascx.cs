@@ -135,12 +135,12 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
             get { return SessionState2.GetCurrentOperation() as FavouritesOperation; }
         }
 
-        private FooterQuickLinkOp InsertQuickLinkType
+        private FooterQuickLinkOp InsertQuickLink
         {
             get { return SessionState2.GetCurrentOperation() as FooterQuickLinkOp; }
         }
 
-        private CopyOperation CurrentCDAO
+        private CopyOperation CurrentCopyOperation
         {
             get { return SessionState2.GetCurrentOperation() as CopyOperation; }
         }
@@ -264,7 +264,7 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
 
                     selectedView = View_Insert_Favourites;
                 }
-                else if (InsertQuickLinkType != null)
+                else if (InsertQuickLink != null)
                 {
                     selectedView = View_Insert_QuickLink;
                     SetInfoText(Resources.LocalizedText.ClickPasteSelectQuickLink);
@@ -419,8 +419,8 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
 
         private void UpdatePasteButton()
         {
-            if (CurrentCDAO != null && FloorPlanPage != null && SessionState2.GetProject() != null)
-                FloorPlanPage.UpdatePasteButton(CurrentCDAO.Element);
+            if (CurrentCopyOperation != null && FloorPlanPage != null && SessionState2.GetProject() != null)
+                FloorPlanPage.UpdatePasteButton(CurrentCopyOperation.Element);
         }
         private void UpdateUndoButton()
         {
@@ -450,8 +450,8 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
             for (int i = 0; i < PH_favouritesElements.Controls.Count; i++)
             {
                 // Place Holder mit den ControlsInfosUc
-                ControlInfosUC placeHolder = PH_favouritesElements.Controls[i] as ControlInfosUC;
-                if (placeHolder != null)
+                ControlInfosUC infosControl = PH_favouritesElements.Controls[i] as ControlInfosUC;
+                if (infosControl != null)
                 {
                     // Setze die sichtbaren Felder zurück
                     if (i >= maxElement)
@@ -460,13 +460,13 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
                         // the visibility update below still runs.
                         try
                         {
-                            placeHolder.TypeDropDownList.SelectedIndex = 0;
-                            placeHolder.Name = BelviVel.General.FireControlPanel_GroupName + " " + (i + 1);
+                            infosControl.TypeDropDownList.SelectedIndex = 0;
+                            infosControl.Name = BelviVel.General.FireControlPanel_GroupName + " " + (i + 1);
                         }catch (Exception)
                         {
                         }
                     }
-                    placeHolder.Visible = (i < maxElement);
+                    infosControl.Visible = (i < maxElement);
                 }
             }
         }

@@ -116,7 +116,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs
         {
             // Kept in ViewState so the row remembers its connection across postbacks; an empty
             // string means no connection is chosen.
-            get { object ax = this.ViewState["CurrentConnection"]; if (ax != null) { return (System.String)ax; } return string.Empty; }
+            get { object stored = this.ViewState["CurrentConnection"]; if (stored != null) { return (System.String)stored; } return string.Empty; }
             set { this.ViewState["CurrentConnection"] = value; }
         }
 
@@ -127,7 +127,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs
         public int CurrentChannelNumber
         {
             // -1 means no channel; this is also the value returned before anything is stored.
-            get { object ax = this.ViewState["CurrentChannelNumber"]; if (ax != null) { return (Int32)ax; } return -1; }
+            get { object stored = this.ViewState["CurrentChannelNumber"]; if (stored != null) { return (Int32)stored; } return -1; }
             set { this.ViewState["CurrentChannelNumber"] = value; }
         }
 

@@ -195,9 +195,9 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
             List<ListItem> connectionList = new List<ListItem>();
             // One list item per store scene configuration, with its name as the text and its
             // connection as the value.
-            foreach (EldalorDocStoreSceneConfiguration scnIconSeq in ElementEldalorDocStoreScene.Project.StoreSceneConfigurations)
+            foreach (EldalorDocStoreSceneConfiguration configuration in ElementEldalorDocStoreScene.Project.StoreSceneConfigurations)
             {
-                connectionList.Add(new ListItem(scnIconSeq.Name, scnIconSeq.Connection));
+                connectionList.Add(new ListItem(configuration.Name, configuration.Connection));
             }
             // With no configurations the list holds only a prompt to define a scene block, and
             // nothing is selected.
