@@ -21,7 +21,7 @@ namespace EldalorLotseProjekt.Controls.Weather
         private ICollection<WeatherValueSettingUC> cWeatherValueSettingUCs;
         private App_Code.Project.Model.DocProject docProject;
         private EldalorDocWeatherValues cWeatherValues;
-        private WeatherOperation cEldalorDocElementWeatherValues;
+        private WeatherOperation cWeatherOperation;
 
         /// <summary>
         /// Constructor
@@ -51,7 +51,7 @@ namespace EldalorLotseProjekt.Controls.Weather
             foreach (App_Code.Project.Model.DocWeatherValueConf weatherValueConfig in weatherValueConfigs)
             {
                 // load user control
-                WeatherValueSettingUC valueSettingUC = (WeatherValueSettingUC)LoadControl(WeatherValueSettingUC.LookupKey);
+                WeatherValueSettingUC valueSettingUC = (WeatherValueSettingUC)LoadControl(WeatherValueSettingUC.VirtualPath);
                 // IDs follow the order of the configuration list, for example W1 and Pos1 for the
                 // first entry, so each control gets the same ID on every request and its posted
                 // values are matched back to it.
@@ -84,11 +84,11 @@ namespace EldalorLotseProjekt.Controls.Weather
                 }
             }
 
-            cEldalorDocElementWeatherValues = SessionState2.GetWeatherOperation();
+            cWeatherOperation = SessionState2.GetWeatherOperation();
 
             // With no project in the session there is nothing to show, and the placeholder stays
             // empty.
-            if (cEldalorDocElementWeatherValues == null)
+            if (cWeatherOperation == null)
                 return;
 
             RefreshWeatherValues();
@@ -105,14 +105,14 @@ namespace EldalorLotseProjekt.Controls.Weather
             // and applied.
             UpdateWeatherValueNames();
 
-            if (cEldalorDocElementWeatherValues != null && cEldalorDocElementWeatherValues.IsDataValid() && this.Page.IsValid)
+            if (cWeatherOperation != null && cWeatherOperation.IsDataValid() && this.Page.IsValid)
             {
-                cEldalorDocElementWeatherValues.Executor.Apply(cEldalorDocElementWeatherValues);
+                cWeatherOperation.Executor.Apply(cWeatherOperation);
 
                 // After applying, the saved values become the new starting point, so a later reset
                 // does not undo the save.
-                cEldalorDocElementWeatherValues.Element = cWeatherValues;
-                cEldalorDocElementWeatherValues.ApplyCopyMode();
+                cWeatherOperation.Element = cWeatherValues;
+                cWeatherOperation.ApplyCopyMode();
             }
         }
 
@@ -120,8 +120,8 @@ namespace EldalorLotseProjekt.Controls.Weather
         {
             // Resets the working copy to the saved state; the display is refreshed again in
             // OnPreRender.
-            if (cEldalorDocElementWeatherValues != null)
-                cEldalorDocElementWeatherValues.ApplyCopyMode();
+            if (cWeatherOperation != null)
+                cWeatherOperation.ApplyCopyMode();
         }
 
         protected override void OnPreRender(EventArgs e)
@@ -148,9 +148,9 @@ namespace EldalorLotseProjekt.Controls.Weather
 
         internal void RefreshWeatherValues()
         {
-            cWeatherValues = cEldalorDocElementWeatherValues != null ? cEldalorDocElementWeatherValues.GetWorkingElement() as EldalorDocWeatherValues : null;
+            cWeatherValues = cWeatherOperation != null ? cWeatherOperation.GetWorkingElement() as EldalorDocWeatherValues : null;
 
-            if (cEldalorDocElementWeatherValues == null || cWeatherValues == null)
+            if (cWeatherOperation == null || cWeatherValues == null)
                 return;
 
             List<WeatherValueSettingUC> valueSettingUCs = new List<WeatherValueSettingUC>();

@@ -17,7 +17,7 @@ namespace EldalorLotseProjekt.Controls.Weather
 
         private WeatherOperation acControl;
         
-		internal static string LookupKey = StringTable.ajh(-731834001);
+		internal static string VirtualPath = StringTable.ajh(-731834001);
 
         public event EventHandler WeatherValueChanged
         {

@@ -165,16 +165,16 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
 					DropDownListExtensions.ClearItems(DDL_second_Connection);
 					DropDownListExtensions.ClearItems(DDL_third_Connection);
 					DropDownListExtensions.ClearItems(DDL_fourth_Connection);
-					foreach (EldalorDocCsChartConfiguration csChartsConfigurations in _allcsChartsConfigurations)
+					foreach (EldalorDocCsChartConfiguration chartConfiguration in _allcsChartsConfigurations)
 					{
 						// Inactive configurations are left out, so a saved connection pointing to
 						// one may find nothing to select.
-						if (csChartsConfigurations.IsActive)
+						if (chartConfiguration.IsActive)
 						{
-							DropDownListExtensions.AddOption(DDL_first_Connection ,csChartsConfigurations.Name ,csChartsConfigurations.Connection);
-							DropDownListExtensions.AddOption(DDL_second_Connection ,csChartsConfigurations.Name ,csChartsConfigurations.Connection);
-							DropDownListExtensions.AddOption(DDL_third_Connection ,csChartsConfigurations.Name ,csChartsConfigurations.Connection);
-							DropDownListExtensions.AddOption(DDL_fourth_Connection ,csChartsConfigurations.Name ,csChartsConfigurations.Connection);
+							DropDownListExtensions.AddOption(DDL_first_Connection ,chartConfiguration.Name ,chartConfiguration.Connection);
+							DropDownListExtensions.AddOption(DDL_second_Connection ,chartConfiguration.Name ,chartConfiguration.Connection);
+							DropDownListExtensions.AddOption(DDL_third_Connection ,chartConfiguration.Name ,chartConfiguration.Connection);
+							DropDownListExtensions.AddOption(DDL_fourth_Connection ,chartConfiguration.Name ,chartConfiguration.Connection);
 						}
 					}
 				}

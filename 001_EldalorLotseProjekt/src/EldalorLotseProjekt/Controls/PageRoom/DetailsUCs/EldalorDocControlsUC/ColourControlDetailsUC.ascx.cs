@@ -127,10 +127,10 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
         {
             base.OnPreRender(e);
 
-            // myList:
+            // usedConnections:
             // Liste aller Connection-Typen der Projektdatenbasis
             // zusammengesetzt aus den TypeIDs, der Subkategorie und dem ggfs. 0X
-            Dictionary<string, int> myList = SessionState2.GetLookup();
+            Dictionary<string, int> usedConnections = SessionState2.GetLookup();
 
 
             // Liste aller Connections nach pflegen:
@@ -159,7 +159,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
                 tempStr = sb.ToString();
                 // An item is disabled only if the swapped key exists with a count above zero.
                 // Missing keys and zero counts leave the item selectable.
-                if (myList.ContainsKey(tempStr) && (myList[tempStr] > 0)) {
+                if (usedConnections.ContainsKey(tempStr) && (usedConnections[tempStr] > 0)) {
                     item.Attributes.Add("disabled", "disabled");
                 }
             }

@@ -291,16 +291,16 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
         {
             // True means saving is blocked. This method only switches the error on; it is switched
             // off again by HideError during DataBind and on a type change.
-            bool bAllOk = false;
+            bool blocked = false;
 
             // Name prüfen
             if ((WorkingCopyControlMode != null) && !NameValidator.IsValidEntryName(WorkingCopyControlMode.Name))
             {
                 ControlModeNameJSALabelUC.ShowError = true;
-                bAllOk = true;
+                blocked = true;
             }
 
-            return bAllOk;
+            return blocked;
         }
 
         internal override void HideError()

@@ -222,16 +222,16 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
         /// </summary>
         internal override bool IsSaveBlocked()
         {
-            bool bAllOk = false;
+            bool blocked = false;
 
             // Name prüfen
             if ((WorkingCopyDimmer != null) && !NameValidator.IsValidEntryName(WorkingCopyDimmer.Name))
             {
                 DimmerNameJSALabelUC.ShowError = true;
-                bAllOk = true;
+                blocked = true;
             }
 
-            return bAllOk;
+            return blocked;
         }
 
         internal override void HideError()
