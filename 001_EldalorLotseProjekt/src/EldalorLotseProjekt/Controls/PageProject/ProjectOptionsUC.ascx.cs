@@ -102,8 +102,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
         {
             get
             {
-                TreeView projectTreeView = ( (_Default) Page ).ProjectTreeView;
-                return projectTreeView;
+                return ( (_Default) Page ).ProjectTreeView;
             }
         }
 

@@ -119,8 +119,7 @@ namespace EldalorLotseProjekt.Controls.StoreScene
 
 		private bool IsSaveBlocked()
 		{
-			bool saveBlocked = StoreSceneDetailsUC.IsSaveBlocked();
-			return saveBlocked;
+			return StoreSceneDetailsUC.IsSaveBlocked();
 		}
 	}
 }

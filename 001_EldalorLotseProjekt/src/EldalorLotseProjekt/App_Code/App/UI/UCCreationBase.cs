@@ -57,9 +57,7 @@ namespace EldalorLotseProjekt.App_Code.App.UI
         {
             get
             {
-                FloorPlan naviPage = ((FloorPlan)this.Page);
-                TreeView ProjectTreeView = naviPage.ProjectTreeView;
-                return ProjectTreeView;
+                return ((FloorPlan)this.Page).ProjectTreeView;
             }
         }
 

@@ -196,8 +196,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.InsertUCs
 			{
 				if (controlUC.Visible)
 				{
-					string curName = controlUC.Name;
-					names.Add(curName);
+					names.Add(controlUC.Name);
 				}
 			}
 			return names;
