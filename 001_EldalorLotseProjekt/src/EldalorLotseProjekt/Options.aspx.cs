@@ -347,7 +347,7 @@ namespace EldalorLotseProjekt
                 ReportDownloadBtnID.Visible = (view == reportView && !string.IsNullOrEmpty(browser) && !browser.ToLower().Contains("msie"));
    
                 // The cookie lasts one hour, so the last view is restored only within that time.
-                CacheCookieAccept(view);
+                StoreViewCookie(view);
             }
             // The report link needs both an open project and an unlocked licence.
             reportLinkBtn.Visible = ((SessionState2.GetProject() != null) && (Global.EldalorNaviState == Global.ApplicationState.unlocked));
@@ -446,7 +446,7 @@ namespace EldalorLotseProjekt
         /// <summary>
         /// Written on every render with an active view, which also refreshes the one-hour expiry.
         /// </summary>
-        private void CacheCookieAccept(View current)
+        private void StoreViewCookie(View current)
             {
             HttpCookie cookie = new HttpCookie(Constants.OptionsCurrentView);
             cookie.Value = current.ID;

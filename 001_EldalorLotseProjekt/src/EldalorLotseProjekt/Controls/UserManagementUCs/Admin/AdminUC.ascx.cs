@@ -190,12 +190,12 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
         {
             // ====== SET COOKIE ======
             // set cookie last active view 
-            HttpCookie ck1 = new HttpCookie("activeviewname");
+            HttpCookie cookie = new HttpCookie("activeviewname");
             // The cookie lasts one hour, so the open view is restored by a later Page_Load within
             // that time.
-            ck1.Value = MultiViewAdmin.GetActiveView().ID;
-            ck1.Expires = System.DateTime.Now.AddHours(1);
-            Response.SetCookie(ck1);
+            cookie.Value = MultiViewAdmin.GetActiveView().ID;
+            cookie.Expires = System.DateTime.Now.AddHours(1);
+            Response.SetCookie(cookie);
 
             // configure buttons
             UpdateButtonStatesOfActiveView();
