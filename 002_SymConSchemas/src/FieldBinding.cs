@@ -2,8 +2,8 @@ using System.Windows.Forms;
 
 internal sealed class ConfigurationEntry : GroupNode
 {
-	public ConfigurationEntry(string name, string verb, string subverb, string value)
-		: base(name, verb, subverb, value)
+	public ConfigurationEntry(string name, string groupName, string groupType, string groupDefault)
+		: base(name, groupName, groupType, groupDefault)
 	{
 	}
 }

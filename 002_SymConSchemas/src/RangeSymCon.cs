@@ -9,9 +9,9 @@ internal sealed class RangeSymCon : GroupNode
     private int _firstNumber;
     private int _lastNumber;
 
-    public RangeSymCon(String id, String name, String type,
-        int firstNumber, int lastNumber, String uiSymConName)
-        : base(id, name, type, uiSymConName)
+    public RangeSymCon(String name, String groupName, String groupType,
+        int firstNumber, int lastNumber, String groupDefault)
+        : base(name, groupName, groupType, groupDefault)
     {
         this.SetFirstNumber(firstNumber);
         this.SetLastNumber(lastNumber);

@@ -7,6 +7,6 @@ using log4net;
 /// GroupNode.
 /// </summary>
 internal sealed class SchemaDefinition : GroupNode {
-    public SchemaDefinition(string name, string multiDptTo, string bitMask, string orModuleName) : base(name, multiDptTo, bitMask, orModuleName) {
+    public SchemaDefinition(string name, string groupName, string groupType, string groupDefault) : base(name, groupName, groupType, groupDefault) {
     }
 }
