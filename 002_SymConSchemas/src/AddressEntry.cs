@@ -10,24 +10,24 @@ internal sealed class AddressEntry : NamedItem, INamedItem
     private int _mainGroup;
     private int _middleGroup;
     private int _functionNumber;
-    private bool _selectable;
-    private bool _required;
-    private bool _hidden;
-    private String _note;
-    private String _tag;
+    private bool _active;
+    private bool _visible;
+    private bool _locked;
+    private String _caption;
+    private String _description;
 
     public AddressEntry(String id, int mainGroup, int middleGroup, int functionNumber,
-        String note, String tag)
+        String caption, String description)
         : base(id)
     {
         this.SetMainGroup(mainGroup);
         this.SetMiddleGroup(middleGroup);
         this.SetFunctionNumber(functionNumber);
-        this.SetSelectable(false);
-        this.SetRequired(false);
-        this.SetHidden(false);
-        this.SetNote(note);
-        this.SetTag(tag);
+        this.SetActive(false);
+        this.SetVisible(false);
+        this.SetLocked(false);
+        this.SetCaption(caption);
+        this.SetDescription(description);
     }
 
     public int GetMainGroup()
@@ -62,57 +62,57 @@ internal sealed class AddressEntry : NamedItem, INamedItem
 
     public bool IsActive()
     {
-        return _selectable;
+        return _active;
     }
 
-    internal void SetSelectable(bool value)
+    internal void SetActive(bool value)
     {
-        this._selectable = value;
+        this._active = value;
     }
 
     /// <summary>
-    /// Reports the value stored by SetRequired.
+    /// Reports the value stored by SetVisible.
     /// </summary>
     public bool IsVisible()
     {
-        return _required;
+        return _visible;
     }
 
-    internal void SetRequired(bool value)
+    internal void SetVisible(bool value)
     {
-        this._required = value;
+        this._visible = value;
     }
 
     /// <summary>
-    /// Reports the value stored by SetHidden.
+    /// Reports the value stored by SetLocked.
     /// </summary>
     public bool IsLocked()
     {
-        return _hidden;
+        return _locked;
     }
 
-    internal void SetHidden(bool value)
+    internal void SetLocked(bool value)
     {
-        this._hidden = value;
+        this._locked = value;
     }
 
     public String GetSourceName()
     {
-        return _note;
+        return _caption;
     }
 
-    internal void SetNote(String value)
+    internal void SetCaption(String value)
     {
-        this._note = value;
+        this._caption = value;
     }
 
-    public String GetTag()
+    public String GetDescription()
     {
-        return _tag;
+        return _description;
     }
 
-    private void SetTag(String value)
+    private void SetDescription(String value)
     {
-        this._tag = value;
+        this._description = value;
     }
 }

@@ -10,13 +10,13 @@ internal sealed class ConfigurationEntry : GroupNode
 
 internal sealed class FieldBinding : NamedItem, INamedItem
 {
-	private string sourceName2;
+	private string sourceElementName;
 	private string targetName;
 	private CategoryGroup source;
 	private ElementReference target;
-	private bool isRequired;
-	private bool isReadOnly;
-	private bool isHidden;
+	private bool active;
+	private bool visible;
+	private bool locked;
 	private string caption;
 	private string description;
 
@@ -24,26 +24,26 @@ internal sealed class FieldBinding : NamedItem, INamedItem
 		: base(name)
 	{
 		// Both names are copied once here, so renaming the source or target later does not change
-		// GetSourceName2 or GetTargetName. A null source or target throws NullReferenceException
+		// GetSourceElementName or GetTargetName. A null source or target throws NullReferenceException
 		// at this point.
-		this.SetSourceName2(source.Name);
+		this.SetSourceElementName(source.Name);
 		this.SetTargetName(target.Name);
 		this.SetSource(source);
 		this.SetTarget(target);
 		// All three flags start false. Only internal code can raise them afterwards.
-		this.SetIsRequired(false);
-		this.SetIsReadOnly(false);
-		this.SetIsHidden(false);
+		this.SetActive(false);
+		this.SetVisible(false);
+		this.SetLocked(false);
 		this.SetCaption(caption);
 		this.SetDescription(description);
 	}
-	public string GetSourceName2()
+	public string GetSourceElementName()
 	{
-		return this.sourceName2;
+		return this.sourceElementName;
 	}
-	private void SetSourceName2(string sourceName2)
+	private void SetSourceElementName(string sourceElementName)
 	{
-		this.sourceName2 = sourceName2;
+		this.sourceElementName = sourceElementName;
 	}
 	public string GetTargetName()
 	{
@@ -71,36 +71,36 @@ internal sealed class FieldBinding : NamedItem, INamedItem
 	}
 	public bool IsActive()
 	{
-		// Returns the flag set by SetIsRequired. Callers pairing IsActive with a setter must use
-		// SetIsRequired.
-		return this.isRequired;
+		// Returns the flag set by SetActive. Callers pairing IsActive with a setter must use
+		// SetActive.
+		return this.active;
 	}
-	internal void SetIsRequired(bool isRequired)
+	internal void SetActive(bool active)
 	{
-		this.isRequired = isRequired;
+		this.active = active;
 	}
 	public bool IsVisible()
 	{
-		// Returns the flag set by SetIsReadOnly.
-		return this.isReadOnly;
+		// Returns the flag set by SetVisible.
+		return this.visible;
 	}
-	internal void SetIsReadOnly(bool isReadOnly)
+	internal void SetVisible(bool visible)
 	{
-		this.isReadOnly = isReadOnly;
+		this.visible = visible;
 	}
 	public bool IsLocked()
 	{
-		// Returns the flag set by SetIsHidden.
-		return this.isHidden;
+		// Returns the flag set by SetLocked.
+		return this.locked;
 	}
-	internal void SetIsHidden(bool isHidden)
+	internal void SetLocked(bool locked)
 	{
-		this.isHidden = isHidden;
+		this.locked = locked;
 	}
 	public string GetSourceName()
 	{
 		// Returns the caption passed to the constructor or SetCaption, not the source's name. That
-		// name comes from GetSourceName2.
+		// name comes from GetSourceElementName.
 		return this.caption;
 	}
 	internal void SetCaption(string caption)
@@ -123,9 +123,9 @@ internal sealed class RangeDescriptor : NamedItem, INamedItem
 	private int position;
 	private int offset;
 	private int length;
-	private bool isRequired;
-	private bool isReadOnly;
-	private bool isHidden;
+	private bool active;
+	private bool visible;
+	private bool locked;
 	private string caption;
 	private string description;
 
@@ -137,9 +137,9 @@ internal sealed class RangeDescriptor : NamedItem, INamedItem
 		this.SetPosition(position);
 		this.SetOffset(offset);
 		this.SetLength(length);
-		this.SetIsRequired(false);
-		this.SetIsReadOnly(false);
-		this.SetIsHidden(false);
+		this.SetActive(false);
+		this.SetVisible(false);
+		this.SetLocked(false);
 		this.SetCaption(caption);
 		this.SetDescription(description);
 	}
@@ -169,28 +169,28 @@ internal sealed class RangeDescriptor : NamedItem, INamedItem
 	}
 	public bool IsActive()
 	{
-		// Reads the value written by SetIsRequired, the same pairing FieldBinding uses.
-		return this.isRequired;
+		// Reads the value written by SetActive, the same pairing FieldBinding uses.
+		return this.active;
 	}
-	internal void SetIsRequired(bool isRequired)
+	internal void SetActive(bool active)
 	{
-		this.isRequired = isRequired;
+		this.active = active;
 	}
 	public bool IsVisible()
 	{
-		return this.isReadOnly;
+		return this.visible;
 	}
-	internal void SetIsReadOnly(bool isReadOnly)
+	internal void SetVisible(bool visible)
 	{
-		this.isReadOnly = isReadOnly;
+		this.visible = visible;
 	}
 	public bool IsLocked()
 	{
-		return this.isHidden;
+		return this.locked;
 	}
-	internal void SetIsHidden(bool isHidden)
+	internal void SetLocked(bool locked)
 	{
-		this.isHidden = isHidden;
+		this.locked = locked;
 	}
 	public string GetSourceName()
 	{

@@ -619,11 +619,10 @@ internal sealed class SchemaDocumentLoader
                         captionItem = _getTranslation(nameItem, defaultItem);
                         AddressEntry entry = new AddressEntry(nameItem, firstValue, secondValue, thirdValue, captionItem, defaultItem);
                         // The three flags map across the setters by position: nillable, optional
-                        // and unique go to the first, second and third setter, whatever their
-                        // names say.
-                        entry.SetSelectable(IsNillable(attribsItem));
-                        entry.SetRequired(IsOptional(attribsItem));
-                        entry.SetHidden(IsUnique(attribsItem));
+                        // and unique go to the first, second and third setter.
+                        entry.SetActive(IsNillable(attribsItem));
+                        entry.SetVisible(IsOptional(attribsItem));
+                        entry.SetLocked(IsUnique(attribsItem));
                         m_lastGroupNode.GetChildren().Add(entry);
                     }
                 }
@@ -679,9 +678,9 @@ internal sealed class SchemaDocumentLoader
                         // ggf. Text übersetzen
                         captionItem = _getTranslation(nameItem, defaultItem);
                         RangeDescriptor descriptor = new RangeDescriptor(nameItem, firstValue, secondValue, thirdValue, captionItem, defaultItem);
-                        descriptor.SetIsRequired(IsNillable(attribsItem));
-                        descriptor.SetIsReadOnly(IsOptional(attribsItem));
-                        descriptor.SetIsHidden(IsUnique(attribsItem));
+                        descriptor.SetActive(IsNillable(attribsItem));
+                        descriptor.SetVisible(IsOptional(attribsItem));
+                        descriptor.SetLocked(IsUnique(attribsItem));
                         m_lastGroupNode.GetChildren().Add(descriptor);
                     }
                 }
@@ -740,9 +739,9 @@ internal sealed class SchemaDocumentLoader
                     // ggf. Text übersetzen
                     caption = _getTranslation(name, defaultValue);
                     FieldBinding binding = new FieldBinding(name, declaration, reference, caption, defaultValue);
-                    binding.SetIsRequired(IsNillable(attribs));
-                    binding.SetIsReadOnly(IsOptional(attribs));
-                    binding.SetIsHidden(IsUnique(attribs));
+                    binding.SetActive(IsNillable(attribs));
+                    binding.SetVisible(IsOptional(attribs));
+                    binding.SetLocked(IsUnique(attribs));
                     m_lastGroupNode.GetChildren().Add(binding);
                     // Returns so the warning after this block is written only when the attribute
                     // is missing.
