@@ -19,17 +19,17 @@ sealed class SymConSchemaProvider : ISymConSchema
     // The LOG4NET logger
     private static readonly ILog Log = LogManager.GetLogger(typeof(SymConSchemaProvider));
 
-    private SchemaModel _schemaManager;
+    private SchemaModel _schemaModel;
 
     private String _symbolicTypeName;
 
-    private String _confName;
-    private int _confVersion;
+    private String _procConType;
+    private int _index;
     public static readonly String SchemaNamespace = "http://symcon.example/LotseSymCon";
 
-    private String _xsdPrefix;
+    private String _schemaPrefix;
 
-    private String _lotseConfPrefix;
+    private String _addressInfoPrefix;
 
     /// <summary>
     /// Maps the runtime type of a GroupNode to the handler that expands it into list entries.
@@ -37,10 +37,10 @@ sealed class SymConSchemaProvider : ISymConSchema
     /// </summary>
     private Dictionary<Type, EntryHandler> _converterDictionary = new Dictionary<Type, EntryHandler>();
 
-    public SymConSchemaProvider(SchemaModel lotseSchemaManager)
+    public SymConSchemaProvider(SchemaModel schemaModel)
     {
-        _schemaManager = lotseSchemaManager;
-        _symbolicTypeName = _schemaManager.GetTertiaryKey();
+        _schemaModel = schemaModel;
+        _symbolicTypeName = _schemaModel.GetTertiaryKey();
 
         this._converterDictionary[typeof(SchemaDefinition)] = new EntryHandler(this.ConvertSymConObj);
         this._converterDictionary[typeof(ConfigurationEntry)] = new EntryHandler(this.ConvertSymConVariant);
@@ -85,21 +85,21 @@ sealed class SymConSchemaProvider : ISymConSchema
     /// <summary>
     /// Must be called before any getter methods!
     /// </summary>
-    public void Configure(String confName, int confVersion, String roomType)
+    public void Configure(String procConType, int index, String addressInfoPrefix)
     {
-        this._confName = confName;
-        this._confVersion = confVersion;
+        this._procConType = procConType;
+        this._index = index;
         // Every identifier built or accepted by this provider starts with this prefix, so
-        // identifiers are only valid for the name and version set here.
-        this._xsdPrefix = this._symbolicTypeName + "/" + this._confName + "/" + this._confVersion;
+        // identifiers are only valid for the processing control type and index set here.
+        this._schemaPrefix = this._symbolicTypeName + "/" + this._procConType + "/" + this._index;
         // Prepended unchanged to every formatted address, so it must already carry any separator
         // it needs.
-        this._lotseConfPrefix = roomType;
+        this._addressInfoPrefix = addressInfoPrefix;
     }
 
     public String GetSchemaPrefix()
     {
-        return _xsdPrefix;
+        return _schemaPrefix;
     }
 
     public IList<Pair<string, string>> GetRoomTypes()
@@ -127,7 +127,7 @@ sealed class SymConSchemaProvider : ISymConSchema
 
     private void addRoomTypes(IEntrySink schemaListBuilder)
     {
-        foreach (KeyValuePair<String, ValueRange> entry in this._schemaManager.GetSegments())
+        foreach (KeyValuePair<String, ValueRange> entry in this._schemaModel.GetSegments())
         {
             schemaListBuilder.Add2(entry.Value.Name, entry.Value.GetCaption());
         }
@@ -145,31 +145,31 @@ sealed class SymConSchemaProvider : ISymConSchema
         confCategory = String.Empty;
         confSubCategory = String.Empty;
 
-        String roomTypeType = String.Empty;
+        String symConType = String.Empty;
         GroupNode symConBase = null;
-        int symConId = 0;
+        int docIndex = 0;
         ValueRange roomType = null;
-        if (this.parseSymCon(symCon, out roomTypeType, out symConBase, out symConId, out roomType))
+        if (this.parseSymCon(symCon, out symConType, out symConBase, out docIndex, out roomType))
         {
             string symConName = symConBase.Name;
 
             IDictionary<string, SchemaCategory> confCategories = null;
-            this._schemaManager.GetComplexTypeMaps().TryGetValue(roomTypeType, out confCategories);
+            this._schemaModel.GetComplexTypeMaps().TryGetValue(symConType, out confCategories);
             if (confCategories != null)
             {
                 foreach (KeyValuePair<string, SchemaCategory> pair in confCategories)
                 {
-                    SchemaCategory confCategory1 = pair.Value;
-                    if (confCategory1.GetSubCategories().Count != 0)
+                    SchemaCategory category = pair.Value;
+                    if (category.GetSubCategories().Count != 0)
                     {
                         foreach (KeyValuePair<string, SchemaCategory> pair2 in
-                            confCategory1.GetSubCategories())
+                            category.GetSubCategories())
                         {
                             SchemaCategory subCategory = pair2.Value;
                             if(subCategory.GetEntries().TryGetValue(symConName,
                                 out symConBase))
                             {
-                                confCategory = confCategory1.Name;
+                                confCategory = category.Name;
                                 confSubCategory = subCategory.Name;
                                 foundConf = true;
                                 // Only leaves the sub-category loop; the foundConf check below
@@ -178,10 +178,10 @@ sealed class SymConSchemaProvider : ISymConSchema
                             }
                         }
                     } else {
-                        if(confCategory1.GetEntries().TryGetValue(symConName,
+                        if(category.GetEntries().TryGetValue(symConName,
                             out symConBase))
                         {
-                            confCategory = confCategory1.Name;
+                            confCategory = category.Name;
                             // For a category without sub-categories, the entry's own name is
                             // reported as the sub-category.
                             confSubCategory = symConBase.Name;
@@ -199,17 +199,17 @@ sealed class SymConSchemaProvider : ISymConSchema
         }
     }
 
-    public IList<Pair<String, String>> GetConfCategories(String roomType)
+    public IList<Pair<String, String>> GetConfCategories(String symConType)
     {
         PairCollector schemaListBuilder = new PairCollector();
-        this.addConfCategories(schemaListBuilder, roomType);
+        this.addConfCategories(schemaListBuilder, symConType);
         return schemaListBuilder.GetPairs().AsReadOnly();
     }
 
-    public IList<ListItem> GetConfCategoriesAsListItems(String roomType)
+    public IList<ListItem> GetConfCategoriesAsListItems(String symConType)
     {
         ListItemCollector schemaListBuilder = new ListItemCollector();
-        this.addConfCategories(schemaListBuilder, roomType);
+        this.addConfCategories(schemaListBuilder, symConType);
         schemaListBuilder.GetItems().Sort(delegate(ListItem i1, ListItem i2)
         {
             return i1.Text.CompareTo(i2.Text);
@@ -217,10 +217,10 @@ sealed class SymConSchemaProvider : ISymConSchema
         return schemaListBuilder.GetItems();
     }
 
-    private void addConfCategories(IEntrySink schemaListBuilder, String roomType)
+    private void addConfCategories(IEntrySink schemaListBuilder, String symConType)
     {
         IDictionary<string, SchemaCategory> confCategories = null;
-        this._schemaManager.GetComplexTypeMaps().TryGetValue(roomType, out confCategories);
+        this._schemaModel.GetComplexTypeMaps().TryGetValue(symConType, out confCategories);
         if (confCategories != null)
         {
             foreach (KeyValuePair<string, SchemaCategory> confCategory in
@@ -233,22 +233,22 @@ sealed class SymConSchemaProvider : ISymConSchema
         }
     }
 
-    public IList<Pair<String, String>> GetConfigurations(String roomType,
+    public IList<Pair<String, String>> GetConfigurations(String symConType,
         String confCategory)
     {
         PairCollector schemaListBuilder = new PairCollector();
 
-        this.addConfigurations(schemaListBuilder, roomType, confCategory);
+        this.addConfigurations(schemaListBuilder, symConType, confCategory);
 
         return schemaListBuilder.GetPairs().AsReadOnly();
     }
 
-    public IList<ListItem> GetConfigurationsAsListItems(String roomType,
+    public IList<ListItem> GetConfigurationsAsListItems(String symConType,
         String confCategory)
     {
         ListItemCollector schemaListBuilder = new ListItemCollector();
 
-        this.addConfigurations(schemaListBuilder, roomType, confCategory);
+        this.addConfigurations(schemaListBuilder, symConType, confCategory);
 
         schemaListBuilder.GetItems().Sort(delegate(ListItem i1, ListItem i2)
         {
@@ -259,10 +259,10 @@ sealed class SymConSchemaProvider : ISymConSchema
     }
 
     private void addConfigurations(IEntrySink schemaListBuilder,
-        String roomType, String confCategory)
+        String symConType, String confCategory)
     {
         IDictionary<string, SchemaCategory> confCategories = null;
-        if (this._schemaManager.GetComplexTypeMaps().TryGetValue(roomType, out confCategories))
+        if (this._schemaModel.GetComplexTypeMaps().TryGetValue(symConType, out confCategories))
         {
             IDictionary<string, GroupNode> confs;
             SchemaCategory confCat;
@@ -272,7 +272,7 @@ sealed class SymConSchemaProvider : ISymConSchema
             if (String.IsNullOrEmpty(confCategory))
             {
 
-             confs = this.searchForSymConDictionary(roomType);
+             confs = this.searchForSymConDictionary(symConType);
               if (confs != null)
               {
                   foreach (KeyValuePair<string, GroupNode> pair in confs)
@@ -322,20 +322,20 @@ sealed class SymConSchemaProvider : ISymConSchema
         }
     }
 
-    public Pair<String, String> GetSymCon(String roomType, String sibrn,
-        int docIndex, String confName)
+    public Pair<String, String> GetSymCon(String symConType, String confName,
+        int docIndex, String roomType)
     {
         Pair<String, String> returnPair = null;
 
-        IDictionary<string, GroupNode> symCons = this.searchForSymConDictionary(roomType);
+        IDictionary<string, GroupNode> symCons = this.searchForSymConDictionary(symConType);
         ValueRange roomConfInfo = null;
-        this._schemaManager.GetSegments().TryGetValue(confName, out roomConfInfo);
+        this._schemaModel.GetSegments().TryGetValue(roomType, out roomConfInfo);
 
         // docIndex is zero-based here, while the identifier built below carries docIndex + 1.
         if (symCons != null && roomConfInfo != null && docIndex >= 0)
         {
             GroupNode symCon = null;
-            symCons.TryGetValue(sibrn, out symCon);
+            symCons.TryGetValue(confName, out symCon);
 
             // Room count is inclusive of both ends. Example: min 3, max 7 gives 5 rooms, so
             // docIndex 0 to 4 is accepted.
@@ -343,7 +343,7 @@ sealed class SymConSchemaProvider : ISymConSchema
 
             if (symCon != null && docIndex < maxRooms)
             {
-                String value = this.GetSchemaPrefix() + " " + roomType + " " + symCon.Name + " "
+                String value = this.GetSchemaPrefix() + " " + symConType + " " + symCon.Name + " "
                     + (docIndex + 1) + " " + roomConfInfo.Name;
                 String name = symCon.GetGroupName() + " " + (docIndex + 1) + " " + roomConfInfo.GetCaption();
                 returnPair = new Pair<string, string>(value, name);
@@ -363,14 +363,14 @@ sealed class SymConSchemaProvider : ISymConSchema
         return schemaListBuilder.GetPairs().AsReadOnly();
     }
 
-    public String GetDefaultSwitchType(String roomType, String sibrn)
+    public String GetDefaultSwitchType(String symConType, String confName)
     {
         String retVal = String.Empty;
-        IDictionary<string, GroupNode> symCons = this.searchForSymConDictionary(roomType);
+        IDictionary<string, GroupNode> symCons = this.searchForSymConDictionary(symConType);
         if (symCons != null)
         {
             GroupNode symCon = null;
-            symCons.TryGetValue(sibrn, out symCon);
+            symCons.TryGetValue(confName, out symCon);
             if (symCon != null)
             {
                 retVal = symCon.GetGroupDefault();
@@ -397,11 +397,11 @@ sealed class SymConSchemaProvider : ISymConSchema
         // over every room type.
         if (!String.IsNullOrEmpty(roomType))
         {
-            this._schemaManager.GetSegments().TryGetValue(roomType, out roomConfInfo);
+            this._schemaModel.GetSegments().TryGetValue(roomType, out roomConfInfo);
         }
 
         IDictionary<String, SchemaCategory> confCategories = null;
-        if (this._schemaManager.GetComplexTypeMaps().TryGetValue(symConType, out confCategories))
+        if (this._schemaModel.GetComplexTypeMaps().TryGetValue(symConType, out confCategories))
         {
             SchemaCategory configCategoryType = null;
             if (confCategories.TryGetValue(confCategory, out configCategoryType))
@@ -477,7 +477,7 @@ sealed class SymConSchemaProvider : ISymConSchema
         String symName, String displayValue)
     {
         foreach (KeyValuePair<string, ValueRange> entry in
-            this._schemaManager.GetSegments().OrderBy(pair => pair.Value.GetCaption()))
+            this._schemaModel.GetSegments().OrderBy(pair => pair.Value.GetCaption()))
         {
             this.addToListBuilderMultipleRoom(schemaListBuilder, key, symName,
                 displayValue, entry.Value);
@@ -526,7 +526,7 @@ sealed class SymConSchemaProvider : ISymConSchema
         IDictionary<string, GroupNode> symCons =
             this.searchForSymConDictionary(symConType);
         ValueRange roomConf = null;
-        this._schemaManager.GetSegments().TryGetValue(roomType, out roomConf);
+        this._schemaModel.GetSegments().TryGetValue(roomType, out roomConf);
 
         if (symCons != null && roomConf != null)
         {
@@ -537,46 +537,46 @@ sealed class SymConSchemaProvider : ISymConSchema
         }
     }
 
-    public IList<Pair<String, String>> GetSymCons(String roomType)
+    public IList<Pair<String, String>> GetSymCons(String symConType)
     {
         PairCollector schemaListBuilder = new PairCollector();
 
-        this.addSymCons(schemaListBuilder, roomType);
+        this.addSymCons(schemaListBuilder, symConType);
 
         return schemaListBuilder.GetPairs().AsReadOnly();
     }
 
-    public IList<ListItem> GetSymConsAsListItems(String roomType)
+    public IList<ListItem> GetSymConsAsListItems(String symConType)
     {
         ListItemCollector schemaListBuilder = new ListItemCollector();
 
-        this.addSymCons(schemaListBuilder, roomType);
+        this.addSymCons(schemaListBuilder, symConType);
 
         return schemaListBuilder.GetItems();
     }
 
-    private void addSymCons(IEntrySink schemaListBuilder, String roomType)
+    private void addSymCons(IEntrySink schemaListBuilder, String symConType)
     {
-        IDictionary<string, GroupNode> symCons = this.searchForSymConDictionary(roomType);
+        IDictionary<string, GroupNode> symCons = this.searchForSymConDictionary(symConType);
 
         if (symCons != null)
         {
             foreach (KeyValuePair<string, GroupNode> symCon in symCons)
             {
                 // Passing null as the room type makes object entries expand over all room types.
-                this.convertToSchema(schemaListBuilder, roomType, symCon.Value, null);
+                this.convertToSchema(schemaListBuilder, symConType, symCon.Value, null);
             }
         }
     }
 
-    private bool ParseAddressInfo(String addressInfo, out int switchingState,
-        out int switchingUser1, out int switchingUser2)
+    private bool ParseAddressInfo(String addressInfo, out int mainGroup,
+        out int middleGroup, out int subGroup)
     {
         bool retVal = false;
 
-        switchingState = 0;
-        switchingUser1 = 0;
-        switchingUser2 = 0;
+        mainGroup = 0;
+        middleGroup = 0;
+        subGroup = 0;
 
         // Only the form "a/b/c" with three integer parts is accepted. On failure all outputs are 0
         // and false is returned.
@@ -586,9 +586,9 @@ sealed class SymConSchemaProvider : ISymConSchema
         {
             try
             {
-                switchingState = Convert.ToInt32(splited[0]);
-                switchingUser1 = Convert.ToInt32(splited[1]);
-                switchingUser2 = Convert.ToInt32(splited[2]);
+                mainGroup = Convert.ToInt32(splited[0]);
+                middleGroup = Convert.ToInt32(splited[1]);
+                subGroup = Convert.ToInt32(splited[2]);
                 retVal = true;
             }
             catch (FormatException ex)
@@ -600,13 +600,13 @@ sealed class SymConSchemaProvider : ISymConSchema
         return retVal;
     }
 
-    private CategoryGroup SearchForMainGroup(int switchingState)
+    private CategoryGroup SearchForMainGroup(int mainGroupNumber)
     {
         CategoryGroup mainGroup = null;
         // Returns the first declaration with that number, or null if none has it.
-        foreach (KeyValuePair<string, CategoryGroup> entry in this._schemaManager.GetElementDeclarations())
+        foreach (KeyValuePair<string, CategoryGroup> entry in this._schemaModel.GetElementDeclarations())
         {
-            if (switchingState == entry.Value.GetMainGroupNumber())
+            if (mainGroupNumber == entry.Value.GetMainGroupNumber())
             {
                 mainGroup = entry.Value;
                 break;
@@ -615,14 +615,14 @@ sealed class SymConSchemaProvider : ISymConSchema
         return mainGroup;
     }
 
-    private ElementReference SearchForMiddleGroup(CategoryGroup mainGroup, int switchingUser2)
+    private ElementReference SearchForMiddleGroup(CategoryGroup mainGroup, int middleGroupNumber)
     {
         ElementReference middleGroup = null;
         if (mainGroup != null)
         {
             foreach (KeyValuePair<string, ElementReference> entry in mainGroup.GetMiddleGroups())
             {
-                if (switchingUser2 == entry.Value.GetPosition())
+                if (middleGroupNumber == entry.Value.GetPosition())
                 {
                     middleGroup = entry.Value;
                     break;
@@ -636,16 +636,16 @@ sealed class SymConSchemaProvider : ISymConSchema
     {
         List<Pair<String, String>> returnList = new List<Pair<String, String>>();
 
-        String roomTypeType = String.Empty;
+        String symConType = String.Empty;
         String value = String.Empty;
         GroupNode symConBase = null;
-        int symConId = 0;
+        int docIndex = 0;
         ValueRange roomType = null;
-        if (this.parseSymCon(addrInfo, out roomTypeType, out symConBase, out symConId, out roomType))
+        if (this.parseSymCon(addrInfo, out symConType, out symConBase, out docIndex, out roomType))
         {
             foreach (INamedItem sibAttribute in symConBase.GetChildren())
             {
-                value = this.FormatMatchingConfigAttribute(symConId, roomType, sibAttribute);
+                value = this.FormatMatchingConfigAttribute(docIndex, roomType, sibAttribute);
                 if (!String.IsNullOrEmpty(value))
                 {
                     returnList.Add(new Pair<string, string>(value, sibAttribute.Name));
@@ -661,16 +661,16 @@ sealed class SymConSchemaProvider : ISymConSchema
     {
         List<MatchingConf> matchingConfs = new List<MatchingConf>();
 
-        String roomTypeType = String.Empty;
+        String symConType = String.Empty;
         String value = String.Empty;
         GroupNode symConBase = null;
-        int symConId = 0;
+        int docIndex = 0;
         ValueRange roomType = null;
-        if (this.parseSymCon(addrInfo, out roomTypeType, out symConBase, out symConId, out roomType))
+        if (this.parseSymCon(addrInfo, out symConType, out symConBase, out docIndex, out roomType))
         {
             // Without room type or number, addresses come from the fixed group and function
             // numbers of each child.
-            if (roomType == null && symConId < 0)
+            if (roomType == null && docIndex < 0)
             {
                 foreach (INamedItem sibAttribute in symConBase.GetChildren())
                 {
@@ -688,18 +688,18 @@ sealed class SymConSchemaProvider : ISymConSchema
                     }
                 }
             }
-            else if (roomType == null && symConId >= 0)
+            else if (roomType == null && docIndex >= 0)
             {
                 foreach (INamedItem sibAttribute in symConBase.GetChildren())
                 {
                     if (sibAttribute is RangeDescriptor)
                     {
                         value = this.FormatMatchingConfigAttributeForSymConMultiRange(
-                            sibAttribute as RangeDescriptor, symConId);
+                            sibAttribute as RangeDescriptor, docIndex);
                         if (!String.IsNullOrEmpty(value))
                         {
                             matchingConfs.Add(new MatchingConf(
-                                    value, sibAttribute.Name, symConId,
+                                    value, sibAttribute.Name, docIndex,
                                     sibAttribute.IsActive(), sibAttribute.IsVisible(),
                                     sibAttribute.IsLocked(), sibAttribute.GetSourceName()));
                         }
@@ -707,7 +707,7 @@ sealed class SymConSchemaProvider : ISymConSchema
                     else
                     {
                         MatchingConf matchingConf = this.NormalSibAttributeHandling
-                            (sibAttribute as SchemaEntry, symConId);
+                            (sibAttribute as SchemaEntry, docIndex);
                         if (matchingConf != null)
                         {
                             matchingConfs.Add(matchingConf);
@@ -719,14 +719,14 @@ sealed class SymConSchemaProvider : ISymConSchema
             {
                 foreach (INamedItem sibAttribute in symConBase.GetChildren())
                 {
-                    value = this.FormatMatchingConfigAttribute(symConId,
+                    value = this.FormatMatchingConfigAttribute(docIndex,
                         roomType, rangeItem: sibAttribute);
 
                     if (!String.IsNullOrEmpty(value))
                     {
 
                         matchingConfs.Add(new MatchingConf(
-                            value, sibAttribute.Name, symConId,
+                            value, sibAttribute.Name, docIndex,
                             sibAttribute.IsActive(),
                             sibAttribute.IsVisible(),
                             sibAttribute.IsLocked(),
@@ -740,13 +740,13 @@ sealed class SymConSchemaProvider : ISymConSchema
         return matchingConfs.AsReadOnly();
     }
 
-    private MatchingConf NormalSibAttributeHandling(SchemaEntry rangeItem, int symConId)
+    private MatchingConf NormalSibAttributeHandling(SchemaEntry rangeItem, int docIndex)
     {
         MatchingConf returnMatchConf = null;
         if (rangeItem != null)
         {
             returnMatchConf = new MatchingConf(null,
-                rangeItem.Name, symConId,
+                rangeItem.Name, docIndex,
                 rangeItem.IsActive(),
                 rangeItem.IsVisible(),
                 rangeItem.IsLocked(),
@@ -760,7 +760,7 @@ sealed class SymConSchemaProvider : ISymConSchema
         return returnMatchConf;
     }
 
-    private string FormatMatchingConfigAttribute(int switchingUser1, ValueRange roomType,
+    private string FormatMatchingConfigAttribute(int docIndex, ValueRange roomType,
         INamedItem rangeItem)
     {
         string retVal = String.Empty;
@@ -768,43 +768,43 @@ sealed class SymConSchemaProvider : ISymConSchema
         // A field binding has an address only within a room type.
         if (fieldBinding != null && roomType != null)
         {
-            int switchingState = fieldBinding.GetSource().GetMainGroupNumber();
-            int switchingUser2 = fieldBinding.GetTarget().GetPosition();
+            int mainGroup = fieldBinding.GetSource().GetMainGroupNumber();
+            int middleGroup = fieldBinding.GetTarget().GetPosition();
             // Converts the one-based index into an absolute room number. Example: min value 20,
             // index 3 gives room 22.
-            int roomNumber = roomType.GetMinValue() + switchingUser1 - 1;
-            retVal = this.formatMatchingConfigAttribute(switchingState, switchingUser2, roomNumber);
+            int roomNumber = roomType.GetMinValue() + docIndex - 1;
+            retVal = this.formatMatchingConfigAttribute(mainGroup, middleGroup, roomNumber);
         }
         return retVal;
     }
 
-    private string formatMatchingConfigAttribute(int switchingState, int switchingUser2, int roomNumber)
+    private string formatMatchingConfigAttribute(int mainGroup, int middleGroup, int roomNumber)
     {
         String retVal = String.Empty;
 
-        String switchingStatePrefix = String.Empty;
+        String mainGroupPrefix = String.Empty;
         String roomNumberPrefix = String.Empty;
 
-        this.setPrefixes(switchingState, roomNumber, out switchingStatePrefix,
+        this.setPrefixes(mainGroup, roomNumber, out mainGroupPrefix,
             out roomNumberPrefix);
 
-        // Example with an empty configuration prefix: state 5, middle group 2, room 7 gives
+        // Example with an empty address prefix: main group 5, middle group 2, room 7 gives
         // TN_PREFIX + "5/2/" + TN_ONE_DIG_PREFIX + "7".
-        retVal = this._lotseConfPrefix + switchingStatePrefix + switchingState + "/" +
-            switchingUser2 + "/" + roomNumberPrefix + roomNumber;
+        retVal = this._addressInfoPrefix + mainGroupPrefix + mainGroup + "/" +
+            middleGroup + "/" + roomNumberPrefix + roomNumber;
 
         return retVal;
     }
 
-    private void setPrefixes(int switchingState, int roomNumber,
-        out String switchingStatePrefix, out String roomNumberPrefix)
+    private void setPrefixes(int mainGroup, int roomNumber,
+        out String mainGroupPrefix, out String roomNumberPrefix)
     {
-        switchingStatePrefix = String.Empty;
+        mainGroupPrefix = String.Empty;
         // Main groups below 10 get a prefix. Rooms get one of two prefixes below 100, and none
         // from 100 on. Negative values also count as "below".
-        if (switchingState < 10)
+        if (mainGroup < 10)
         {
-            switchingStatePrefix = ProtoField.TN_PREFIX;
+            mainGroupPrefix = ProtoField.TN_PREFIX;
         }
         roomNumberPrefix = String.Empty;
         if (roomNumber < 10)
@@ -822,10 +822,10 @@ sealed class SymConSchemaProvider : ISymConSchema
         string retVal = String.Empty;
         if (addressEntry != null)
         {
-            int switchingState = addressEntry.GetMainGroup();
-            int switchingUser2 = addressEntry.GetMiddleGroup();
+            int mainGroup = addressEntry.GetMainGroup();
+            int middleGroup = addressEntry.GetMiddleGroup();
             int roomNumber = addressEntry.GetFunctionNumber();
-            retVal = this.formatMatchingConfigAttribute(switchingState, switchingUser2, roomNumber);
+            retVal = this.formatMatchingConfigAttribute(mainGroup, middleGroup, roomNumber);
         }
         return retVal;
     }
@@ -838,16 +838,16 @@ sealed class SymConSchemaProvider : ISymConSchema
         {
             // A negative position, offset or length means "use the given number in that slot
             // instead".
-            int switchingState = rangeItemRange.GetPosition() >= 0 ?
+            int mainGroup = rangeItemRange.GetPosition() >= 0 ?
                 rangeItemRange.GetPosition() : roomNumber;
 
-            int switchingUser2Value = rangeItemRange.GetOffset() >= 0 ?
+            int middleGroup = rangeItemRange.GetOffset() >= 0 ?
                 rangeItemRange.GetOffset() : roomNumber;
 
             int roomNumberValue = rangeItemRange.GetLength() >= 0 ?
                 rangeItemRange.GetLength() : roomNumber;
 
-            retVal = formatMatchingConfigAttribute(switchingState, switchingUser2Value, roomNumberValue);
+            retVal = formatMatchingConfigAttribute(mainGroup, middleGroup, roomNumberValue);
         }
         return retVal;
     }
@@ -968,7 +968,7 @@ sealed class SymConSchemaProvider : ISymConSchema
         String confTypeStr)
     {
         IDictionary<string, GroupNode> symCons = null;
-        this._schemaManager.GetGroupMaps().TryGetValue(confTypeStr, out symCons);
+        this._schemaModel.GetGroupMaps().TryGetValue(confTypeStr, out symCons);
         return symCons;
     }
 
@@ -1004,18 +1004,18 @@ sealed class SymConSchemaProvider : ISymConSchema
     private ValueRange parseRoomType(String roomTypeStr)
     {
         ValueRange roomType = null;
-        this._schemaManager.GetSegments().TryGetValue(roomTypeStr, out roomType);
+        this._schemaModel.GetSegments().TryGetValue(roomTypeStr, out roomType);
         return roomType;
     }
 
     public String GetLocalizedSymCon(string fullSymCon)
     {
         String returnVal = String.Empty;
-        String roomTypeStr = String.Empty;
+        String symConType = String.Empty;
         GroupNode symConBase = null;
         int docIndex = 0;
         ValueRange roomType = null;
-        if (this.parseSymCon(fullSymCon, out roomTypeStr, out symConBase, out docIndex, out roomType))
+        if (this.parseSymCon(fullSymCon, out symConType, out symConBase, out docIndex, out roomType))
         {
             // docIndex is one-based here and used as the displayed number without adjustment.
             if(docIndex > 0 && roomType != null) {
@@ -1030,11 +1030,11 @@ sealed class SymConSchemaProvider : ISymConSchema
         return returnVal;
     }
 
-    public bool ParseAdressInfo(String addressInfo, out int switchingState,
-        out int switchingUser1, out int switchingUser2)
+    public bool ParseAdressInfo(String addressInfo, out int mainGroup,
+        out int middleGroup, out int subGroup)
     {
-        return this.ParseAddressInfo(addressInfo, out switchingState,
-            out switchingUser1, out switchingUser2);
+        return this.ParseAddressInfo(addressInfo, out mainGroup,
+            out middleGroup, out subGroup);
     }
 
     public String GetCategorieNameByMainGroup(int mainGroup)
