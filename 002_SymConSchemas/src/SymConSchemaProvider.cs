@@ -55,7 +55,7 @@ sealed class SymConSchemaProvider : ISymConSchema
                 {
                     for (int i = symConMultiRange.GetFirstNumber(); i <= symConMultiRange.GetLastNumber(); i++)
                     {
-                        schemaListBuilder.Add2(this.GetSchemaPrefix() + " " + key +
+                        schemaListBuilder.Add(this.GetSchemaPrefix() + " " + key +
                                                 " " + symConMultiRange.Name + " " + i, symConMultiRange.GetGroupName() + " " + i);
                     }
                 }
@@ -69,7 +69,7 @@ sealed class SymConSchemaProvider : ISymConSchema
                 {
                     for (int i = symConRange.GetLowerBound(); i <= symConRange.GetUpperBound(); i++)
                     {
-                        schemaListBuilder.Add2(this.GetSchemaPrefix() + " " + key +
+                        schemaListBuilder.Add(this.GetSchemaPrefix() + " " + key +
                                                 " " + symConRange.Name + " " + i, symConRange.GetGroupName() + " " + i);
                     }
                 }
@@ -129,7 +129,7 @@ sealed class SymConSchemaProvider : ISymConSchema
     {
         foreach (KeyValuePair<String, ValueRange> entry in this._schemaModel.GetSegments())
         {
-            schemaListBuilder.Add2(entry.Value.Name, entry.Value.GetCaption());
+            schemaListBuilder.Add(entry.Value.Name, entry.Value.GetCaption());
         }
     }
 
@@ -227,7 +227,7 @@ sealed class SymConSchemaProvider : ISymConSchema
                 confCategories)
             {
                 Log.Debug("Key of ConfCategory:" + confCategory.Value.Name);
-                 schemaListBuilder.Add2(confCategory.Value.Name,
+                 schemaListBuilder.Add(confCategory.Value.Name,
                      confCategory.Value.GetLabel());
             }
         }
@@ -277,7 +277,7 @@ sealed class SymConSchemaProvider : ISymConSchema
               {
                   foreach (KeyValuePair<string, GroupNode> pair in confs)
                   {
-                      schemaListBuilder.Add2(pair.Value.Name, pair.Value.GetGroupName());                 
+                      schemaListBuilder.Add(pair.Value.Name, pair.Value.GetGroupName());                 
                   }
               }
 
@@ -308,7 +308,7 @@ sealed class SymConSchemaProvider : ISymConSchema
         foreach (KeyValuePair<string, SchemaCategory> pair in
             subCategories)
         {
-            schemaListBuilder.Add2(pair.Value.Name, pair.Value.GetLabel());
+            schemaListBuilder.Add(pair.Value.Name, pair.Value.GetLabel());
         }
     }
 
@@ -318,7 +318,7 @@ sealed class SymConSchemaProvider : ISymConSchema
         foreach (KeyValuePair<string, GroupNode> pair in
             confCategory.GetEntries())
         {
-            schemaListBuilder.Add2(pair.Value.Name, pair.Value.GetGroupName());
+            schemaListBuilder.Add(pair.Value.Name, pair.Value.GetGroupName());
         }
     }
 
@@ -467,7 +467,7 @@ sealed class SymConSchemaProvider : ISymConSchema
     private void ConvertSymConVariant(IEntrySink schemaListBuilder, String key,
         GroupNode symCon, ValueRange roomType)
     {
-       schemaListBuilder.Add2(this.GetSchemaPrefix() + " " + key +
+       schemaListBuilder.Add(this.GetSchemaPrefix() + " " + key +
       " " + symCon.Name,
                symCon.GetGroupName());
     }
@@ -498,7 +498,7 @@ sealed class SymConSchemaProvider : ISymConSchema
                 " " + symName + " " + i + " " + roomType.Name;
             String addToDisplayValue = displayValue + " " + i + " "
                 + roomType.GetCaption();
-            schemaListBuilder.Add2(addToValue, addToDisplayValue);
+            schemaListBuilder.Add(addToValue, addToDisplayValue);
         }
     }
 
@@ -1090,7 +1090,7 @@ sealed class SymConSchemaProvider : ISymConSchema
     /// </summary>
     private interface IEntrySink
     {
-        void Add2(String value, String displayValue);
+        void Add(String value, String displayValue);
     }
 
     private sealed class PairCollector : IEntrySink
@@ -1102,7 +1102,7 @@ sealed class SymConSchemaProvider : ISymConSchema
             this.SetPairs(new List<Pair<String, String>>());
         }
 
-        public void Add2(String value, String displayValue)
+        public void Add(String value, String displayValue)
         {
             this.GetPairs().Add(new Pair<string, string>(value, displayValue));
         }
@@ -1127,9 +1127,9 @@ sealed class SymConSchemaProvider : ISymConSchema
             this.SetItems(new List<ListItem>());
         }
 
-        public void Add2(String value, String displayValue)
+        public void Add(String value, String displayValue)
         {
-            // ListItem takes the display text first and the value second, the reverse of Add2's
+            // ListItem takes the display text first and the value second, the reverse of Add's
             // order.
             this.GetItems().Add(new ListItem(displayValue, value));
         }
