@@ -23,7 +23,7 @@ internal sealed class SchemaDocumentLoader
     /// <summary>
     /// True, wenn nur die Kopfdaten des Schemas gelesen werden sollen.
     /// </summary>
-    private bool m_generateSymconElementInfo;
+    private bool m_headerOnly;
 
     private CategoryGroup m_lastCategoryGroup;
     private IDictionary<string, GroupNode> m_groupNodes;
@@ -34,7 +34,7 @@ internal sealed class SchemaDocumentLoader
     private SchemaCategory m_lastSubCategory;
 
     private IDictionary<string, string> m_resources;
-    private Exception m_ex;
+    private Exception m_loadError;
 
     /// <summary>
     /// Konstruktor mit Schema- und Resource-Filepfaden
@@ -108,12 +108,12 @@ internal sealed class SchemaDocumentLoader
     {
         // Null means no error so far; Load checks this before it parses and sets it on any
         // exception.
-        return m_ex;
+        return m_loadError;
     }
 
     private void SetLoadError(Exception value)
     {
-        m_ex = value;
+        m_loadError = value;
     }
 
     /// <summary>
@@ -151,13 +151,13 @@ internal sealed class SchemaDocumentLoader
     /// Eigentlicher Parsevorgang: liest die Datei ueber einen XmlReader aus und baut das 
     /// In-Memory Schema-Modell auf.
     /// </summary>
-    /// <param name="generateSymconElementInfo">True, wenn nur die Kopfdaten des Schemas 
+    /// <param name="headerOnly">True, wenn nur die Kopfdaten des Schemas 
     /// gelesen werden sollen.</param>
     /// <returns>Ergebnis-Instanz vom Typ SchemaModel oder null bei Fehler</returns>
-    public SchemaModel Load(bool generateSymconElementInfo)
+    public SchemaModel Load(bool headerOnly)
     {
         // Stored before the error check so StepRoot sees the flag of the current call.
-        m_generateSymconElementInfo = generateSymconElementInfo;
+        m_headerOnly = headerOnly;
         if (this.GetLoadError() != null)
         {
             LOG.Info("Errors encountered while initializing - cannot parse XMLSchema");
@@ -324,7 +324,7 @@ internal sealed class SchemaDocumentLoader
         {
             this.m_output = CreateModel(SymConSchemaPool.s_DefaultSchema, primaryKey, secondaryKey, tertiaryKey);
             // When only the header is wanted, the rest of the document is never read.
-            if (!m_generateSymconElementInfo)
+            if (!m_headerOnly)
             {
                 WhileRead(XmlNames.RootElementName,
                      new object[] {
