@@ -385,10 +385,10 @@ namespace Mivezo.Lotse.SymConSchemas {
         private ISymConSchema LoadSchema(string schemaLanguage, string schemaFile, string procConType, int index) {
             ISymConSchema schema = null;
             SchemaDocumentLoader schemaReader = new SchemaDocumentLoader(schemaFile, this.schemaPath, schemaLanguage);
-            SchemaModel symConSchema = schemaReader.Load(false);
+            SchemaModel schemaModel = schemaReader.Load(false);
             this.SetReaderException(schemaReader.GetLoadError());
-            if (symConSchema != null) {
-                schema = new SymConSchemaProvider(symConSchema);
+            if (schemaModel != null) {
+                schema = new SymConSchemaProvider(schemaModel);
             }
             return schema;
         }
