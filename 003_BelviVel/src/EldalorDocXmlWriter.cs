@@ -39,10 +39,10 @@ namespace BelviVel
 
             // Each type may be registered only once. Dictionary.Add throws on a duplicate key, and
             // that would fail the constructor.
-            FillControlTypeToReadFctMap();
+            FillControlTypeToWriteFctMap();
         }
 
-        private void FillControlTypeToReadFctMap()
+        private void FillControlTypeToWriteFctMap()
         {
             this.m_ControlTypeToWriteFctMap.Add(typeof(EldalorDocSwitch), this.WriteSwitchAttributes);
             this.m_ControlTypeToWriteFctMap.Add(typeof(EldalorDocControlMode), this.WriteControlModeAttributes);
@@ -639,7 +639,7 @@ namespace BelviVel
             }
             else if (eldalorDocDisplayBlock.GetType() == typeof(EldalorDocImageBlock))
             {
-                WriteTextImage((EldalorDocImageBlock)eldalorDocDisplayBlock);
+                WriteImageBlock((EldalorDocImageBlock)eldalorDocDisplayBlock);
             }
         }
 
@@ -655,7 +655,7 @@ namespace BelviVel
             m_xmlWriter.WriteEndElement();
         }
 
-        private void WriteTextImage(EldalorDocImageBlock eldalorDocImageBlock)
+        private void WriteImageBlock(EldalorDocImageBlock eldalorDocImageBlock)
         {
             m_xmlWriter.WriteStartElement("ImageBlock", m_ns);
             m_xmlWriter.WriteAttributeString("Source", eldalorDocImageBlock.Source);
