@@ -70,16 +70,16 @@ namespace BelviVel
 				EldalorDocControl ctrl;
 				// Each level is cast without a check, so the tree must hold exactly building,
 				// level, room, control group and control, or InvalidCastException is thrown.
-				foreach (EldalorDocBase fdb in m_EldalorDocProject.Children) { //Project
-					buil = (EldalorDocBuilding)fdb;
-					foreach (EldalorDocBase fdb1 in buil.Children) { //Building
-						lev = (EldalorDocLevel)fdb1;
-						foreach (EldalorDocBase fdb2 in lev.Children) { //Level
-							room = (EldalorDocRoom)fdb2;
-							foreach (EldalorDocBase fdb3 in room.Children) { //Room
-								ctrlGroup = (EldalorDocControlGroup)fdb3;
-								foreach (EldalorDocBase fdb4 in ctrlGroup.Children) { //ControlGroup
-									ctrl = (EldalorDocControl)fdb4;
+				foreach (EldalorDocBase buildingNode in m_EldalorDocProject.Children) { //Project
+					buil = (EldalorDocBuilding)buildingNode;
+					foreach (EldalorDocBase levelNode in buil.Children) { //Building
+						lev = (EldalorDocLevel)levelNode;
+						foreach (EldalorDocBase roomNode in lev.Children) { //Level
+							room = (EldalorDocRoom)roomNode;
+							foreach (EldalorDocBase groupNode in room.Children) { //Room
+								ctrlGroup = (EldalorDocControlGroup)groupNode;
+								foreach (EldalorDocBase controlNode in ctrlGroup.Children) { //ControlGroup
+									ctrl = (EldalorDocControl)controlNode;
 									if (m_filter == null) {
 										yield return ctrl;
 									} else {
