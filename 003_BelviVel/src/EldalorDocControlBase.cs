@@ -48,20 +48,20 @@ namespace BelviVel
         /// Needs the "common" state to exist already. If it is missing, the ref argument is left
         /// unchanged.
         /// </summary>
-        protected void CreateValueElementWithTextBlockInCommonState(ref EldalorDocTextBlock valueTestBlock)
+        protected void CreateValueElementWithTextBlockInCommonState(ref EldalorDocTextBlock valueTextBlock)
         {
             EldalorDocCtrlDisplayState docDisplayState = CtrlDisplayStates.FindByName(s_CtrlDisplayStateCommon) as EldalorDocCtrlDisplayState;
             if (docDisplayState != null)
             {
                 EldalorDocCtrlDisplayElement  docDisplayElement = docDisplayState.CreateChild(s_CtrlDisplayElementValue) as EldalorDocCtrlDisplayElement;
-                valueTestBlock = docDisplayElement.CreateChild("", typeof(EldalorDocTextBlock).Name) as EldalorDocTextBlock;
+                valueTextBlock = docDisplayElement.CreateChild("", typeof(EldalorDocTextBlock).Name) as EldalorDocTextBlock;
             }
         }
         /// <summary>
         /// Always creates a fresh "common" state, so calling it on a control that already has one
         /// leaves two states with that name, and FindByName returns the first.
         /// </summary>
-        protected void CreateSymbleElementWidthImageBlockInCommonState(out EldalorDocImageBlock symbolBlock)
+        protected void CreateSymbolElementWithImageBlockInCommonState(out EldalorDocImageBlock symbolBlock)
         {
             EldalorDocCtrlDisplayState docDisplayState = CtrlDisplayStates.CreateChild(s_CtrlDisplayStateCommon) as EldalorDocCtrlDisplayState;
             EldalorDocCtrlDisplayElement docDisplayElement = docDisplayState.CreateChild(s_CtrlDisplayElementSymbol) as EldalorDocCtrlDisplayElement;

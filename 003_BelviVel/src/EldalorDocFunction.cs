@@ -58,7 +58,7 @@ namespace BelviVel
             : base(name, parent)
         {
             Type = type;
-            CreateSymbleElementWidthImageBlockInCommonState(out m_ImageBlock);
+            CreateSymbolElementWithImageBlockInCommonState(out m_ImageBlock);
         }
 
         public EldalorDocFunction(String name, EldalorDocBase parent)

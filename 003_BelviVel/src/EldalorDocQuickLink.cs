@@ -21,7 +21,7 @@ namespace BelviVel
         {
           // The image block is created here so every quick link has one before any constructor
           // sets its Source.
-          CreateSymbleElementWidthImageBlockInCommonState(out m_ImageBlock);
+          CreateSymbolElementWithImageBlockInCommonState(out m_ImageBlock);
         }
         
         /// <summary>
