@@ -13,7 +13,7 @@ namespace BelviVel
         /// <summary>
         /// The on-color and off-color fields both hold red.
         /// </summary>
-        public static Color TestOffColor = System.Drawing.Color.Red;
+        public static Color TextOffColor = System.Drawing.Color.Red;
         public static Image SymbolOn = null;
         public static Image SymbolOff = null;
         public static readonly string TypeSwitch = EldalorDocSwitch.s_TypeSwitch;
