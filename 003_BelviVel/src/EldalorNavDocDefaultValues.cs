@@ -22,6 +22,6 @@ namespace BelviVel
     /// </summary>
     public static class General
     {
-        public static readonly string FireControlPanel_GroupName = "Favourites";
+        public static readonly string FavouritePanel_GroupName = "Favourites";
     }
 }

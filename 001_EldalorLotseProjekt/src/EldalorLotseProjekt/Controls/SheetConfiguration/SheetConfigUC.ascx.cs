@@ -162,7 +162,7 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
                 ControlInfosUC control = (ControlInfosUC)this.LoadControl(ControlInfosUC.UC_PATH);
                 control.ID = "UC_InfosElement_" + index;
                 if (string.IsNullOrEmpty(control.Name))
-                    control.Name = BelviVel.General.FireControlPanel_GroupName + " " + (index + 1);
+                    control.Name = BelviVel.General.FavouritePanel_GroupName + " " + (index + 1);
                 control.Visible = (index == 0);
                 PH_favouritesElements.Controls.Add(control);
             }
@@ -339,7 +339,7 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
             ddl_number_Of_favourites_items.SelectedIndex = 0;
             ControlInfosUC firstFavourite = PH_favouritesElements.Controls[0] as ControlInfosUC;
             firstFavourite.TypeDropDownList.SelectedIndex = 0;
-            firstFavourite.Name = BelviVel.General.FireControlPanel_GroupName + " " + 1;
+            firstFavourite.Name = BelviVel.General.FavouritePanel_GroupName + " " + 1;
             firstFavourite.ResetShowError();
         } 
 
@@ -461,7 +461,7 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
                         try
                         {
                             placeHolder.TypeDropDownList.SelectedIndex = 0;
-                            placeHolder.Name = BelviVel.General.FireControlPanel_GroupName + " " + (i + 1);
+                            placeHolder.Name = BelviVel.General.FavouritePanel_GroupName + " " + (i + 1);
                         }catch (Exception)
                         {
                         }
