@@ -160,8 +160,7 @@ namespace BelviVel
         public EldalorDocBase GetEldalorDocByGuid(string strGuid)
         {
             Guid guid = GetGuidFromString(strGuid);
-            EldalorDocBase result = GetEldalorDoc(guid, (EldalorDocProject)this);
-            return result;
+            return GetEldalorDoc(guid, this);
         }
 
         /// <summary>
