@@ -24,7 +24,7 @@ namespace BelviVel
         /// </summary>
         public EldalorDocProjectInfo(string name, EldalorDocBase parent) : base(name, parent)
         {
-            string now = DateTime.Now.ToString("dd.MM.yyyy HH:mm");
+            string now = DateTime.Now.ToString(EldalorDocXml.s_WriteDateTimeFormat);
             CreationDate = now;
             RevisionDate = now;
         }
