@@ -46,7 +46,7 @@ namespace BelviVel
             m_ControlTypeToReadFctMap.Add(typeof(EldalorDocBlindControl), ReadBlindControlAttributes);
             m_ControlTypeToReadFctMap.Add(typeof(EldalorDocBasicRefValueOffset), ReadBasicRefValueOffsetAttributes);
             m_ControlTypeToReadFctMap.Add(typeof(EldalorDocColourControl), ReadColourControlAttributes);
-			m_ControlTypeToReadFctMap.Add(typeof(EldalorDocTunableWhiteControl), ReadTunablewWhiteControlAttributes);
+			m_ControlTypeToReadFctMap.Add(typeof(EldalorDocTunableWhiteControl), ReadTunableWhiteControlAttributes);
             m_ControlTypeToReadFctMap.Add(typeof(EldalorDocDimmerKnob), ReadDimmerKnobAttributes);
             m_ControlTypeToReadFctMap.Add(typeof(EldalorDocWeatherAnalogValue), ReadWeatherAnalogValueAttributes);
             m_ControlTypeToReadFctMap.Add(typeof(EldalorDocWeatherBinaryValue), ReadWeatherBinaryValueAttributes);
@@ -467,7 +467,7 @@ namespace BelviVel
         }
         private void ReadSheetConfiguration()
         {
-            EldalorDocSheetConfiguration sheetConfg = m_docProject.SheetConfiguartion;            
+            EldalorDocSheetConfiguration sheetConfig = m_docProject.SheetConfiguartion;            
             while (m_xmlReader.Read())
             {               
                 ShowXml();
@@ -475,13 +475,13 @@ namespace BelviVel
                 {
                     case XmlNodeType.Element:
                         if (m_xmlReader.Name == "Header")
-                            ReadHeader(sheetConfg.Header);
+                            ReadHeader(sheetConfig.Header);
                         else if ((m_xmlReader.Name == "FunctionConfs") && (!m_xmlReader.IsEmptyElement))
-                            ReadFunctions(sheetConfg);
+                            ReadFunctions(sheetConfig);
                         else if (m_xmlReader.Name == "Favourites")
-                            ReadFavourites(sheetConfg);
+                            ReadFavourites(sheetConfig);
                         else if (m_xmlReader.Name == "Footer")
-                            ReadFooter(sheetConfg.Footer);
+                            ReadFooter(sheetConfig.Footer);
                      break;
                 }
                 ShowXml();
@@ -489,7 +489,7 @@ namespace BelviVel
             }
             // Writes back the same reference that was read at the start; the sections above fill
             // it in place.
-            m_docProject.SheetConfiguartion = sheetConfg;
+            m_docProject.SheetConfiguartion = sheetConfig;
         }	
 
         private void ReadCsCharts(EldalorDocCsCharts eldalorDocCsCharts)
@@ -676,7 +676,7 @@ namespace BelviVel
             }
         }
 
-        private void ReadFunctions(EldalorDocSheetConfiguration sheetConfg)
+        private void ReadFunctions(EldalorDocSheetConfiguration sheetConfig)
         {
             while (m_xmlReader.Read())
             {               
@@ -685,7 +685,7 @@ namespace BelviVel
                 {
                     case XmlNodeType.Element:
                         if (m_xmlReader.Name == "FunctionConf")
-                            ReadFunction(sheetConfg.Functions);
+                            ReadFunction(sheetConfig.Functions);
                         break;
                 }
                 // && binds tighter than ||, so the loop also stops on any node named
@@ -696,7 +696,7 @@ namespace BelviVel
                 if (m_xmlReader.Name == "Favourites") return;
             }
         }
-        private void ReadFavourites(EldalorDocSheetConfiguration sheetConfg)
+        private void ReadFavourites(EldalorDocSheetConfiguration sheetConfig)
         {
             if (m_xmlReader.MoveToFirstAttribute())
             {
@@ -709,7 +709,7 @@ namespace BelviVel
                     {
                         switch (attrName)
                         {
-                            case "Name": sheetConfg.Favourites.Name = attrValue; break;                          
+                            case "Name": sheetConfig.Favourites.Name = attrValue; break;                          
                         }
                     }
                 }
@@ -722,7 +722,7 @@ namespace BelviVel
                 {
                     case XmlNodeType.Element:
                         if (m_xmlReader.Name == "Controls")
-                            ReadControls(sheetConfg.Favourites);
+                            ReadControls(sheetConfig.Favourites);
                         break;
                 }
                 if (m_xmlReader.NodeType == XmlNodeType.EndElement && m_xmlReader.Name == "Favourites") break;
@@ -1184,7 +1184,7 @@ namespace BelviVel
             ReadDefaultMinMaxAttributes(thisControl, attributes);
         }
 
-		private void ReadTunablewWhiteControlAttributes(EldalorDocControl control, IDictionary<string, string> attributes)
+		private void ReadTunableWhiteControlAttributes(EldalorDocControl control, IDictionary<string, string> attributes)
         {
             EldalorDocTunableWhiteControl thisControl = (EldalorDocTunableWhiteControl)control;
             ReadMinMaxAttributes(thisControl, attributes);

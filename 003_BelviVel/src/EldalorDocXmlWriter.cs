@@ -700,7 +700,7 @@ namespace BelviVel
             WriteHeader(m_docProject.SheetConfiguartion.Header);
             WriteFunctions(m_docProject.SheetConfiguartion.Functions);
             WriteFavourites(m_docProject.SheetConfiguartion.Favourites);
-            WritesFooter(m_docProject.SheetConfiguartion.Footer);
+            WriteFooter(m_docProject.SheetConfiguartion.Footer);
             m_xmlWriter.WriteEndElement();
         }
 
@@ -725,7 +725,7 @@ namespace BelviVel
             m_xmlWriter.WriteEndElement();
         }
 
-        private void WritesFooter(EldalorDocFooter eldalorDocFooter)
+        private void WriteFooter(EldalorDocFooter eldalorDocFooter)
         {
             m_xmlWriter.WriteStartElement("Footer", m_ns);
             WriteLeftFooter(eldalorDocFooter.LeftQuickLinks);
