@@ -62,7 +62,7 @@ internal partial class CopyOperation : EldalorDocOp
 
     public override void SetOpType()
     {
-        m_OpType = (EldalorDocOp.JSADocOpType)14;
+        m_OpType = JSADocOpType.MoveBack;
     }
 
     internal virtual void ApplyCopyMode()

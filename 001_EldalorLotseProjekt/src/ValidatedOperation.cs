@@ -32,6 +32,6 @@ internal sealed class ValidatedOperation : CopyOperation
 
     public override void SetOpType()
     {
-        m_OpType = (EldalorDocOp.JSADocOpType)15;
+        m_OpType = JSADocOpType.PageConfUpdateFunctions;
     }
 }
