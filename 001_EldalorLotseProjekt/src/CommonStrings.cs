@@ -6,5 +6,5 @@ internal static class CommonStrings
     /// <summary>
     /// Separator between the apartment name and the flat number.
     /// </summary>
-    internal const string METHOD_STRING_7 = " ";
+    internal const string APARTMENT_NUMBER_SEPARATOR = " ";
 }

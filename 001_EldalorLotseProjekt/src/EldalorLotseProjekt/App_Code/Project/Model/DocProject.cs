@@ -108,7 +108,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
 
             for (int apCount = 0; apCount < pair.Value; apCount++)
             {
-              newLevel.CreateChild(StringResources.GetApartmentName() + CommonStrings.METHOD_STRING_7 + levelNo + (apCount + 1));
+              newLevel.CreateChild(StringResources.GetApartmentName() + CommonStrings.APARTMENT_NUMBER_SEPARATOR + levelNo + (apCount + 1));
             }
 
             levelNo += 1;
