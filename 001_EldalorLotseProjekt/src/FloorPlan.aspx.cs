@@ -289,20 +289,20 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// </summary>
     private void SetEntries()
     {
-        ConfigFileStore lighting = SessionState2.GetViewState();
+        ConfigFileStore user = SessionState2.GetViewState();
         // This entry always sits at index 0, and the SelectedIndex == 0 checks elsewhere depend on
         // that.
         GetFloorPlan().DDL_TemplateProject.Items.Add(new ListItem(StringResources.NoTemplateProject()));
-        if (lighting != null && SessionState2.GetProject() != null)
+        if (user != null && SessionState2.GetProject() != null)
         {
-            string alraedyLoadedTemplate;
-            foreach (ProjectEntry project in lighting.GetWorker())
+            string loadedProjectName;
+            foreach (ProjectEntry project in user.GetWorker())
             {
-                alraedyLoadedTemplate = SessionState2.GetDocPath();
+                loadedProjectName = SessionState2.GetDocPath();
                 // The currently loaded document path is left out of the list, so the open project
                 // is not offered as its own template. The comparison is an exact string match
                 // against the project name.
-                if (!alraedyLoadedTemplate.Equals(project.GetName()))
+                if (!loadedProjectName.Equals(project.GetName()))
                     GetFloorPlan().DDL_TemplateProject.Items.Add(new ListItem(project.GetName()));
             }
         }
@@ -419,7 +419,7 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <summary>
     /// Event handler for undo button
     /// </summary>
-    public void Initialize()
+    public void Undo()
     {
         switch (GetFloorPlan().DDL_ProjectOptionsSwitcher.SelectedIndex)
         {
@@ -443,7 +443,7 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <summary>
     /// Event handler for redo button
     /// </summary>
-    public void Refresh()
+    public void Redo()
     {
         switch (GetFloorPlan().DDL_ProjectOptionsSwitcher.SelectedIndex)
         {
@@ -488,8 +488,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         // The delete operation is created once, before the switch, and every branch uses that same
         // instance.
         EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocOpDelete deleteOp = new EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocOpDelete(SessionState2.GetCurrentOperation().Element);
-        int temp = GetFloorPlan().DDL_ProjectOptionsSwitcher.SelectedIndex;
-        switch (temp)
+        switch (GetFloorPlan().DDL_ProjectOptionsSwitcher.SelectedIndex)
         {
             case NaviSheetSettings: GetFloorPlan().SheetConfiguration_UC.DeleteSelectedElement(deleteOp); break;
             case NaviCharts: GetFloorPlan().ChartUc.DeleteSelectedElement(deleteOp); break;
@@ -518,12 +517,12 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <summary>
     /// Event handler for copy button
     /// </summary>
-    public void Cancel()
+    public void Copy()
     {
-        BelviVel.EldalorDocOp currentFloorPlan = SessionState2.GetCurrentOperation();
-        if (currentFloorPlan != null)
+        BelviVel.EldalorDocOp currentOperation = SessionState2.GetCurrentOperation();
+        if (currentOperation != null)
         {
-            BelviVel.EldalorDocBase currentElement = currentFloorPlan.Element;
+            BelviVel.EldalorDocBase currentElement = currentOperation.Element;
             SessionState2.GetSummary().CopyToClipboard(currentElement, ClipboardState.OperationKind.ContentCopy);
             GetFloorPlan().PasteButton.Text = StringResources.PasteButtonPaste();
         }
@@ -619,14 +618,14 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <summary>
     /// Event handler for switching the information tab.
     /// </summary>
-    public void LanguageSelected(object sender, CommandEventArgs e)
+    public void TabSelected(object sender, CommandEventArgs e)
     {
-        string temp = e.CommandName;
-        if (!string.IsNullOrEmpty(temp))
+        string commandName = e.CommandName;
+        if (!string.IsNullOrEmpty(commandName))
         {
             // A fixed suffix is appended to the command name before comparing. Any other tab name
             // changes neither the tab nor the info text.
-            string currentTab = temp + StringTable.GetString(-731826345);
+            string currentTab = commandName + StringTable.GetString(-731826345);
             if (currentTab == StringTable.GetString(-731826335))
             {
                 SessionState2.SetCurrentTab(FloorPlan.CurrentTab.Details);
@@ -645,16 +644,16 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// </summary>
     /// <param name="sender">Event object.</param>
     /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
-    public void ProjectsLinkClick(object sender, EventArgs e)
+    public void TemplateProjectSelected(object sender, EventArgs e)
     {
         // Index 0 is the "no template project" entry. Choosing it unloads the template and clears
         // its favourites.
         if (GetFloorPlan().DDL_TemplateProject.SelectedIndex != 0)
         {
-            ConfigFileStore lighting = SessionState2.GetViewState();
+            ConfigFileStore user = SessionState2.GetViewState();
             string projectName = GetFloorPlan().DDL_TemplateProject.SelectedValue;
-            ProjectEntry templateProjectInf = lighting.GetWorker().GetProject(projectName);
-            SessionState2.SetAltProject((DocProject)lighting.GetWorker().GetDocProject(templateProjectInf));
+            ProjectEntry templateProjectInf = user.GetWorker().GetProject(projectName);
+            SessionState2.SetAltProject((DocProject)user.GetWorker().GetDocProject(templateProjectInf));
             SetTemplateProjectTreeViewMetaData(SessionState2.GetAltProject());
         }
         else
@@ -696,9 +695,9 @@ internal sealed class FloorPlanPresenter : IPageActions
         if (GetChartMarkup() == null || GetChartTreeView() == null) return;
         GetChartTreeView().Nodes.Clear();
         TreeNode chart;
-        foreach (BelviVel.EldalorDocCsChart temp in GetChartMarkup().Children)
+        foreach (BelviVel.EldalorDocCsChart csChart in GetChartMarkup().Children)
         {
-            chart = TreeNodeBuilder.BuildTree(temp);
+            chart = TreeNodeBuilder.BuildTree(csChart);
             // Template chart nodes cannot be selected. Elements are taken over through the other
             // template trees.
             chart.SelectAction = TreeNodeSelectAction.None;
@@ -716,9 +715,9 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             GetFloorPlan().TemplateTimeSwitchesTreeView.Nodes.Clear();
             TreeNode timeSwitch;
-            foreach (BelviVel.EldalorDocTimeSwitch temp in SessionState2.GetAltProject().TimeSwitches.Children)
+            foreach (BelviVel.EldalorDocTimeSwitch templateTimeSwitch in SessionState2.GetAltProject().TimeSwitches.Children)
             {
-                timeSwitch = TreeNodeBuilder.BuildTree(temp);
+                timeSwitch = TreeNodeBuilder.BuildTree(templateTimeSwitch);
                 // Template time switch nodes cannot be selected either.
                 timeSwitch.SelectAction = TreeNodeSelectAction.None;
                 GetFloorPlan().TemplateTimeSwitchesTreeView.Nodes.Add(timeSwitch);
@@ -735,9 +734,9 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             GetFloorPlan().TemplateStoreScenesTreeView.Nodes.Clear();
             TreeNode storeScene;
-            foreach (BelviVel.EldalorDocStoreScene temp in SessionState2.GetAltProject().StoreScenes.Children)
+            foreach (BelviVel.EldalorDocStoreScene templateStoreScene in SessionState2.GetAltProject().StoreScenes.Children)
             {
-                storeScene = TreeNodeBuilder.BuildTree(temp);
+                storeScene = TreeNodeBuilder.BuildTree(templateStoreScene);
                 storeScene.SelectAction = TreeNodeSelectAction.None;
                 GetFloorPlan().TemplateStoreScenesTreeView.Nodes.Add(storeScene);
             }
@@ -760,25 +759,25 @@ internal sealed class FloorPlanPresenter : IPageActions
             if (TemplateProject.SheetConfiguartion.Footer.LeftQuickLinks != null)
             {
                 GetFloorPlan().TemplateFooterLeftNode.ChildNodes.Clear();
-                foreach (BelviVel.EldalorDocQuickLink temp in TemplateProject.SheetConfiguartion.Footer.LeftQuickLinks.Children)
+                foreach (BelviVel.EldalorDocQuickLink quickLink in TemplateProject.SheetConfiguartion.Footer.LeftQuickLinks.Children)
                 {
-                    GetFloorPlan().TemplateFooterLeftNode.ChildNodes.Add(TreeNodeBuilder.BuildTree(temp));
+                    GetFloorPlan().TemplateFooterLeftNode.ChildNodes.Add(TreeNodeBuilder.BuildTree(quickLink));
                 }
             }
             if (TemplateProject.SheetConfiguartion.Footer.CenterQuickLinks != null)
             {
                 GetFloorPlan().TemplateFooterCenterNode.ChildNodes.Clear();
-                foreach (BelviVel.EldalorDocQuickLink temp in TemplateProject.SheetConfiguartion.Footer.CenterQuickLinks.Children)
+                foreach (BelviVel.EldalorDocQuickLink quickLink in TemplateProject.SheetConfiguartion.Footer.CenterQuickLinks.Children)
                 {
-                    GetFloorPlan().TemplateFooterCenterNode.ChildNodes.Add(TreeNodeBuilder.BuildTree(temp));
+                    GetFloorPlan().TemplateFooterCenterNode.ChildNodes.Add(TreeNodeBuilder.BuildTree(quickLink));
                 }
             }
             if (TemplateProject.SheetConfiguartion.Footer.RightQuickLinks != null)
             {
                 GetFloorPlan().TemplateFooterRightNode.ChildNodes.Clear();
-                foreach (BelviVel.EldalorDocQuickLink temp in TemplateProject.SheetConfiguartion.Footer.RightQuickLinks.Children)
+                foreach (BelviVel.EldalorDocQuickLink quickLink in TemplateProject.SheetConfiguartion.Footer.RightQuickLinks.Children)
                 {
-                    GetFloorPlan().TemplateFooterRightNode.ChildNodes.Add(TreeNodeBuilder.BuildTree(temp));
+                    GetFloorPlan().TemplateFooterRightNode.ChildNodes.Add(TreeNodeBuilder.BuildTree(quickLink));
                 }
             }
         }
@@ -790,7 +789,7 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <summary>
     /// Event handler that refreshes the views.
     /// </summary>
-    public void PlacementLinkClick(object sender, EventArgs e)
+    public void ProjectTreeNodeSelected(object sender, EventArgs e)
     {
         TemplateProjectRefresh();
     }
@@ -815,7 +814,7 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <summary>
     /// Event handler that refreshes the views.
     /// </summary>
-    public void OptionsLinkClick(object sender, EventArgs e)
+    public void ProjectOptionSelected(object sender, EventArgs e)
     {
         TemplateProjectRefresh();
     }
@@ -824,7 +823,7 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// This event handler is executed when a treeNode of the template project treeview is selected.
     /// The selected element is copied as reference.
     /// </summary>
-    public void ReportClick(object sender, EventArgs e)
+    public void TemplateProjectNodeSelected(object sender, EventArgs e)
     {
         DocProject TemplateProject = SessionState2.GetAltProject();
         TreeNode treeNodeSelected = ((TreeView)sender).SelectedNode;
@@ -856,7 +855,7 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <summary>
     /// Event that copies the selected footer-quicklink or favourite item of the template as reference.
     /// </summary>
-    public void HelpClick(object sender, EventArgs e)
+    public void TemplateSheetConfigurationNodeSelected(object sender, EventArgs e)
     {
         DocProject templateProject = SessionState2.GetAltProject();
         string treeViewNodeTarget = string.Empty;
@@ -1260,17 +1259,17 @@ namespace EldalorLotseProjekt
 
         protected void UndoButton_Click(object sender, EventArgs e)
         {
-            presenter.Initialize();
+            presenter.Undo();
         }
 
         protected void RedoButton_Click(object sender, EventArgs e)
         {
-            presenter.Refresh();
+            presenter.Redo();
         }
 
         protected void CopyButton_Click(object sender, EventArgs e)
         {
-            presenter.Cancel();
+            presenter.Copy();
         }
 
         protected void DeleteButton_Click(object sender, EventArgs e)
@@ -1293,17 +1292,17 @@ namespace EldalorLotseProjekt
         /// </summary>
         protected void Tab_Command(object sender, CommandEventArgs e)
         {
-            presenter.LanguageSelected(sender, e);
+            presenter.TabSelected(sender, e);
         }
 
         protected void DDL_TemplateProject_SelectedIndexChanged(object sender, EventArgs e)
         {
-            presenter.ProjectsLinkClick(sender, e);
+            presenter.TemplateProjectSelected(sender, e);
         }
 
         protected void DDL_ProjectOptionsSwitcher_SelectedIndexChanged(object sender, EventArgs e)
         {
-            presenter.OptionsLinkClick(sender, e);
+            presenter.ProjectOptionSelected(sender, e);
         }
 
         /// <summary>
@@ -1336,19 +1335,19 @@ namespace EldalorLotseProjekt
         protected void ProjectTree_SelectedNodeChanged(object sender, EventArgs e)
         {
             if (IsClick(sender))
-                presenter.PlacementLinkClick(sender, e);
+                presenter.ProjectTreeNodeSelected(sender, e);
         }
 
         protected void TemplateProjectTreeView_SelectedNodeChanged(object sender, EventArgs e)
         {
             if (IsClick(sender))
-                presenter.ReportClick(sender, e);
+                presenter.TemplateProjectNodeSelected(sender, e);
         }
 
         protected void TemplateSheetConfigurationTreeView_SelectedNodeChanged(object sender, EventArgs e)
         {
             if (IsClick(sender))
-                presenter.HelpClick(sender, e);
+                presenter.TemplateSheetConfigurationNodeSelected(sender, e);
         }
 
         /// <summary>

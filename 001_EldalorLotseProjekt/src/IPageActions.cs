@@ -2,25 +2,25 @@ using System;
 using System.Web.UI.WebControls;
 
 /// <summary>
-/// Set of actions a page can offer: lifecycle steps, language selection, navigation, report, close
-/// and help.
+/// Set of actions a page can offer: undo, redo, reset, delete, copy, paste and insert, the tab,
+/// template project and project option selections, the tree node selections, bind and render.
 /// </summary>
 internal interface IPageActions
 {
-    void Initialize();
-    void Refresh();
+    void Undo();
+    void Redo();
     void Reset();
     void Delete();
-    void Cancel();
+    void Copy();
     void Paste();
     void Insert();
-    void LanguageSelected(object sender, CommandEventArgs e);
-    void ProjectsLinkClick(object sender, EventArgs e);
-    void PlacementLinkClick(object sender, EventArgs e);
-    void OptionsLinkClick(object sender, EventArgs e);
+    void TabSelected(object sender, CommandEventArgs e);
+    void TemplateProjectSelected(object sender, EventArgs e);
+    void ProjectTreeNodeSelected(object sender, EventArgs e);
+    void ProjectOptionSelected(object sender, EventArgs e);
     void Bind();
     void Render();
-    void ReportClick(object sender, EventArgs e);
+    void TemplateProjectNodeSelected(object sender, EventArgs e);
     void CloseClick(object sender, EventArgs e);
-    void HelpClick(object sender, EventArgs e);
+    void TemplateSheetConfigurationNodeSelected(object sender, EventArgs e);
 }
