@@ -12,8 +12,8 @@ internal sealed class OperationHistory2
     /// </summary>
     internal const int HistorySize = 20;
 
-    private OperationHistory _undoStack = new OperationHistory(HistorySize);
-    private OperationHistory _redoStack = new OperationHistory(HistorySize);
+    private OperationStack _undoStack = new OperationStack(HistorySize);
+    private OperationStack _redoStack = new OperationStack(HistorySize);
 
     public OperationHistory2()
     {
@@ -79,7 +79,7 @@ internal sealed class OperationHistory2
     /// An inverse without its own executor runs on the executor of the operation it undoes.
     /// Operations without inverse cannot be undone and are not kept.
     /// </summary>
-    private static void Push(OperationHistory stack, EldalorDocOp op, EldalorDocOp inverse)
+    private static void Push(OperationStack stack, EldalorDocOp op, EldalorDocOp inverse)
     {
         if (inverse == null)
         {

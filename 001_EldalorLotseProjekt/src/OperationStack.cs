@@ -3,25 +3,25 @@ using System.Collections.Generic;
 /// <summary>
 /// Undo stack with a fixed capacity. Once full, each push drops the oldest entry.
 /// </summary>
-internal sealed class OperationHistory
+internal sealed class OperationStack
 {
-    int m_currentStackSize = 0;
+    int m_capacity = 0;
 
     // last in (back) first out (front)
     LinkedList<BelviVel.EldalorDocOp> m_history = new LinkedList<BelviVel.EldalorDocOp>();
     /// <param name="size">maximum stack size</param>
-    public OperationHistory(int size)
+    public OperationStack(int size)
     {
         SetCapacity(size);
     }
 
     internal int GetCapacity()
     {
-        return m_currentStackSize;
+        return m_capacity;
     }
     private void SetCapacity(int size)
     {
-        m_currentStackSize = size;
+        m_capacity = size;
     }
 
     /// <summary>
