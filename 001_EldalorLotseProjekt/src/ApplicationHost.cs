@@ -93,11 +93,11 @@ internal sealed class ApplicationHost
         SessionState2.SetCulture(culture);
         SessionState2.SetUICulture(culture);
         SessionState2.SetViewState(_userRepository.LoadUsers(AppPaths.NameGuest));
-        SessionState2.SetHeaderItem(new OperationHistory2());
-        SessionState2.SetFooterItem(new OperationHistory2());
-        SessionState2.SetPreviousItem(new OperationHistory2());
-        SessionState2.SetNextItem(new OperationHistory2());
-        SessionState2.SetPendingItem(new OperationHistory2());
+        SessionState2.SetHeaderItem(new OperationHistory());
+        SessionState2.SetFooterItem(new OperationHistory());
+        SessionState2.SetPreviousItem(new OperationHistory());
+        SessionState2.SetNextItem(new OperationHistory());
+        SessionState2.SetPendingItem(new OperationHistory());
         SessionState2.SetSummary(new ClipboardState());
     }
 

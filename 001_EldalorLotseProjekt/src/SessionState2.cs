@@ -215,54 +215,54 @@ internal sealed class SessionState2
     #endregion
 
     #region History
-    internal static void SetHeaderItem(OperationHistory2 item)
+    internal static void SetHeaderItem(OperationHistory item)
     {
         HttpContext.Current.Session[StringTable.ajh(-731828694)] = item;
     }
 
-    internal static OperationHistory2 GetHeaderItem()
+    internal static OperationHistory GetHeaderItem()
     {
-        return (OperationHistory2)HttpContext.Current.Session[StringTable.ajh(-731828694)];
+        return (OperationHistory)HttpContext.Current.Session[StringTable.ajh(-731828694)];
     }
 
-    internal static void SetFooterItem(OperationHistory2 item)
+    internal static void SetFooterItem(OperationHistory item)
     {
         HttpContext.Current.Session[StringTable.ajh(-731828685)] = item;
     }
 
-    internal static OperationHistory2 GetFooterItem()
+    internal static OperationHistory GetFooterItem()
     {
-        return (OperationHistory2)HttpContext.Current.Session[StringTable.ajh(-731828685)];
+        return (OperationHistory)HttpContext.Current.Session[StringTable.ajh(-731828685)];
     }
 
-    internal static void SetPreviousItem(OperationHistory2 item)
+    internal static void SetPreviousItem(OperationHistory item)
     {
         HttpContext.Current.Session[StringTable.ajh(-731828782)] = item;
     }
 
-    internal static OperationHistory2 GetPreviousItem()
+    internal static OperationHistory GetPreviousItem()
     {
-        return (OperationHistory2)HttpContext.Current.Session[StringTable.ajh(-731828782)];
+        return (OperationHistory)HttpContext.Current.Session[StringTable.ajh(-731828782)];
     }
 
-    internal static void SetNextItem(OperationHistory2 item)
+    internal static void SetNextItem(OperationHistory item)
     {
         HttpContext.Current.Session[StringTable.ajh(-731828739)] = item;
     }
 
-    internal static OperationHistory2 GetNextItem()
+    internal static OperationHistory GetNextItem()
     {
-        return (OperationHistory2)HttpContext.Current.Session[StringTable.ajh(-731828739)];
+        return (OperationHistory)HttpContext.Current.Session[StringTable.ajh(-731828739)];
     }
 
-    internal static void SetPendingItem(OperationHistory2 item)
+    internal static void SetPendingItem(OperationHistory item)
     {
         HttpContext.Current.Session[StringTable.ajh(-731828859)] = item;
     }
 
-    internal static OperationHistory2 GetPendingItem()
+    internal static OperationHistory GetPendingItem()
     {
-        return (OperationHistory2)HttpContext.Current.Session[StringTable.ajh(-731828859)];
+        return (OperationHistory)HttpContext.Current.Session[StringTable.ajh(-731828859)];
     }
 
     internal static void SetSummary(ClipboardState state)

@@ -43,7 +43,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.Charts
         /// <summary>
         /// The charts have their own history, so undo and redo here leave the other tabs alone.
         /// </summary>
-        private OperationHistory2 History
+        private OperationHistory History
         {
             get { return SessionState2.GetNextItem(); }
         }

@@ -174,7 +174,7 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.UI
                        
             // The executor is chosen from the operation's executor type: DocProject edits go to
             // the header history, anything else to the footer history.
-            OperationHistory2 executor = (GetEditState() != null && GetEditState().Executor is DocProject ? SessionState2.GetHeaderItem() : SessionState2.GetFooterItem());
+            OperationHistory executor = (GetEditState() != null && GetEditState().Executor is DocProject ? SessionState2.GetHeaderItem() : SessionState2.GetFooterItem());
             // Saving needs a valid page, valid data, no save block and a working copy; any failure
             // only shows the missing-fields text.
             if (this.Page.IsValid && GetEditState() != null && GetEditState().IsDataValid() && !IsSaveBlocked() && WorkingCopy != null)

@@ -5,7 +5,7 @@ using BelviVel;
 /// which returns the inverse operation; that inverse is kept for undo, and undoing keeps the
 /// inverse of the inverse for redo.
 /// </summary>
-internal sealed class OperationHistory2
+internal sealed class OperationHistory
 {
     /// <summary>
     /// Number of steps kept in each direction; older steps are dropped.
@@ -15,7 +15,7 @@ internal sealed class OperationHistory2
     private OperationStack _undoStack = new OperationStack(HistorySize);
     private OperationStack _redoStack = new OperationStack(HistorySize);
 
-    public OperationHistory2()
+    public OperationHistory()
     {
     }
 
