@@ -227,7 +227,7 @@ public class FloorPlanTests
         Select(page, project.Children[0]);
         Assert.Same(page.ViewBuildingDetails, page.CurrentDetailsView);
         Assert.Equal("Haus", Field<TextBox>(page.UcBuildingDetails, "BuildingNameTextBox").Text);
-        Assert.Contains("Haus", SessionState2.GetLiteral().Text);
+        Assert.Contains("Haus", SessionState2.GetPreview().Text);
     }
 
     [Fact]
@@ -408,8 +408,8 @@ public class FloorPlanTests
         DocProject project = Open("Kanal", Sample);
         EldalorDocControl decke = (EldalorDocControl)((DocControlGroup)((DocRoom)((DocLevel)((DocBuilding)project.Children[0]).Children[0]).Children[0]).Children[0]).Children[0];
         decke.RuntimeChannelConnections_TimeSwitch.Add("Uhr", 1);
-        SessionState2.GetSummary().CopyToClipboard(decke, ClipboardState.OperationKind.ContentCopy);
-        Assert.Empty(((EldalorDocControl)SessionState2.GetSummary().CreateCopy()).RuntimeChannelConnections_TimeSwitch);
+        SessionState2.GetClipboard().CopyToClipboard(decke, ClipboardState.OperationKind.ContentCopy);
+        Assert.Empty(((EldalorDocControl)SessionState2.GetClipboard().CreateCopy()).RuntimeChannelConnections_TimeSwitch);
         Assert.Single(decke.RuntimeChannelConnections_TimeSwitch);
     }
 
@@ -441,12 +441,12 @@ public class FloorPlanTests
         Assert.True(page.TemplateProjectTreeView.Visible);
         Assert.Equal("Muster", page.TemplateProjectTreeView.Nodes[0].Text);
 
-        Select(page, SessionState2.GetAltProject().Children[0], page.TemplateProjectTreeView);
+        Select(page, SessionState2.GetTemplateProject().Children[0], page.TemplateProjectTreeView);
         page.ProjectTreeView.Nodes[0].Selected = false;
         SessionState2.SetCurrentOperation(null);
         Call(page, "PasteButton_Click");
         Assert.Equal(new[] { "Haus", "Garage", "Muster" }, Names(project));
-        Assert.Single(SessionState2.GetAltProject().Children);
+        Assert.Single(SessionState2.GetTemplateProject().Children);
     }
 
     [Fact]
@@ -469,7 +469,7 @@ public class FloorPlanTests
         DocProject project = Open("Szene", Sample);
         FloorPlan page = Page();
         page.DDL_ProjectOptionsSwitcher.SelectedValue = "3";
-        SessionState2.GetPendingItem().ExecuteOperation(new DocOpDelete(project.Children[1]));
+        SessionState2.GetStoreSceneHistory().ExecuteOperation(new DocOpDelete(project.Children[1]));
         Call(page, "UndoButton_Click");
         Assert.Equal(2, project.Children.Count);
         Call(page, "RedoButton_Click");

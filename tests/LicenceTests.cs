@@ -122,7 +122,7 @@ public class LicenceTests
         Assert.Equal(State.locked, Global.EldalorNaviState);
         Assert.NotNull(SessionState2.GetCulture());
         Assert.Equal(Path.Combine(AppPaths.GetDataDirectory(), AppPaths.NameGuest), SessionState2.GetViewState().GetOwner().GetRootPath());
-        Assert.NotNull(SessionState2.GetHeaderItem());
+        Assert.NotNull(SessionState2.GetStructureHistory());
     }
 
     [Fact]

@@ -227,14 +227,14 @@ public class StartPageTests
         HttpContext context = Start(out string user);
         Projects.TryAddProject("Plan");
         DocProject plan = (DocProject)Projects.GetDocProject(Projects.GetProject("Plan"));
-        SessionState2.GetHeaderItem().ExecuteOperation(new DocOpDelete(plan.CreateChild("Haus")));
-        Assert.True(SessionState2.GetHeaderItem().CanUndo());
+        SessionState2.GetStructureHistory().ExecuteOperation(new DocOpDelete(plan.CreateChild("Haus")));
+        Assert.True(SessionState2.GetStructureHistory().CanUndo());
         _Default page = Page(context);
 
         Call(Select(page, "Plan"), "OpenButton_Click");
 
         Assert.Equal("Plan", SessionState2.GetProject().Info.Name);
-        Assert.False(SessionState2.GetHeaderItem().CanUndo());
+        Assert.False(SessionState2.GetStructureHistory().CanUndo());
         Assert.EndsWith("/FloorPlan.aspx", context.Response.RedirectLocation);
     }
 

@@ -93,12 +93,12 @@ internal sealed class ApplicationHost
         SessionState2.SetCulture(culture);
         SessionState2.SetUICulture(culture);
         SessionState2.SetViewState(_userRepository.LoadUsers(AppPaths.NameGuest));
-        SessionState2.SetHeaderItem(new OperationHistory());
-        SessionState2.SetFooterItem(new OperationHistory());
-        SessionState2.SetPreviousItem(new OperationHistory());
-        SessionState2.SetNextItem(new OperationHistory());
-        SessionState2.SetPendingItem(new OperationHistory());
-        SessionState2.SetSummary(new ClipboardState());
+        SessionState2.SetStructureHistory(new OperationHistory());
+        SessionState2.SetSheetConfigHistory(new OperationHistory());
+        SessionState2.SetTimeSwitchHistory(new OperationHistory());
+        SessionState2.SetChartHistory(new OperationHistory());
+        SessionState2.SetStoreSceneHistory(new OperationHistory());
+        SessionState2.SetClipboard(new ClipboardState());
     }
 
     internal static CultureInfo GetRequestCulture(HttpRequest request)

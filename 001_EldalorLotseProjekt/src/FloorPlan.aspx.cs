@@ -108,7 +108,7 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <returns>The template project.</returns>
     private DocProject GetTemplateProject()
     {
-        return SessionState2.GetAltProject();
+        return SessionState2.GetTemplateProject();
     }
 
     /// <summary>
@@ -281,7 +281,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         SetEntries();
         SetSelectedTemplateProject();
         BuildSheetConfiguration();
-        SetTemplateProjectTreeViewMetaData(SessionState2.GetAltProject());
+        SetTemplateProjectTreeViewMetaData(SessionState2.GetTemplateProject());
     }
 
     /// <summary>
@@ -313,8 +313,8 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// </summary>
     private void SetSelectedTemplateProject()
     {
-        if (SessionState2.GetAltProject() != null && SessionState2.GetAltProject().Info != null)
-            DropDownListExtensions.SelectValue(GetFloorPlan().DDL_TemplateProject, SessionState2.GetAltProject().Info.Name);
+        if (SessionState2.GetTemplateProject() != null && SessionState2.GetTemplateProject().Info != null)
+            DropDownListExtensions.SelectValue(GetFloorPlan().DDL_TemplateProject, SessionState2.GetTemplateProject().Info.Name);
     }
 
     /// <summary>
@@ -426,9 +426,9 @@ internal sealed class FloorPlanPresenter : IPageActions
             case NaviBuildingStructure:
                 // Only the building structure undo is guarded by CanUndo here. The other options
                 // leave the check to their user controls.
-                if (SessionState2.GetHeaderItem().CanUndo())
+                if (SessionState2.GetStructureHistory().CanUndo())
                 {
-                    SessionState2.GetHeaderItem().Undo();
+                    SessionState2.GetStructureHistory().Undo();
                     RefreshTreeViewSelect(GetFloorPlan().ProjectTreeView.SelectedNode);
                 }
                 break;
@@ -448,9 +448,9 @@ internal sealed class FloorPlanPresenter : IPageActions
         switch (GetFloorPlan().DDL_ProjectOptionsSwitcher.SelectedIndex)
         {
             case NaviBuildingStructure:
-                if (SessionState2.GetHeaderItem().CanRedo())
+                if (SessionState2.GetStructureHistory().CanRedo())
                 {
-                    SessionState2.GetHeaderItem().Redo();
+                    SessionState2.GetStructureHistory().Redo();
                 }
                 break;
             case NaviSheetSettings: GetFloorPlan().SheetConfiguration_UC.RedoClicked(); break;
@@ -469,14 +469,14 @@ internal sealed class FloorPlanPresenter : IPageActions
         SessionState2.ResetAll();
 
         SessionState2.SetProject(null);
-        SessionState2.SetAltProject(null);
+        SessionState2.SetTemplateProject(null);
         SessionState2.SetCurrentOperation(null);
         SessionState2.SetEditState(null);
-        SessionState2.SetLiteral(null);
+        SessionState2.SetPreview(null);
         SessionState2.SetCurrentTab(FloorPlan.CurrentTab.Details);
-        // The Options page sets the lookup to null when it closes a project.
-        if (SessionState2.GetLookup() != null)
-            SessionState2.GetLookup().Clear();
+        // The Options page sets the connection usage to null when it closes a project.
+        if (SessionState2.GetConnectionUsage() != null)
+            SessionState2.GetConnectionUsage().Clear();
     }
 
     /// <summary>
@@ -494,20 +494,20 @@ internal sealed class FloorPlanPresenter : IPageActions
             case NaviCharts: GetFloorPlan().ChartUc.DeleteSelectedElement(deleteOp); break;
             // The time switch and store scene tabs undo from their own histories and trees.
             case NaviTimeSwitches:
-                SessionState2.GetPreviousItem().ExecuteOperation(deleteOp);
+                SessionState2.GetTimeSwitchHistory().ExecuteOperation(deleteOp);
                 GetFloorPlan().TimeSwitchUc.UpdateTimeSwitchesTreeView(GetProject().TimeSwitches);
                 break;
             case NaviStoreScenes:
-                SessionState2.GetPendingItem().ExecuteOperation(deleteOp);
+                SessionState2.GetStoreSceneHistory().ExecuteOperation(deleteOp);
                 GetFloorPlan().StoreSceneUc.UpdateStoreSceneTreeView(GetProject().StoreScenes);
                 break;
-            default: SessionState2.GetHeaderItem().ExecuteOperation(deleteOp); break;
+            default: SessionState2.GetStructureHistory().ExecuteOperation(deleteOp); break;
         }
 
-        bool? isLocked = SessionState2.GetIsLocked();
-        // The selection is cleared only when the lock flag is exactly true. A null or false flag
+        bool? isSaved = SessionState2.GetIsSaved();
+        // The selection is cleared only when the saved flag is exactly true. A null or false flag
         // keeps the selection and skips the refresh.
-        if (isLocked == true)
+        if (isSaved == true)
         {
             ClearSelection();
             TemplateProjectRefresh();
@@ -523,7 +523,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         if (currentOperation != null)
         {
             BelviVel.EldalorDocBase currentElement = currentOperation.Element;
-            SessionState2.GetSummary().CopyToClipboard(currentElement, ClipboardState.OperationKind.ContentCopy);
+            SessionState2.GetClipboard().CopyToClipboard(currentElement, ClipboardState.OperationKind.ContentCopy);
             GetFloorPlan().PasteButton.Text = StringResources.PasteButtonPaste();
         }
     }
@@ -535,7 +535,7 @@ internal sealed class FloorPlanPresenter : IPageActions
     {
         // The project acts as the default executor and destination. In the default branch they are
         // replaced by the selected element only when the clipboard accepts it as a paste target.
-        ContainerOp containerOp = new ContainerOp(SessionState2.GetSummary());
+        ContainerOp containerOp = new ContainerOp(SessionState2.GetClipboard());
         containerOp.CurrentProject = GetProject();
         containerOp.Executor = GetProject(); // Create containerObperation as operation for structural manipulation!
         containerOp.SetDestination(GetProject());
@@ -560,14 +560,14 @@ internal sealed class FloorPlanPresenter : IPageActions
                 break;
 
             default:
-                if (SessionState2.GetCurrentOperation() != null && SessionState2.GetSummary().CanPaste(SessionState2.GetCurrentOperation().Element))
+                if (SessionState2.GetCurrentOperation() != null && SessionState2.GetClipboard().CanPaste(SessionState2.GetCurrentOperation().Element))
                     containerOp.SetDestination(SessionState2.GetCurrentOperation().Element as BelviVel.EldalorDocContainer);
                 // The paste runs only if the final destination (the selected container or the
                 // project) accepts the clipboard content.
-                if (SessionState2.GetSummary().CanPaste(containerOp.GetDestination()))
+                if (SessionState2.GetClipboard().CanPaste(containerOp.GetDestination()))
                 {
                     containerOp.Executor = containerOp.GetDestination();
-                    SessionState2.GetHeaderItem().ExecuteOperation(containerOp);
+                    SessionState2.GetStructureHistory().ExecuteOperation(containerOp);
                 }
                 break;
         }
@@ -653,18 +653,18 @@ internal sealed class FloorPlanPresenter : IPageActions
             ConfigFileStore user = SessionState2.GetViewState();
             string projectName = GetFloorPlan().DDL_TemplateProject.SelectedValue;
             ProjectEntry templateProjectInf = user.GetWorker().GetProject(projectName);
-            SessionState2.SetAltProject((DocProject)user.GetWorker().GetDocProject(templateProjectInf));
-            SetTemplateProjectTreeViewMetaData(SessionState2.GetAltProject());
+            SessionState2.SetTemplateProject((DocProject)user.GetWorker().GetDocProject(templateProjectInf));
+            SetTemplateProjectTreeViewMetaData(SessionState2.GetTemplateProject());
         }
         else
         {
             GetFloorPlan().TemplateProjectText = StringResources.ProjectMetaDataTreeViewDefaultName();
-            SessionState2.SetAltProject(null);
+            SessionState2.SetTemplateProject(null);
             GetFloorPlan().TemplateProjectFavouritesNode.ChildNodes.Clear();
         }
         // The template trees are shown only while a template project is loaded.
-        GetFloorPlan().TemplateProjectTreeView.Visible = SessionState2.GetAltProject() != null;
-        GetFloorPlan().TemplateSheetConfigurationTreeView.Visible = SessionState2.GetAltProject() != null;
+        GetFloorPlan().TemplateProjectTreeView.Visible = SessionState2.GetTemplateProject() != null;
+        GetFloorPlan().TemplateSheetConfigurationTreeView.Visible = SessionState2.GetTemplateProject() != null;
         TemplateProjectRefresh();
     }
 
@@ -679,7 +679,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             GetFloorPlan().TemplateProjectText = TemplateProject.Info.Name;
             FillFavouriteNodes(GetFloorPlan().TemplateProjectFavouritesNode, TemplateProject.SheetConfiguartion.Favourites.Children);
-            ProjectTreeBuilder.PopulateTree(GetFloorPlan().TemplateProjectTreeView, SessionState2.GetAltProject());
+            ProjectTreeBuilder.PopulateTree(GetFloorPlan().TemplateProjectTreeView, SessionState2.GetTemplateProject());
             BuildTemplateSheetConfiguration();
             SetTemplateTimeSwitchViewMetaData();
             SetTemplateStoreSceneViewMetaData();
@@ -711,11 +711,11 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// </summary>
     private void SetTemplateTimeSwitchViewMetaData()
     {
-        if (SessionState2.GetAltProject() != null && SessionState2.GetAltProject().TimeSwitches != null)
+        if (SessionState2.GetTemplateProject() != null && SessionState2.GetTemplateProject().TimeSwitches != null)
         {
             GetFloorPlan().TemplateTimeSwitchesTreeView.Nodes.Clear();
             TreeNode timeSwitch;
-            foreach (BelviVel.EldalorDocTimeSwitch templateTimeSwitch in SessionState2.GetAltProject().TimeSwitches.Children)
+            foreach (BelviVel.EldalorDocTimeSwitch templateTimeSwitch in SessionState2.GetTemplateProject().TimeSwitches.Children)
             {
                 timeSwitch = TreeNodeBuilder.BuildTree(templateTimeSwitch);
                 // Template time switch nodes cannot be selected either.
@@ -730,11 +730,11 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// </summary>
     private void SetTemplateStoreSceneViewMetaData()
     {
-        if (SessionState2.GetAltProject() != null && SessionState2.GetAltProject().StoreScenes != null)
+        if (SessionState2.GetTemplateProject() != null && SessionState2.GetTemplateProject().StoreScenes != null)
         {
             GetFloorPlan().TemplateStoreScenesTreeView.Nodes.Clear();
             TreeNode storeScene;
-            foreach (BelviVel.EldalorDocStoreScene templateStoreScene in SessionState2.GetAltProject().StoreScenes.Children)
+            foreach (BelviVel.EldalorDocStoreScene templateStoreScene in SessionState2.GetTemplateProject().StoreScenes.Children)
             {
                 storeScene = TreeNodeBuilder.BuildTree(templateStoreScene);
                 storeScene.SelectAction = TreeNodeSelectAction.None;
@@ -752,7 +752,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         string treeViewNodeValue = GetFloorPlan().TemplateSheetConfigurationTreeView.SelectedNode != null ?
             GetFloorPlan().TemplateSheetConfigurationTreeView.SelectedNode.Value : string.Empty;
 
-        DocProject TemplateProject = SessionState2.GetAltProject();
+        DocProject TemplateProject = SessionState2.GetTemplateProject();
         if (TemplateProject != null && TemplateProject.SheetConfiguartion != null &&
                 TemplateProject.SheetConfiguartion.Footer != null)
         {
@@ -804,8 +804,8 @@ internal sealed class FloorPlanPresenter : IPageActions
         if (!GetFloorPlan().IsPostBack)
         {
             TemplateProjectRefresh();
-            GetFloorPlan().TemplateProjectTreeView.Visible = SessionState2.GetAltProject() != null;
-            GetFloorPlan().TemplateSheetConfigurationTreeView.Visible = SessionState2.GetAltProject() != null;
+            GetFloorPlan().TemplateProjectTreeView.Visible = SessionState2.GetTemplateProject() != null;
+            GetFloorPlan().TemplateSheetConfigurationTreeView.Visible = SessionState2.GetTemplateProject() != null;
         }
 
         ProjectTreeBuilder.PopulateTree(GetFloorPlan().ProjectTreeView, SessionState2.GetProject());
@@ -825,7 +825,7 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// </summary>
     public void TemplateProjectNodeSelected(object sender, EventArgs e)
     {
-        DocProject TemplateProject = SessionState2.GetAltProject();
+        DocProject TemplateProject = SessionState2.GetTemplateProject();
         TreeNode treeNodeSelected = ((TreeView)sender).SelectedNode;
         string treeViewNodeTarget = string.Empty;
         Guid aGuid = System.Guid.Empty;
@@ -837,11 +837,11 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             // Template elements go onto the clipboard as references (RefCopy), while the copy
             // button stores the content itself (ContentCopy).
-            SessionState2.GetSummary().CopyToClipboard(element, ClipboardState.OperationKind.RefCopy);
+            SessionState2.GetClipboard().CopyToClipboard(element, ClipboardState.OperationKind.RefCopy);
             RefreshTreeViewSelect();
             return;
         }
-        SessionState2.GetSummary().ClearClipboard();
+        SessionState2.GetClipboard().ClearClipboard();
     }
 
     /// <summary>
@@ -857,7 +857,7 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// </summary>
     public void TemplateSheetConfigurationNodeSelected(object sender, EventArgs e)
     {
-        DocProject templateProject = SessionState2.GetAltProject();
+        DocProject templateProject = SessionState2.GetTemplateProject();
         string treeViewNodeTarget = string.Empty;
         Guid aGuid = System.Guid.Empty;
         TreeNode treeNodeSelected = ((TreeView)sender).SelectedNode;
@@ -875,11 +875,11 @@ internal sealed class FloorPlanPresenter : IPageActions
         }
         if (element != null)
         {
-            SessionState2.GetSummary().CopyToClipboard(element, ClipboardState.OperationKind.RefCopy);
+            SessionState2.GetClipboard().CopyToClipboard(element, ClipboardState.OperationKind.RefCopy);
             RefreshTreeViewSelect();
             return;
         }
-        SessionState2.GetSummary().ClearClipboard();
+        SessionState2.GetClipboard().ClearClipboard();
     }
 
     /// <summary>
@@ -969,7 +969,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             SessionState2.SetCurrentOperation(new CopyOperation(building, CopyOperation.EditMode.Edit));
             SessionState2.ResetForBuilding(building);
-            SessionState2.SetLiteral(DocPreview.BuildBuildingPreview(building));
+            SessionState2.SetPreview(DocPreview.BuildBuildingPreview(building));
         }
     }
 
@@ -980,7 +980,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             SessionState2.SetCurrentOperation(new CopyOperation(level, CopyOperation.EditMode.Edit));
             SessionState2.ResetForLevel(level);
-            SessionState2.SetLiteral(DocPreview.BuildLevelPreview(level));
+            SessionState2.SetPreview(DocPreview.BuildLevelPreview(level));
         }
     }
 
@@ -991,7 +991,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             SessionState2.SetCurrentOperation(new CopyOperation(room, CopyOperation.EditMode.Edit));
             SessionState2.ResetForRoom(room);
-            SessionState2.SetLiteral(DocPreview.BuildRoomPreview(room));
+            SessionState2.SetPreview(DocPreview.BuildRoomPreview(room));
         }
     }
 
@@ -1002,7 +1002,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             SessionState2.ResetForControlGroup(group);
             SessionState2.SetCurrentOperation(new CopyOperation(group, CopyOperation.EditMode.Edit));
-            SessionState2.SetLiteral(DocPreview.BuildControlGroupPreview(group));
+            SessionState2.SetPreview(DocPreview.BuildControlGroupPreview(group));
         }
     }
 
@@ -1013,7 +1013,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             SessionState2.ResetForControl(control);
             SessionState2.SetCurrentOperation(new CopyOperation(control, CopyOperation.EditMode.Edit));
-            SessionState2.SetLiteral(DocPreview.BuildControlPreview(FieldDescriptor.DescribeControl(control), true));
+            SessionState2.SetPreview(DocPreview.BuildControlPreview(FieldDescriptor.DescribeControl(control), true));
         }
     }
 
@@ -1251,9 +1251,9 @@ namespace EldalorLotseProjekt
             bool preview = SessionState2.GetCurrentTab() == CurrentTab.Preview;
             MultiViewDetails.Visible = !preview;
             PreviewPlaceHolder.Visible = preview;
-            if (preview && SessionState2.GetLiteral() != null)
+            if (preview && SessionState2.GetPreview() != null)
             {
-                PreviewPlaceHolder.Controls.Add(new System.Web.UI.LiteralControl(SessionState2.GetLiteral().Text));
+                PreviewPlaceHolder.Controls.Add(new System.Web.UI.LiteralControl(SessionState2.GetPreview().Text));
             }
         }
 
@@ -1409,7 +1409,7 @@ namespace EldalorLotseProjekt
         /// </summary>
         public void UpdatePasteButton(BelviVel.EldalorDocBase target)
         {
-            bool canPaste = SessionState2.GetSummary() != null && SessionState2.GetSummary().CanPaste(target);
+            bool canPaste = SessionState2.GetClipboard() != null && SessionState2.GetClipboard().CanPaste(target);
             ButtonStyles.ApplyButtonKind(PasteButton, canPaste ? ButtonStyles.ButtonCommand.Paste : ButtonStyles.ButtonCommand.PasteDisabled);
         }
 

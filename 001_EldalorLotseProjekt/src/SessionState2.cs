@@ -21,12 +21,12 @@ internal sealed class SessionState2
         HttpContext.Current.Session["Project"] = doc;
     }
 
-    public static DocProject GetAltProject()
+    public static DocProject GetTemplateProject()
     {
         // Second project slot, kept apart from the main project key.
         return (DocProject)HttpContext.Current.Session[StringTable.ajh(-731828368)];
     }
-    public static void SetAltProject(DocProject doc)
+    public static void SetTemplateProject(DocProject doc)
     {
         HttpContext.Current.Session[StringTable.ajh(-731828368)] = doc;
     }
@@ -81,11 +81,11 @@ internal sealed class SessionState2
     /// <summary>
     /// The unboxing cast throws if the value was never set. The Reset methods set it to 0.
     /// </summary>
-    public static int GetPosition()
+    public static int GetFrameSize()
     {
         return (int)HttpContext.Current.Session["DefaultAppFrameSize"];
     }
-    public static void SetPosition(int size)
+    public static void SetFrameSize(int size)
     {
         HttpContext.Current.Session["DefaultAppFrameSize"] = size;
     }
@@ -137,12 +137,12 @@ internal sealed class SessionState2
     #endregion
 
     #region Page State
-    internal static void SetLiteral(LiteralControl literal)
+    internal static void SetPreview(LiteralControl preview)
     {
-        HttpContext.Current.Session[StringTable.ajh(-731828572)] = literal;
+        HttpContext.Current.Session[StringTable.ajh(-731828572)] = preview;
     }
 
-    internal static LiteralControl GetLiteral()
+    internal static LiteralControl GetPreview()
     {
         if (HttpContext.Current.Session[StringTable.ajh(-731828572)] != null)
         {
@@ -151,12 +151,12 @@ internal sealed class SessionState2
         return null;
     }
 
-    internal static void SetLookup(Dictionary<string, int> lookup)
+    internal static void SetConnectionUsage(Dictionary<string, int> usage)
     {
-        HttpContext.Current.Session[StringTable.ajh(-731828556)] = lookup;
+        HttpContext.Current.Session[StringTable.ajh(-731828556)] = usage;
     }
 
-    internal static Dictionary<string, int> GetLookup()
+    internal static Dictionary<string, int> GetConnectionUsage()
     {
         if (HttpContext.Current.Session[StringTable.ajh(-731828556)] != null)
         {
@@ -165,12 +165,12 @@ internal sealed class SessionState2
         return null;
     }
 
-    internal static void SetFilter(string filter)
+    internal static void SetPageTimestamp(string timestamp)
     {
-        HttpContext.Current.Session[StringTable.ajh(-731828645)] = filter;
+        HttpContext.Current.Session[StringTable.ajh(-731828645)] = timestamp;
     }
 
-    internal static string GetFilter()
+    internal static string GetPageTimestamp()
     {
         return (string)HttpContext.Current.Session[StringTable.ajh(-731828645)];
     }
@@ -215,62 +215,62 @@ internal sealed class SessionState2
     #endregion
 
     #region History
-    internal static void SetHeaderItem(OperationHistory item)
+    internal static void SetStructureHistory(OperationHistory item)
     {
         HttpContext.Current.Session[StringTable.ajh(-731828694)] = item;
     }
 
-    internal static OperationHistory GetHeaderItem()
+    internal static OperationHistory GetStructureHistory()
     {
         return (OperationHistory)HttpContext.Current.Session[StringTable.ajh(-731828694)];
     }
 
-    internal static void SetFooterItem(OperationHistory item)
+    internal static void SetSheetConfigHistory(OperationHistory item)
     {
         HttpContext.Current.Session[StringTable.ajh(-731828685)] = item;
     }
 
-    internal static OperationHistory GetFooterItem()
+    internal static OperationHistory GetSheetConfigHistory()
     {
         return (OperationHistory)HttpContext.Current.Session[StringTable.ajh(-731828685)];
     }
 
-    internal static void SetPreviousItem(OperationHistory item)
+    internal static void SetTimeSwitchHistory(OperationHistory item)
     {
         HttpContext.Current.Session[StringTable.ajh(-731828782)] = item;
     }
 
-    internal static OperationHistory GetPreviousItem()
+    internal static OperationHistory GetTimeSwitchHistory()
     {
         return (OperationHistory)HttpContext.Current.Session[StringTable.ajh(-731828782)];
     }
 
-    internal static void SetNextItem(OperationHistory item)
+    internal static void SetChartHistory(OperationHistory item)
     {
         HttpContext.Current.Session[StringTable.ajh(-731828739)] = item;
     }
 
-    internal static OperationHistory GetNextItem()
+    internal static OperationHistory GetChartHistory()
     {
         return (OperationHistory)HttpContext.Current.Session[StringTable.ajh(-731828739)];
     }
 
-    internal static void SetPendingItem(OperationHistory item)
+    internal static void SetStoreSceneHistory(OperationHistory item)
     {
         HttpContext.Current.Session[StringTable.ajh(-731828859)] = item;
     }
 
-    internal static OperationHistory GetPendingItem()
+    internal static OperationHistory GetStoreSceneHistory()
     {
         return (OperationHistory)HttpContext.Current.Session[StringTable.ajh(-731828859)];
     }
 
-    internal static void SetSummary(ClipboardState state)
+    internal static void SetClipboard(ClipboardState state)
     {
         HttpContext.Current.Session[StringTable.ajh(-731828805)] = state;
     }
 
-    internal static ClipboardState GetSummary()
+    internal static ClipboardState GetClipboard()
     {
         return (ClipboardState)HttpContext.Current.Session[StringTable.ajh(-731828805)];
     }
@@ -352,12 +352,12 @@ internal sealed class SessionState2
         HttpContext.Current.Session[StringTable.ajh(-731828929)] = ex;
     }
 
-    public static bool? GetIsLocked()
+    public static bool? GetIsSaved()
     {
         return (bool?)HttpContext.Current.Session[StringTable.ajh(-731829053)];
     }
 
-    public static void SetIsLocked(bool? value)
+    public static void SetIsSaved(bool? value)
     {
         HttpContext.Current.Session[StringTable.ajh(-731829053)] = value;
     }
@@ -407,7 +407,7 @@ internal sealed class SessionState2
         SetControl(null);
 
         // set frame size to default
-        SetPosition(0);
+        SetFrameSize(0);
     }
 
     /// <summary>
@@ -424,7 +424,7 @@ internal sealed class SessionState2
         SetControl(null);
 
         // set frame size to default
-        SetPosition(0);
+        SetFrameSize(0);
     }
 
     // indirectly update parent items
@@ -441,7 +441,7 @@ internal sealed class SessionState2
         SetControl(null);
 
         // set frame size to default
-        SetPosition(0);
+        SetFrameSize(0);
     }
 
     // indirectly update parent items
@@ -459,7 +459,7 @@ internal sealed class SessionState2
         SetControl(null);
 
         // set frame size to default
-        SetPosition(0);
+        SetFrameSize(0);
     }
 
     /// <summary>
@@ -480,7 +480,7 @@ internal sealed class SessionState2
         SetControl(null);
 
         // set frame size to default
-        SetPosition(0);
+        SetFrameSize(0);
     }
 
     /// <summary>
@@ -501,7 +501,7 @@ internal sealed class SessionState2
         SetControl(item);
 
         // set frame size to default
-        SetPosition(0);
+        SetFrameSize(0);
     }
 
     /// <summary>
@@ -516,7 +516,7 @@ internal sealed class SessionState2
         SetControl(null);
 
         // set frame size to default
-        SetPosition(0);
+        SetFrameSize(0);
     }
     #endregion
 }

@@ -227,10 +227,10 @@ namespace EldalorLotseProjekt
             // Closing a project clears every session slot that belongs to it before going home, so
             // no stale data remains.
             SessionState2.SetProject(null);
-            SessionState2.SetAltProject(null);
+            SessionState2.SetTemplateProject(null);
             SessionState2.SetDocPath(String.Empty);
             
-            SessionState2.SetLookup(null);
+            SessionState2.SetConnectionUsage(null);
 
             Master.RedirectToHome();
         }

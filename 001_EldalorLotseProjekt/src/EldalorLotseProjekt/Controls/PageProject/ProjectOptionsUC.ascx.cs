@@ -267,11 +267,11 @@ namespace EldalorLotseProjekt.Controls.PageProject
 
             if ( SessionState2.GetProject() != null )
             {
-                SessionState2.GetHeaderItem().Reset();
-                SessionState2.GetFooterItem().Reset();
-                SessionState2.GetPreviousItem().Reset();
-                SessionState2.GetNextItem().Reset();
-                SessionState2.GetPendingItem().Reset();
+                SessionState2.GetStructureHistory().Reset();
+                SessionState2.GetSheetConfigHistory().Reset();
+                SessionState2.GetTimeSwitchHistory().Reset();
+                SessionState2.GetChartHistory().Reset();
+                SessionState2.GetStoreSceneHistory().Reset();
 
                 _Logger.Debug( "Page.Response.Redirect( FloorPlan.PagePath )" );
                 EldalorNaviPage.RedirectSafely(Response, FloorPlan.PagePath);

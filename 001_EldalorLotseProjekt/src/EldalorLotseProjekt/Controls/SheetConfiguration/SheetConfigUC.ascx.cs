@@ -209,7 +209,7 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
             {
                 // The operation goes onto the undo stack only when valid. Otherwise the form keeps
                 // the user's input so the errors can be shown.
-                SessionState2.GetFooterItem().AddOperation(InsertFavourite);
+                SessionState2.GetSheetConfigHistory().AddOperation(InsertFavourite);
 
                 ResetInsertFavourite();
             }
@@ -426,13 +426,13 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
         {
             // The button state is applied only when undo is possible. When it is not, the button
             // keeps whatever state it already had.
-            if (FloorPlanPage != null && FloorPlanPage.UndoButton != null && SessionState2.GetFooterItem() != null && SessionState2.GetFooterItem().CanUndo())
+            if (FloorPlanPage != null && FloorPlanPage.UndoButton != null && SessionState2.GetSheetConfigHistory() != null && SessionState2.GetSheetConfigHistory().CanUndo())
                 ButtonStyles.ApplyButtonState(FloorPlanPage.UndoButton, ButtonStyles.ButtonCommand.Undo, false);
         }
 
         private void UpdateRedoButton()
         {
-            if (FloorPlanPage != null && FloorPlanPage.RedoButton != null && SessionState2.GetFooterItem() != null && SessionState2.GetFooterItem().CanRedo())
+            if (FloorPlanPage != null && FloorPlanPage.RedoButton != null && SessionState2.GetSheetConfigHistory() != null && SessionState2.GetSheetConfigHistory().CanRedo())
                 ButtonStyles.ApplyButtonState(FloorPlanPage.RedoButton, ButtonStyles.ButtonCommand.Redo, false);
         }
 
@@ -548,7 +548,7 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
 
         public void DeleteSelectedElement(EldalorDocOp delOp)
         {
-			if ((SessionState2.GetProject() != null) && (SessionState2.GetProject().SheetConfiguartion != null) && (delOp != null) && (SessionState2.GetFooterItem() != null))
+			if ((SessionState2.GetProject() != null) && (SessionState2.GetProject().SheetConfiguartion != null) && (delOp != null) && (SessionState2.GetSheetConfigHistory() != null))
 			{
 				delOp.Executor = SessionState2.GetProject();
 				// In the edit-favourites view the delete runs against the favourites collection.
@@ -556,7 +556,7 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
 				if (CurrentView == View_Edit_Favourites)
 					delOp.Executor = SessionState2.GetProject().SheetConfiguartion.Favourites;
 
-				SessionState2.GetFooterItem().AddOperation(delOp);
+				SessionState2.GetSheetConfigHistory().AddOperation(delOp);
 
 				UpdateSheetCfgTreeView();
 			}
@@ -564,18 +564,18 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
 
         public void RedoClicked()
         {
-            if (SessionState2.GetFooterItem() != null && SessionState2.GetFooterItem().CanRedo())
+            if (SessionState2.GetSheetConfigHistory() != null && SessionState2.GetSheetConfigHistory().CanRedo())
             {
-                SessionState2.GetFooterItem().Redo();
+                SessionState2.GetSheetConfigHistory().Redo();
                 UpdateSheetCfgTreeView();
             }
         }
 
         public void UndoClicked()
         {
-            if (SessionState2.GetFooterItem() != null && SessionState2.GetFooterItem().CanUndo())
+            if (SessionState2.GetSheetConfigHistory() != null && SessionState2.GetSheetConfigHistory().CanUndo())
             {
-                SessionState2.GetFooterItem().Undo();
+                SessionState2.GetSheetConfigHistory().Undo();
                 UpdateSheetCfgTreeView();
             }
         }
@@ -613,7 +613,7 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration
             else if (SessionState2.GetCurrentOperation().Element is EldalorDocQuickLinks)
                 pasteOp.Executor = SessionState2.GetProject();
 
-            SessionState2.GetFooterItem().AddOperation(pasteOp);
+            SessionState2.GetSheetConfigHistory().AddOperation(pasteOp);
 
             UpdateSheetCfgTreeView();
         }

@@ -90,7 +90,7 @@ namespace EldalorLotseProjekt.Controls.StoreScene
 				{
                     // The pending item takes the operation before the connection swap, while
                     // Element still refers to the original.
-                    SessionState2.GetPendingItem().AddOperation(CurrentOperation);
+                    SessionState2.GetStoreSceneHistory().AddOperation(CurrentOperation);
 					
 					// The connection is swapped only for scenes outside a control group.
 					if (!(Element.Parent is EldalorDocControlGroup))

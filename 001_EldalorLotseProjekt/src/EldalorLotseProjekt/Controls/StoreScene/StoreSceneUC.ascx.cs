@@ -190,7 +190,7 @@ namespace EldalorLotseProjekt.Controls.StoreScene
             // the pending item reports that a step is available.
             if (CurrentView != SettingsView && CurrentView != View_channelSettings &&
                 FloorPlanPage != null && FloorPlanPage.UndoButton != null &&
-                 SessionState2.GetPendingItem() != null && SessionState2.GetPendingItem().IsUndoAvailable())
+                 SessionState2.GetStoreSceneHistory() != null && SessionState2.GetStoreSceneHistory().IsUndoAvailable())
             {
                 ButtonStyles.ApplyButtonState(FloorPlanPage.UndoButton, ButtonStyles.ButtonCommand.Undo, false);
             }
@@ -201,7 +201,7 @@ namespace EldalorLotseProjekt.Controls.StoreScene
 
             if (CurrentView != SettingsView && CurrentView != View_channelSettings &&
                  FloorPlanPage != null && FloorPlanPage.RedoButton != null &&
-                 SessionState2.GetPendingItem() != null && SessionState2.GetPendingItem().IsRedoAvailable())
+                 SessionState2.GetStoreSceneHistory() != null && SessionState2.GetStoreSceneHistory().IsRedoAvailable())
             {
                 ButtonStyles.ApplyButtonState(FloorPlanPage.RedoButton, ButtonStyles.ButtonCommand.Redo, false);
             }
@@ -214,18 +214,18 @@ namespace EldalorLotseProjekt.Controls.StoreScene
 
         public void RedoClicked()
         {
-            if (SessionState2.GetPendingItem() != null && SessionState2.GetPendingItem().IsRedoAvailable())
+            if (SessionState2.GetStoreSceneHistory() != null && SessionState2.GetStoreSceneHistory().IsRedoAvailable())
             {
-                SessionState2.GetPendingItem().Redo();
+                SessionState2.GetStoreSceneHistory().Redo();
                 // Rebuilds the tree because the step can change scene names or entries.
                 UpdateStoreSceneTreeView(StoreScenes);
             }
         }
         public void UndoClicked()
         {
-            if (SessionState2.GetPendingItem() != null && SessionState2.GetPendingItem().IsUndoAvailable())
+            if (SessionState2.GetStoreSceneHistory() != null && SessionState2.GetStoreSceneHistory().IsUndoAvailable())
             {
-                SessionState2.GetPendingItem().Undo();
+                SessionState2.GetStoreSceneHistory().Undo();
                 UpdateStoreSceneTreeView(StoreScenes);
             }
         }

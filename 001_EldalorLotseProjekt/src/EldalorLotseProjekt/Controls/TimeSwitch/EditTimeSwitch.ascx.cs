@@ -131,7 +131,7 @@ namespace EldalorLotseProjekt.Controls.TimeSwitch
                 {
                     // Saving goes through the previous item, which keeps the change available for
                     // undo.
-                    SessionState2.GetPreviousItem().Save(SessionMemory);
+                    SessionState2.GetTimeSwitchHistory().Save(SessionMemory);
                     // Connections are swapped only when the element is not inside a control group.
                     if (!(Element.Parent is EldalorDocControlGroup))
                     {

@@ -173,7 +173,7 @@ namespace EldalorLotseProjekt.Controls.TimeSwitch
             // Undo and redo are offered only outside the settings and channel views, and they
             // depend on the previous item.
             if (CurrentView != SettingsView && CurrentView != View_channelSettings && FloorPlanPage != null && FloorPlanPage.UndoButton != null &&
-                 SessionState2.GetPreviousItem() != null && SessionState2.GetPreviousItem().IsUndoAvailable())
+                 SessionState2.GetTimeSwitchHistory() != null && SessionState2.GetTimeSwitchHistory().IsUndoAvailable())
             {
                 ButtonStyles.ApplyButtonState(FloorPlanPage.UndoButton, ButtonStyles.ButtonCommand.Undo, false);
             }
@@ -183,7 +183,7 @@ namespace EldalorLotseProjekt.Controls.TimeSwitch
             }
 
             if (CurrentView != SettingsView && CurrentView != View_channelSettings && FloorPlanPage != null && FloorPlanPage.RedoButton != null &&
-                 SessionState2.GetPreviousItem() != null && SessionState2.GetPreviousItem().IsRedoAvailable())
+                 SessionState2.GetTimeSwitchHistory() != null && SessionState2.GetTimeSwitchHistory().IsRedoAvailable())
             {
                 ButtonStyles.ApplyButtonState(FloorPlanPage.RedoButton, ButtonStyles.ButtonCommand.Redo, false);
             }
@@ -195,9 +195,9 @@ namespace EldalorLotseProjekt.Controls.TimeSwitch
 
         public void RedoClicked()
         {
-            if (SessionState2.GetPreviousItem() != null && SessionState2.GetPreviousItem().IsRedoAvailable())
+            if (SessionState2.GetTimeSwitchHistory() != null && SessionState2.GetTimeSwitchHistory().IsRedoAvailable())
             {
-                SessionState2.GetPreviousItem().Redo();
+                SessionState2.GetTimeSwitchHistory().Redo();
                 // Rebuilds the tree because the step can change the entries.
                 UpdateTimeSwitchesTreeView(TimesScwitches);
             }
@@ -205,9 +205,9 @@ namespace EldalorLotseProjekt.Controls.TimeSwitch
 
         public void UndoClicked()
         {
-            if (SessionState2.GetPreviousItem() != null && SessionState2.GetPreviousItem().IsUndoAvailable())
+            if (SessionState2.GetTimeSwitchHistory() != null && SessionState2.GetTimeSwitchHistory().IsUndoAvailable())
             {
-                SessionState2.GetPreviousItem().Undo();
+                SessionState2.GetTimeSwitchHistory().Undo();
                 UpdateTimeSwitchesTreeView(TimesScwitches);
             }
         }

@@ -126,7 +126,7 @@ namespace EldalorLotseProjekt.App_Code.App.Controller
             // The same timestamp goes to the session and the hidden label, so OnPreLoad can later
             // tell whether the posted page belongs to the current session state.
             DateTime now = DateTime.Now;
-            SessionState2.SetFilter(
+            SessionState2.SetPageTimestamp(
                         now.ToString(CultureInfo.InvariantCulture));
             Label label = (Label)FindControlUpwards(control, Settings.ThirdSettingName);
             
@@ -160,24 +160,24 @@ namespace EldalorLotseProjekt.App_Code.App.Controller
             // renewing it.
             if (SessionState2.GetIsValid() == true)
             {
-                pageLabel.Text = SessionState2.GetFilter();
+                pageLabel.Text = SessionState2.GetPageTimestamp();
                 SessionState2.SetIsValid(false);
             }
 
             // The check runs only when both timestamps are present; a page without either is let
             // through.
-            if (!String.IsNullOrEmpty(SessionState2.GetFilter()) && !String.IsNullOrEmpty(pageLabel.Text))
+            if (!String.IsNullOrEmpty(SessionState2.GetPageTimestamp()) && !String.IsNullOrEmpty(pageLabel.Text))
             {
                 String targetUrl = this.Request.RawUrl;
 
                 // redirect when time of master page is empty
-                if (String.IsNullOrEmpty(SessionState2.GetFilter()) || String.IsNullOrEmpty(pageLabel.Text))
+                if (String.IsNullOrEmpty(SessionState2.GetPageTimestamp()) || String.IsNullOrEmpty(pageLabel.Text))
                 {
                     Server.Transfer("SessionError.aspx?target=" + Server.UrlEncode(targetUrl));
                     return;
                 }
 
-                String expectedTime = SessionState2.GetFilter();
+                String expectedTime = SessionState2.GetPageTimestamp();
                 bool differentSessiontime = false;
 
                 // Both values were written with the invariant culture, so parsing with it

@@ -45,7 +45,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.Charts
         /// </summary>
         private OperationHistory History
         {
-            get { return SessionState2.GetNextItem(); }
+            get { return SessionState2.GetChartHistory(); }
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.Charts
         public void PasteElement(EldalorDocOp pasteOp)
         {
             ContainerOp containerOp = pasteOp as ContainerOp;
-            if (containerOp == null || !SessionState2.GetSummary().CanPaste(containerOp.GetDestination()))
+            if (containerOp == null || !SessionState2.GetClipboard().CanPaste(containerOp.GetDestination()))
             {
                 return;
             }

@@ -55,7 +55,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs
             GetDetailsModel().GetWorkingElement().Name = Name;            
             if ( GetDetailsModel().IsDataValid() && !HasError() )
             {
-                SessionState2.GetHeaderItem().UpdateBuilding( GetDetailsModel() );
+                SessionState2.GetStructureHistory().UpdateBuilding( GetDetailsModel() );
                 SessionState2.SetBuilding( GetDetailsModel().GetWorkingElement() as DocBuilding );
                 SessionState2.SetCurrentOperation( new CopyOperation( GetDetailsModel().GetWorkingElement(), CopyOperation.EditMode.Document ) );
             }

@@ -160,7 +160,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs
             // anything is saved.
             if (this.GetDetailsModel().IsDataValid() && !this.AreTherErrors())
             {
-                SessionState2.GetHeaderItem().SaveFromWorkingCopy(this.GetDetailsModel());
+                SessionState2.GetStructureHistory().SaveFromWorkingCopy(this.GetDetailsModel());
 
                 // After saving, a fresh edit operation on the saved element replaces the current
                 // one so further edits start from it.

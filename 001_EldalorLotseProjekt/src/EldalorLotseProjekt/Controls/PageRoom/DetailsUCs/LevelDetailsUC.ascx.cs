@@ -54,7 +54,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs
             GetDetailsModel().GetWorkingElement().Name = NameTextBox.Text;
             if (GetDetailsModel().IsDataValid() && !HasError())
             {
-                SessionState2.GetHeaderItem().SaveFromWorkingCopy(GetDetailsModel());
+                SessionState2.GetStructureHistory().SaveFromWorkingCopy(GetDetailsModel());
                 SetSaved(GetDetailsModel().GetWorkingElement());
                 SessionState2.SetCurrentOperation(new CopyOperation(GetDetailsModel().GetWorkingElement(), CopyOperation.EditMode.Edit));
             }

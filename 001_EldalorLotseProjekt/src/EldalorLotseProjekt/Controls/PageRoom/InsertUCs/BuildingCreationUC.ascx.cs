@@ -72,7 +72,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.InsertUCs
 			{
 				// The project is the container the building is inserted into.
 				Exec_InsertBuilding.Executor = Exec_InsertBuilding.CurrentProject;
-				SessionState2.GetHeaderItem().SaveExecutor(Exec_InsertBuilding);
+				SessionState2.GetStructureHistory().SaveExecutor(Exec_InsertBuilding);
 			}
 			else
 			{

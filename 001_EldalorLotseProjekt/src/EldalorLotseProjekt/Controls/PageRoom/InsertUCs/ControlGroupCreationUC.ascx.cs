@@ -52,7 +52,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.InsertUCs
 			{
 				// The selected room becomes the container the groups are inserted into.
 				Exec_InsertGroup.Executor = Exec_InsertGroup.GetRoom();
-				SessionState2.GetHeaderItem().SaveExecutor(Exec_InsertGroup);
+				SessionState2.GetStructureHistory().SaveExecutor(Exec_InsertGroup);
 			}
 			else
 			{

@@ -120,7 +120,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.InsertUCs
 			{
 				// The chosen level becomes the container the rooms are inserted into.
 				Exec_InsertRoom.Executor = Exec_InsertRoom.GetLevel();
-				SessionState2.GetHeaderItem().SaveExecutor(Exec_InsertRoom);
+				SessionState2.GetStructureHistory().SaveExecutor(Exec_InsertRoom);
 			}
 			else
 			{

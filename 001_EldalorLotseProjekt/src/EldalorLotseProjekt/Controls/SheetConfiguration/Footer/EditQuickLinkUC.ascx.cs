@@ -139,7 +139,7 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration.Footer
 			// Position 0 means no position chosen, so nothing is saved then.
 			if( MyExecutor.IsDataValid() && ExistRequiredProperties() && MyExecutor.Position > 0)
 			{
-				SessionState2.GetFooterItem().SaveExecutor(MyExecutor);
+				SessionState2.GetSheetConfigHistory().SaveExecutor(MyExecutor);
 				// The edited copy replaces the original but keeps its GUID, so it still refers to
 				// the same item.
 				string guidOrigElem = MyExecutor.Element.StrGUID;

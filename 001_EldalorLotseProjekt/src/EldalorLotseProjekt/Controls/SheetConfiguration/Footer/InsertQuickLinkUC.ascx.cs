@@ -137,7 +137,7 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration.Footer
                 {
                     // Executed only after validation succeeds; DataBind then replaces the
                     // operation, so the saved one is not reused.
-                    SessionState2.GetFooterItem().ExecuteInvoker(_CenterQuickLinksValidation);
+                    SessionState2.GetSheetConfigHistory().ExecuteInvoker(_CenterQuickLinksValidation);
                     DataBind();
 
                     if (UpdateQuickLinkTreeView != null)

@@ -167,7 +167,7 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
         /// </summary>
         private void ResetActiveProject()
         {
-            SessionState2.SetAltProject(null);
+            SessionState2.SetTemplateProject(null);
             SessionState2.SetProject(null);
         }
 

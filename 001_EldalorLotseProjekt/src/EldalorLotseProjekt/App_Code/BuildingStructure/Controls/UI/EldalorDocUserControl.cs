@@ -173,8 +173,8 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.UI
             LoadInputValues();
                        
             // The executor is chosen from the operation's executor type: DocProject edits go to
-            // the header history, anything else to the footer history.
-            OperationHistory executor = (GetEditState() != null && GetEditState().Executor is DocProject ? SessionState2.GetHeaderItem() : SessionState2.GetFooterItem());
+            // the structure history, anything else to the sheet configuration history.
+            OperationHistory executor = (GetEditState() != null && GetEditState().Executor is DocProject ? SessionState2.GetStructureHistory() : SessionState2.GetSheetConfigHistory());
             // Saving needs a valid page, valid data, no save block and a working copy; any failure
             // only shows the missing-fields text.
             if (this.Page.IsValid && GetEditState() != null && GetEditState().IsDataValid() && !IsSaveBlocked() && WorkingCopy != null)
@@ -183,7 +183,7 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.UI
                 // After executing, a new edit operation on the saved copy replaces the old one so
                 // further edits continue from it.
                 SessionState2.SetCurrentOperation(new CopyOperation(WorkingCopy, CopyOperation.EditMode.Edit));
-                if (executor == SessionState2.GetFooterItem())
+                if (executor == SessionState2.GetSheetConfigHistory())
                 {
                     // Footer edits keep the sheet favourites as executor for the next operation.
                     SessionState2.GetCurrentOperation().Executor = 

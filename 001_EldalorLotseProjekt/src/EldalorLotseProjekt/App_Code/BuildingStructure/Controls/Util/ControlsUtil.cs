@@ -33,7 +33,7 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.Util
         /// the disabled items.</param>
         internal static void MarkUsedConnections(DropDownList dropDown)
         {
-            Dictionary<String, int> map = SessionState2.GetLookup();
+            Dictionary<String, int> map = SessionState2.GetConnectionUsage();
             if (map == null || dropDown == null)
             {
                 return;
@@ -83,7 +83,7 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.Util
 
         public static Boolean IsConnectionAlreadyUsed(String connection)
         {
-            Dictionary<String, int> map = SessionState2.GetLookup();
+            Dictionary<String, int> map = SessionState2.GetConnectionUsage();
             return map != null && map.ContainsKey(connection);
         }
 
@@ -96,7 +96,7 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.Util
             connection = connection.Replace(proposedStyle, communicatingItem);
             connection = connection.Replace(multipleConnectedStyle, communicatingItem);
                         
-            Dictionary<String, int> map = SessionState2.GetLookup();
+            Dictionary<String, int> map = SessionState2.GetConnectionUsage();
             if (map == null)
             {
                 map = new Dictionary<String, int>();
@@ -116,7 +116,7 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.Util
                 }
             }
 
-            SessionState2.SetLookup(map);
+            SessionState2.SetConnectionUsage(map);
         }
 
         internal static void RegisterConnection(String connection)
@@ -127,7 +127,7 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.Util
             connection = connection.Replace(multipleConnectedStyle, communicatingItem);
 
             // A missing lookup is created here and stored back at the end.
-            Dictionary<String, int> map = SessionState2.GetLookup();
+            Dictionary<String, int> map = SessionState2.GetConnectionUsage();
             if (map == null)
             {
                 map = new Dictionary<String, int>();
@@ -145,7 +145,7 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.Util
                 }
             }
 
-            SessionState2.SetLookup(map);
+            SessionState2.SetConnectionUsage(map);
         }
 
         internal static void SwapConnection(string oldValue, String newValue)
@@ -174,14 +174,14 @@ namespace EldalorLotseProjekt.App_Code.BuildingStructure.Controls.Util
                 return;
             }
 
-            if (SessionState2.GetLookup() == null)
+            if (SessionState2.GetConnectionUsage() == null)
             {
-                SessionState2.SetLookup(new Dictionary<String, int>());
+                SessionState2.SetConnectionUsage(new Dictionary<String, int>());
             }
             
             // Counts are rebuilt from zero from the project tree so the lookup matches the model
             // exactly.
-            SessionState2.GetLookup().Clear();
+            SessionState2.GetConnectionUsage().Clear();
                         
             EldalorDocControlIterator elementIterator = new EldalorDocControlIterator(project);
             

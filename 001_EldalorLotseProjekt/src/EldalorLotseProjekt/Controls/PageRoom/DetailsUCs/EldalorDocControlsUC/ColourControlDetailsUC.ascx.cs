@@ -130,7 +130,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
             // myList:
             // Liste aller Connection-Typen der Projektdatenbasis
             // zusammengesetzt aus den TypeIDs, der Subkategorie und dem ggfs. 0X
-            Dictionary<string, int> myList = SessionState2.GetLookup();
+            Dictionary<string, int> myList = SessionState2.GetConnectionUsage();
 
 
             // Liste aller Connections nach pflegen:

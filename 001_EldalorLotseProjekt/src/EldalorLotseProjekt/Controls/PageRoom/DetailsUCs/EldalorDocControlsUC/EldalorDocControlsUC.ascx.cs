@@ -267,7 +267,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
                 if (_isFromProjectTree)
                 {
                     SessionState2.ResetForControl(eldalorDocControl);
-                    SessionState2.SetLiteral(DocPreview.BuildControlPreview(FieldDescriptor.DescribeControl(eldalorDocControl), true));
+                    SessionState2.SetPreview(DocPreview.BuildControlPreview(FieldDescriptor.DescribeControl(eldalorDocControl), true));
                 }
                 else
                 {
