@@ -26,7 +26,7 @@ public class FloorPlanTests
     internal static DocProject Open(string name, Action<DocProject> build = null)
     {
         TestSite.Started("FloorPlan.aspx");
-        ProjectCollection projects = SessionState2.GetViewState().GetWorker();
+        ProjectCollection projects = SessionState2.GetUser().GetProjects();
         if (projects.GetProject(name) == null)
         {
             Assert.True(projects.TryAddProject(name));

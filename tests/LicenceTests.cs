@@ -46,7 +46,7 @@ public class LicenceTests
         Assert.True(File.Exists(SettingsFile));
         Assert.Equal(State.lisenceRefused, Global.EldalorNaviState);
         Assert.NotNull(ApplicationHost.GetSchemaPool());
-        Assert.NotNull(ApplicationHost.GetInstance().GetConnector().LoadUsers(AppPaths.NameGuest));
+        Assert.NotNull(ApplicationHost.GetInstance().GetConnector().LoadUser(AppPaths.NameGuest));
 
         MultiView views;
         License page = LicensePage(context, out views);
@@ -121,7 +121,7 @@ public class LicenceTests
         app.Session_Start(null, EventArgs.Empty);
         Assert.Equal(State.locked, Global.EldalorNaviState);
         Assert.NotNull(SessionState2.GetCulture());
-        Assert.Equal(Path.Combine(AppPaths.GetDataDirectory(), AppPaths.NameGuest), SessionState2.GetViewState().GetOwner().GetRootPath());
+        Assert.Equal(Path.Combine(AppPaths.GetDataDirectory(), AppPaths.NameGuest), SessionState2.GetUser().GetDirectories().GetRootPath());
         Assert.NotNull(SessionState2.GetStructureHistory());
     }
 

@@ -253,24 +253,24 @@ public class OptionsPageTests
         string name = "l" + Guid.NewGuid().ToString("N").Substring(0, 8);
         UserRepository users = ApplicationHost.GetInstance().GetConnector();
         Assert.True(users.CreateAndSaveUser(name));
-        users.LoadUsers(name).SaveText(ConfigFileStore.ComputeHash("geheim"));
+        users.LoadUser(name).SavePasswordHash(UserAccount.ComputeHash("geheim"));
         LoginUC login = Login(page);
         Call(login, "LinkBtnLogin_Click");
         Enter(login, "UserName", name);
         Enter(login, "Password", "falsch");
         Call(login, "LoginButton_Click");
         Assert.Equal(StringResources.FailureText(), Field<Literal>(login, "FailureText").Text);
-        Assert.False(SessionState2.GetViewState().UserIsLoggedIn());
+        Assert.False(SessionState2.GetUser().UserIsLoggedIn());
 
         Enter(login, "Password", "geheim");
         Call(login, "LoginButton_Click");
-        Assert.Equal(name, SessionState2.GetViewState().GetFileText());
+        Assert.Equal(name, SessionState2.GetUser().GetUserName());
         Assert.EndsWith("/Options.aspx", HttpContext.Current.Response.RedirectLocation);
         PreRender(page);
         Assert.True(Field<LinkButton>(page, "LinkBtnAdmin").Visible);
 
         Call(login, "LinkBtnLogout_Click");
-        Assert.Equal(AppPaths.NameGuest, SessionState2.GetViewState().GetFileText());
+        Assert.Equal(AppPaths.NameGuest, SessionState2.GetUser().GetUserName());
         PreRender(page);
         Assert.False(Field<LinkButton>(page, "LinkBtnAdmin").Visible);
         // The administration remembered in the cookie is not shown to the guest.
@@ -283,7 +283,7 @@ public class OptionsPageTests
     {
         Start();
         UserRepository users = ApplicationHost.GetInstance().GetConnector();
-        SessionState2.SetViewState(users.LoadUsers(AppPaths.NameAdministrator));
+        SessionState2.SetUser(users.LoadUser(AppPaths.NameAdministrator));
         AdminUC admin = Field<AdminUC>(Page(), "AdminUC");
         Call(admin, "Page_Load");
         TreeView tree = Field<TreeView>(admin, "TreeViewUsers");
@@ -306,7 +306,7 @@ public class OptionsPageTests
             Call(create, "BtnCreateUser_Click");
             Assert.Equal(input[3], Field<Literal>(create, "ErrorMessageID").Text);
         }
-        Assert.True(users.LoadUsers(name).MatchesFirstLine(ConfigFileStore.ComputeHash("eins")));
+        Assert.True(users.LoadUser(name).MatchesPasswordHash(UserAccount.ComputeHash("eins")));
         Assert.Contains(name, listed());
 
         tree.Nodes.Cast<TreeNode>().Single(n => n.Value == name).Select();
@@ -321,7 +321,7 @@ public class OptionsPageTests
         Call(rename, "BtnRename_Click");
         name = "b" + name;
         Assert.Contains(name, listed());
-        Assert.Null(users.LoadUsers(name.Substring(1)));
+        Assert.Null(users.LoadUser(name.Substring(1)));
 
         tree.Nodes.Cast<TreeNode>().Single(n => n.Value == name).Select();
         Call(admin, "TreeViewUsers_SelectedNodeChanged");
@@ -333,7 +333,7 @@ public class OptionsPageTests
         Assert.Equal(StringResources.PasswordMatch(), Field<Literal>(password, "FailureText").Text);
         Enter(password, "TxtConfirmNewPassword", "zwei");
         Call(password, "ChangePasswordPushButton_Click");
-        Assert.True(users.LoadUsers(name).MatchesFirstLine(ConfigFileStore.ComputeHash("zwei")));
+        Assert.True(users.LoadUser(name).MatchesPasswordHash(UserAccount.ComputeHash("zwei")));
 
         // Selecting a user makes the delete button ask for the confirmation before it posts.
         tree.Nodes.Cast<TreeNode>().Single(n => n.Value == name).Select();
@@ -342,7 +342,7 @@ public class OptionsPageTests
         Assert.StartsWith("if (!confirm('" + HttpUtility.JavaScriptStringEncode(string.Format(StringResources.DeleteUserConfirmation(), name)) + "')) return false;",
             Field<Button>(admin, "BtnDeleteUser").OnClientClick);
         Call(admin, "BtnDeleteUser_Click");
-        Assert.Null(users.LoadUsers(name));
+        Assert.Null(users.LoadUser(name));
         Assert.DoesNotContain(name, listed());
     }
 }

@@ -31,13 +31,13 @@ public class StartPageTests
         user = "u" + Guid.NewGuid().ToString("N").Substring(0, 8);
         UserRepository users = ApplicationHost.GetInstance().GetConnector();
         users.CreateAndSaveUser(user);
-        SessionState2.SetViewState(users.LoadUsers(user));
+        SessionState2.SetUser(users.LoadUser(user));
         return context;
     }
 
-    static ProjectCollection Projects { get { return SessionState2.GetViewState().GetWorker(); } }
+    static ProjectCollection Projects { get { return SessionState2.GetUser().GetProjects(); } }
 
-    static string Folder(string project) { return SessionState2.GetViewState().GetProjectFolderPath(project); }
+    static string Folder(string project) { return SessionState2.GetUser().GetProjectFolderPath(project); }
 
     /// <summary>
     /// The start page after its first Page_Load, its controls joined as Default.aspx and the
@@ -159,7 +159,7 @@ public class StartPageTests
         string upload = Folder("Upload");
         Directory.CreateDirectory(upload);
         File.WriteAllText(Path.Combine(upload, "part"), "x");
-        SessionState2.SetViewState(ApplicationHost.GetInstance().GetConnector().LoadUsers(user));
+        SessionState2.SetUser(ApplicationHost.GetInstance().GetConnector().LoadUser(user));
 
         _Default page = Page(HttpContext.Current);
 

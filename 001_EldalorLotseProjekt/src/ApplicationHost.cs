@@ -92,7 +92,7 @@ internal sealed class ApplicationHost
         CultureInfo culture = GetRequestCulture(application.Request);
         SessionState2.SetCulture(culture);
         SessionState2.SetUICulture(culture);
-        SessionState2.SetViewState(_userRepository.LoadUsers(AppPaths.NameGuest));
+        SessionState2.SetUser(_userRepository.LoadUser(AppPaths.NameGuest));
         SessionState2.SetStructureHistory(new OperationHistory());
         SessionState2.SetSheetConfigHistory(new OperationHistory());
         SessionState2.SetTimeSwitchHistory(new OperationHistory());

@@ -64,7 +64,7 @@ internal sealed class CsvExporter
         }
 
         string projectName = project.Info.Name;
-        string directory = SessionState2.GetViewState().GetProjectFolderPath(projectName);
+        string directory = SessionState2.GetUser().GetProjectFolderPath(projectName);
         CsvExporter exporter = new CsvExporter(directory);
         exporter.WriteCsvRows(cache.BuildCsvRows());
     }

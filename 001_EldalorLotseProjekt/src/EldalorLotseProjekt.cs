@@ -230,16 +230,16 @@ public void SetEntryCounts(System.Collections.Generic.Dictionary<string,int> val
 public override bool IsDataValid(){if(!(NameValidator.IsValidCodeName(GetName()))){SetValidationState(KeyValueValidationState.InvalidName);return false;}int position = 1;foreach(System.Collections.Generic.KeyValuePair<string, int> entry in GetEntryCounts()){if(!(NameValidator.IsValidTitleName(entry.Key.Trim()))){SetEntryError(position);return false;}position++;}if((CurrentProject == null)){SetValidationState(KeyValueValidationState.MissingProject);return false;}return true;}
 private void SetEntryError(int position){switch(position){case 1:SetValidationState(KeyValueValidationState.InvalidEntry1);break;case 2:SetValidationState(KeyValueValidationState.InvalidEntry2);break;case 3:SetValidationState(KeyValueValidationState.InvalidEntry3);break;case 4:SetValidationState(KeyValueValidationState.InvalidEntry4);break;case 5:SetValidationState(KeyValueValidationState.InvalidEntry5);break;}}
 }
-sealed class ConfigFileStore
+sealed class UserAccount
 {
 private ProjectCollection projects;
 private WorkspaceDirectories directories;
-private string fileText;
+private string userName;
 private bool fileExists;
-private string firstLine = String.Empty;
-internal ConfigFileStore(WorkspaceDirectories workspaceDirectories,string text) : base(){directories = workspaceDirectories;SetFileText(text);projects = new ProjectCollection(directories);ReadFirstLine();CheckFileExists();}
-internal string GetFileText(){return fileText;}
-internal void SetFileText(string value){fileText = value;}
+private string passwordHash = String.Empty;
+internal UserAccount(WorkspaceDirectories workspaceDirectories,string name) : base(){directories = workspaceDirectories;SetUserName(name);projects = new ProjectCollection(directories);ReadPasswordHash();CheckFileExists();}
+internal string GetUserName(){return userName;}
+internal void SetUserName(string value){userName = value;}
 internal bool GetFileExists(){return fileExists;}
 internal void SetFileExists(bool value){fileExists = value;}
 private void CheckFileExists(){string path = System.IO.Path.Combine(directories.GetRootPath(), StringTable.ajh(-731829080));SetFileExists(System.IO.File.Exists(path));}
@@ -247,16 +247,16 @@ private void CheckFileExists(){string path = System.IO.Path.Combine(directories.
 /// A read failure is logged and leaves the line empty; an empty file also gives null from ReadLine,
 /// which is turned into an empty string.
 /// </summary>
-private void ReadFirstLine(){string path = System.IO.Path.Combine(directories.GetRootPath(), StringTable.ajh(-731829061));if(System.IO.File.Exists(path)){try{using(System.IO.TextReader reader = new System.IO.StreamReader(path)){firstLine = reader.ReadLine();}}catch(System.Exception exception){log.Warn(StringTable.ajh(-731829175), exception);}if((firstLine == null)){firstLine = String.Empty;}}}
-internal ProjectCollection GetWorker(){return projects;}
-internal string GetFirstLine(){return firstLine;}
-internal WorkspaceDirectories GetOwner(){return directories;}
-internal bool MatchesFirstLine(string text){return firstLine.Equals(text);}
+private void ReadPasswordHash(){string path = System.IO.Path.Combine(directories.GetRootPath(), StringTable.ajh(-731829061));if(System.IO.File.Exists(path)){try{using(System.IO.TextReader reader = new System.IO.StreamReader(path)){passwordHash = reader.ReadLine();}}catch(System.Exception exception){log.Warn(StringTable.ajh(-731829175), exception);}if((passwordHash == null)){passwordHash = String.Empty;}}}
+internal ProjectCollection GetProjects(){return projects;}
+internal string GetPasswordHash(){return passwordHash;}
+internal WorkspaceDirectories GetDirectories(){return directories;}
+internal bool MatchesPasswordHash(string hash){return passwordHash.Equals(hash);}
 /// <summary>
 /// The cached line is updated even when the write fails, so memory and disk can then differ.
 /// </summary>
-internal void SaveText(string text){string path = System.IO.Path.Combine(directories.GetRootPath(), StringTable.ajh(-731829061));System.IO.StreamWriter writer = null;try{using(writer = System.IO.File.CreateText(path)){writer.Write(text);}}catch(System.Exception exception){log.Warn(StringTable.ajh(-731829134), exception);}firstLine = text;}
-private static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(ConfigFileStore));
+internal void SavePasswordHash(string hash){string path = System.IO.Path.Combine(directories.GetRootPath(), StringTable.ajh(-731829061));System.IO.StreamWriter writer = null;try{using(writer = System.IO.File.CreateText(path)){writer.Write(hash);}}catch(System.Exception exception){log.Warn(StringTable.ajh(-731829134), exception);}passwordHash = hash;}
+private static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(UserAccount));
 /// <summary>
 /// Null or empty input is returned as it is, without hashing.
 /// </summary>
@@ -269,7 +269,7 @@ internal string GetProjectFolderPath(string name){return directories.GetFullPath
 /// <summary>
 /// The guest user counts as not logged in.
 /// </summary>
-internal bool UserIsLoggedIn(){return GetFileText() != AppPaths.NameGuest;}
+internal bool UserIsLoggedIn(){return GetUserName() != AppPaths.NameGuest;}
 }
 sealed class DocProjectXmlReader: BelviVel.EldalorDocXmlReader
 {

@@ -289,14 +289,14 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// </summary>
     private void SetEntries()
     {
-        ConfigFileStore user = SessionState2.GetViewState();
+        UserAccount user = SessionState2.GetUser();
         // This entry always sits at index 0, and the SelectedIndex == 0 checks elsewhere depend on
         // that.
         GetFloorPlan().DDL_TemplateProject.Items.Add(new ListItem(StringResources.NoTemplateProject()));
         if (user != null && SessionState2.GetProject() != null)
         {
             string loadedProjectName;
-            foreach (ProjectEntry project in user.GetWorker())
+            foreach (ProjectEntry project in user.GetProjects())
             {
                 loadedProjectName = SessionState2.GetDocPath();
                 // The currently loaded document path is left out of the list, so the open project
@@ -650,10 +650,10 @@ internal sealed class FloorPlanPresenter : IPageActions
         // its favourites.
         if (GetFloorPlan().DDL_TemplateProject.SelectedIndex != 0)
         {
-            ConfigFileStore user = SessionState2.GetViewState();
+            UserAccount user = SessionState2.GetUser();
             string projectName = GetFloorPlan().DDL_TemplateProject.SelectedValue;
-            ProjectEntry templateProjectInf = user.GetWorker().GetProject(projectName);
-            SessionState2.SetTemplateProject((DocProject)user.GetWorker().GetDocProject(templateProjectInf));
+            ProjectEntry templateProjectInf = user.GetProjects().GetProject(projectName);
+            SessionState2.SetTemplateProject((DocProject)user.GetProjects().GetDocProject(templateProjectInf));
             SetTemplateProjectTreeViewMetaData(SessionState2.GetTemplateProject());
         }
         else

@@ -193,14 +193,14 @@ internal sealed class SessionState2
         return (EldalorLotseProjekt.FloorPlan.CurrentTab)tab;
     }
 
-    internal static void SetViewState(ConfigFileStore store)
+    internal static void SetUser(UserAccount user)
     {
-        HttpContext.Current.Session[StringTable.ajh(-731828611)] = store;
+        HttpContext.Current.Session[StringTable.ajh(-731828611)] = user;
     }
 
-    internal static ConfigFileStore GetViewState()
+    internal static UserAccount GetUser()
     {
-        return (ConfigFileStore)HttpContext.Current.Session[StringTable.ajh(-731828611)];
+        return (UserAccount)HttpContext.Current.Session[StringTable.ajh(-731828611)];
     }
 
     internal static void SetDocPath(string path)

@@ -5,9 +5,9 @@ using System.IO;
 
 /// <summary>
 /// The users of the application. A user is a folder of the data directory that holds the user's
-/// projects and the password file; the user's ConfigFileStore reads both.
+/// projects and the password file; the user's UserAccount reads both.
 /// </summary>
-internal sealed class UserRepository : IEnumerable<ConfigFileStore>
+internal sealed class UserRepository : IEnumerable<UserAccount>
 {
     private DirectoryStore _store;
     /// <summary>
@@ -31,13 +31,13 @@ internal sealed class UserRepository : IEnumerable<ConfigFileStore>
     /// <summary>
     /// The store of an existing user, read fresh from its folder, or null for an unknown name.
     /// </summary>
-    internal ConfigFileStore LoadUsers(string name)
+    internal UserAccount LoadUser(string name)
     {
         if (!IsUserName(name) || !_users.Exists(name))
         {
             return null;
         }
-        return new ConfigFileStore(new WorkspaceDirectories(_store, name), name);
+        return new UserAccount(new WorkspaceDirectories(_store, name), name);
     }
 
     /// <summary>
@@ -73,11 +73,11 @@ internal sealed class UserRepository : IEnumerable<ConfigFileStore>
         return _users.Delete(name);
     }
 
-    public IEnumerator<ConfigFileStore> GetEnumerator()
+    public IEnumerator<UserAccount> GetEnumerator()
     {
         foreach (string name in _users.ListDirectories())
         {
-            ConfigFileStore user = LoadUsers(name);
+            UserAccount user = LoadUser(name);
             if (user != null)
             {
                 yield return user;

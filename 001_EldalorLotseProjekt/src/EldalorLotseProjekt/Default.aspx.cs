@@ -71,7 +71,7 @@ namespace EldalorLotseProjekt
             // before session data is read.
             WebPageGuard.RedirectIfNotAllowed(Context, this, SessionState2.GetProject());
 
-            Projects = SessionState2.GetViewState().GetWorker();
+            Projects = SessionState2.GetUser().GetProjects();
             
             // Tree and start view are set up only on the first request; on postback the tree keeps
             // its nodes through view state.
@@ -88,7 +88,7 @@ namespace EldalorLotseProjekt
                     this.MultiViewID.SetActiveView(this.StartView);
                 }
                 
-                if (SessionState2.GetViewState() != null)
+                if (SessionState2.GetUser() != null)
                 {
                     ProjectTreeBuilder.FillProjectTree(ProjectTreeViewID, Projects, SessionState2.GetDocPath());
                 }

@@ -124,7 +124,7 @@ namespace EldalorLotseProjekt
 
                 // A remembered admin view falls back to the default view when no user is logged
                 // in.
-                if(newView==ViewAdmin.ID && !SessionState2.GetViewState().UserIsLoggedIn())
+                if(newView==ViewAdmin.ID && !SessionState2.GetUser().UserIsLoggedIn())
                     {
                     newView = ViewDefault.ID;
                     }
@@ -351,7 +351,7 @@ namespace EldalorLotseProjekt
             }
             // The report link needs both an open project and an unlocked licence.
             reportLinkBtn.Visible = ((SessionState2.GetProject() != null) && (Global.EldalorNaviState == Global.ApplicationState.unlocked));
-            LinkBtnAdmin.Visible = SessionState2.GetViewState().UserIsLoggedIn();
+            LinkBtnAdmin.Visible = SessionState2.GetUser().UserIsLoggedIn();
             SetCorrectProjectState();
 
             base.OnPreRender(e);

@@ -50,7 +50,7 @@ namespace EldalorLotseProjekt
 
             if (!this.IsPostBack)
             {
-                String name =  SessionState2.GetViewState().GetFileText();
+                String name =  SessionState2.GetUser().GetUserName();
                 // Not-logged-in users see a localized placeholder name instead of the internal
                 // marker name.
                 if(name == AppPaths.NameGuest)

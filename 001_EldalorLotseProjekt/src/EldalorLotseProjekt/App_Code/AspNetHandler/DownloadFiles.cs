@@ -34,7 +34,7 @@ namespace EldalorLotseProjekt.App_Code.AspNetHandler
             }
 
             // Get the project folder
-            String path = SessionState2.GetViewState().GetProjectFolderPath(project.Info.Name);
+            String path = SessionState2.GetUser().GetProjectFolderPath(project.Info.Name);
             if (Directory.Exists(path))
             {
                 // Get the alternative file name
@@ -165,7 +165,7 @@ namespace EldalorLotseProjekt.App_Code.AspNetHandler
                 context.Response.BufferOutput = false;
                 // The archive content is always the project under the current document path; the
                 // query value only sets the name and encryption.
-                String projectPath = SessionState2.GetViewState().GetProjectFolderPath(SessionState2.GetDocPath());
+                String projectPath = SessionState2.GetUser().GetProjectFolderPath(SessionState2.GetDocPath());
                 zip.AddDirectory(projectPath);
                 context.Response.ContentType = StringConstants.ARCHIVE_ZIP_CONTENT_TYPE;
                 context.Response.AddHeader(StringConstants.ARCHIVE_CONTENT_DISPOSITION_KEY, StringConstants.OCTET_STREAM + StringConstants.ARCHIVE_CONTENT_DISPOSITION_VALUE + filename);

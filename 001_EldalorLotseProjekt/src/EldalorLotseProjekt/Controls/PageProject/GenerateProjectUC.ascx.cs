@@ -32,8 +32,8 @@ namespace EldalorLotseProjekt.Controls.PageProject
         {
             get
             {
-                if (SessionState2.GetViewState() != null)
-                    return SessionState2.GetViewState().GetWorker();
+                if (SessionState2.GetUser() != null)
+                    return SessionState2.GetUser().GetProjects();
                 return null;
             }
         }
@@ -65,7 +65,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
                 ShowError( StringResources.getNotAllowedCharsDesc() );
                 return;
             }
-            if ( ProjectTreeModel.GetProject( name ) != null || SessionState2.GetViewState().GetOwner().Exists( name ) )
+            if ( ProjectTreeModel.GetProject( name ) != null || SessionState2.GetUser().GetDirectories().Exists( name ) )
             {
                 ShowError( StringResources.getProjectNameExistsError() );
                 return;

@@ -62,7 +62,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
 
         private WorkspaceDirectories DocumentSession
         {
-            get { return SessionState2.GetViewState().GetOwner(); }
+            get { return SessionState2.GetUser().GetDirectories(); }
         }
 
         private ProjectEntry Project
@@ -79,8 +79,8 @@ namespace EldalorLotseProjekt.Controls.PageProject
         {
             get
             {
-                if (SessionState2.GetViewState() != null)
-                    return SessionState2.GetViewState().GetWorker();
+                if (SessionState2.GetUser() != null)
+                    return SessionState2.GetUser().GetProjects();
                 return null;
             }
         }

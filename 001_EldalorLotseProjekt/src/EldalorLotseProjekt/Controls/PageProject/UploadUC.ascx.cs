@@ -33,7 +33,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
         protected Button Btn_CancelSave;
         protected Button Btn_Save;
 
-        private ConfigFileStore _ConfigStore;
+        private UserAccount _ConfigStore;
         private ProjectCollection _ProjectTreeModel;
         private string _OriginalProjectName = String.Empty;
         private string _OriginalVirtualFileName = String.Empty;
@@ -44,11 +44,11 @@ namespace EldalorLotseProjekt.Controls.PageProject
 
         protected void Page_Load( object sender, EventArgs e )
         {
-            _ConfigStore = SessionState2.GetViewState();
-            _ProjectTreeModel = _ConfigStore.GetWorker();
+            _ConfigStore = SessionState2.GetUser();
+            _ProjectTreeModel = _ConfigStore.GetProjects();
             _OriginalProjectName = Path.GetFileName( Txt_OldPrjName.Text );
             _OriginalVirtualFileName = _OriginalProjectName + ".fapzip";
-            _ProjectPathString = _ConfigStore.GetOwner().GetRootPath();
+            _ProjectPathString = _ConfigStore.GetDirectories().GetRootPath();
         }
 
         protected void Btn_cancel_Click( object sender, EventArgs e )
@@ -108,7 +108,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
                     {
                         if ( archive.ContainsEntry( StringResources.getProjectFile() ) )
                         {
-                            ExportTarget currProject = _ConfigStore.GetOwner().Create( newProjectName );
+                            ExportTarget currProject = _ConfigStore.GetDirectories().Create( newProjectName );
                             String projectPath = currProject.GetProjectDirectory();
                             foreach ( ZipEntry e1 in archive )
                             {
@@ -119,7 +119,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
                                 }
                                 e1.Extract( projectPath, ExtractExistingFileAction.OverwriteSilently );
                             }
-                            AddProjectToProjectTree( _ConfigStore.GetOwner(), _ProjectTreeModel, saveFolder );
+                            AddProjectToProjectTree( _ConfigStore.GetDirectories(), _ProjectTreeModel, saveFolder );
                             if ( SaveClick != null )
                             {
                                 SaveClick( this, EventArgs.Empty );
@@ -192,7 +192,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
             }
             catch ( Exception )
             {
-                _ConfigStore.GetOwner().Delete( projectName );
+                _ConfigStore.GetDirectories().Delete( projectName );
                 throw;
             }
         }       

@@ -40,7 +40,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
       {
         // The export result becomes the session saved state. Connection usage is then rebuilt from
         // the session project so it reflects the edit just made.
-        SessionState2.SetIsSaved(ProjectExporter.Export(SessionState2.GetViewState().GetOwner(), this));
+        SessionState2.SetIsSaved(ProjectExporter.Export(SessionState2.GetUser().GetDirectories(), this));
 
         EldalorLotseProjekt.App_Code.BuildingStructure.Controls.Util.ControlsUtil.RebuildConnectionUsage(SessionState2.GetProject());
 

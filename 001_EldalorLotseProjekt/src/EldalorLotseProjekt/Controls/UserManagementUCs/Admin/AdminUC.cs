@@ -157,10 +157,10 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
             {
                 // The user is loaded again after creation so that the password hash can be written
                 // to that user's record.
-                var user = users.LoadUsers(this.CreateUserUC.GetUserName());
+                var user = users.LoadUser(this.CreateUserUC.GetUserName());
                 // Only the hash of the password is saved, never the plain text; login compares
                 // against this same hash.
-                user.SaveText(ConfigFileStore.ComputeHash(this.CreateUserUC.GetPassword()));
+                user.SavePasswordHash(UserAccount.ComputeHash(this.CreateUserUC.GetPassword()));
 
                 ActivateView(this.ViewDefault);
                 OnLoadAdminView();
@@ -175,8 +175,8 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
         {
             // Changes the password of the user remembered in the session, which is the last node
             // selected in the tree.
-            var user = users.LoadUsers(SessionState2.GetExportName());
-            user.SaveText(ConfigFileStore.ComputeHash(this.changePassword.GetNewPassword()));
+            var user = users.LoadUser(SessionState2.GetExportName());
+            user.SavePasswordHash(UserAccount.ComputeHash(this.changePassword.GetNewPassword()));
 
             ActivateView(this.ViewDefault);
             OnLoadAdminView();
@@ -270,9 +270,9 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
             {
                 // The guest account is left out of the list, so the administrator can never
                 // select, delete or rename it.
-                if (user.GetFileText() != AppPaths.NameGuest)
+                if (user.GetUserName() != AppPaths.NameGuest)
                 {
-                    userList.Add(user.GetFileText());
+                    userList.Add(user.GetUserName());
                 }
             }
             // The names are sorted with the default string comparison, so the tree shows them in a

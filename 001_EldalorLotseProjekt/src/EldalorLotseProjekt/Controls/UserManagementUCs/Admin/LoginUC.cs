@@ -97,9 +97,9 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
             // Login as Guest
             var manager = ApplicationHost.GetInstance().GetConnector();
             // Logging out means the session holds the guest user again, not no user at all.
-            var user = manager.LoadUsers(AppPaths.NameGuest);
+            var user = manager.LoadUser(AppPaths.NameGuest);
 
-            SessionState2.SetViewState(user);
+            SessionState2.SetUser(user);
 
             ResetActiveProject();
             this.Context.Response.Redirect(this.Context.Request.Url.ToString());
@@ -118,7 +118,7 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
             string status = string.Empty;
 
             // The guest user counts as not logged in, so only the login link is shown.
-            if (SessionState2.GetViewState().GetFileText() == AppPaths.NameGuest)
+            if (SessionState2.GetUser().GetUserName() == AppPaths.NameGuest)
             {
                 // not login
                 status = StringResources.LoginFromGuest();
@@ -127,7 +127,7 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
             }
             else
             {
-                status = SessionState2.GetViewState().GetFileText();
+                status = SessionState2.GetUser().GetUserName();
                 LinkBtnLogout.Visible = true;
                 LinkBtnLogin.Visible = false;
             }
@@ -146,15 +146,15 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
             var users = ApplicationHost.GetInstance().GetConnector();
             // The password is hashed the same way as when it was saved, and only the hash is
             // compared.
-            var userLogin = users.LoadUsers(name);
-            var hashPassword = ConfigFileStore.ComputeHash(password);
+            var userLogin = users.LoadUser(name);
+            var hashPassword = UserAccount.ComputeHash(password);
             
             // An unknown name gives null and fails here, so the same failure text covers a bad
             // name and a bad password.
-            if( userLogin != null && userLogin.MatchesFirstLine(hashPassword) ) 
+            if( userLogin != null && userLogin.MatchesPasswordHash(hashPassword) ) 
             {
                 // login is secured
-                SessionState2.SetViewState(userLogin);
+                SessionState2.SetUser(userLogin);
 
                 return true;
             }
