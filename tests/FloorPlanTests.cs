@@ -150,9 +150,9 @@ public class FloorPlanTests
         foreach (UserControl insert in new UserControl[] { page.Insert_Uc, page.BuildingInsert_Uc, page.GroupInsert_Uc })
         {
             DropDownList count = Field<DropDownList>(insert, "NumberOfElementsDropDownList");
-            count.ID = Settings.FourthSettingName;
+            count.ID = Settings.NumberOfElementsListId;
             PlaceHolder rows = (PlaceHolder)Array.Find(insert.GetType().GetFields(Any), f => f.FieldType == typeof(PlaceHolder)).GetValue(insert);
-            for (int i = 1; i <= Settings.RetryCount; i++)
+            for (int i = 1; i <= Settings.MaxElementCount; i++)
             {
                 count.Items.Add(i.ToString());
                 rows.Controls.Add(Fill(new ElementInfosUserControlUC { ID = "SingleElementInfos" + i }));
@@ -261,7 +261,7 @@ public class FloorPlanTests
         }
         Call(page, "InsertLinkButton_Click");
         Assert.Same(view, page.CurrentDetailsView);
-        ((DropDownList)EldalorLotseProjekt.App_Code.App.Controller.EldalorNaviPage.FindControlUpwards(insert, Settings.FourthSettingName)).SelectedValue = names.Length.ToString();
+        ((DropDownList)EldalorLotseProjekt.App_Code.App.Controller.EldalorNaviPage.FindControlUpwards(insert, Settings.NumberOfElementsListId)).SelectedValue = names.Length.ToString();
         PreRender(insert);
         ControlCollection rows = ((ElementInfosUserControlUC)insert.FindControl("SingleElementInfos1")).Parent.Controls;
         for (int i = 0; i < names.Length; i++)

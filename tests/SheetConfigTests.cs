@@ -39,7 +39,7 @@ public class SheetConfigTests
             Call(row, "Page_Load");
         }
         InsertQuickLinkUC insert = Field<InsertQuickLinkUC>(sheet, "InsertQuickLinkUC1");
-        for (int i = 0; i < Settings.RetryCount; i++)
+        for (int i = 0; i < Settings.MaxElementCount; i++)
         {
             QuickLinkUC row = Fill(new QuickLinkUC { ID = "quickLinkUC" + i, Visible = i == 0 });
             Field<PlaceHolder>(insert, "PH_quickLinks").Controls.Add(row);

@@ -81,7 +81,7 @@ internal static class DropDownListExtensions
         {
             list.Add(new ListItem((i + 1) + "", (i + 1) + ""));
         }
-        list.Insert(0, new ListItem(Settings.SecondSettingName));
+        list.Insert(0, new ListItem(Settings.NumberListFirstItemText));
         return list.ToArray();
     }
     /// <summary>

@@ -92,11 +92,11 @@ private static void ApplyExpandedState(System.Web.UI.WebControls.TreeNodeCollect
 static class Settings
 {
 public static string FirstSettingName = StringTable.ajh(-731825992);
-public static string SecondSettingName = StringTable.ajh(-731826108);
-public static string ThirdSettingName = StringTable.ajh(-731826090);
-public static int RetryCount = 5;
-public static string FourthSettingName = StringTable.ajh(-731826055);
-public static string FifthSettingName = StringTable.ajh(-731826147);
+public static string NumberListFirstItemText = StringTable.ajh(-731826108);
+public static string TimestampLabelId = StringTable.ajh(-731826090);
+public static int MaxElementCount = 5;
+public static string NumberOfElementsListId = StringTable.ajh(-731826055);
+public static string WywtiListId = StringTable.ajh(-731826147);
 }
 sealed class TreeNodeBuilder
 {

@@ -128,7 +128,7 @@ namespace EldalorLotseProjekt.App_Code.App.Controller
             DateTime now = DateTime.Now;
             SessionState2.SetPageTimestamp(
                         now.ToString(CultureInfo.InvariantCulture));
-            Label label = (Label)FindControlUpwards(control, Settings.ThirdSettingName);
+            Label label = (Label)FindControlUpwards(control, Settings.TimestampLabelId);
             
             if (label == null)
             {
@@ -148,7 +148,7 @@ namespace EldalorLotseProjekt.App_Code.App.Controller
         protected override void OnPreLoad(EventArgs e)
         {
             base.OnPreLoad(e);
-            Label pageLabel = FindControlUpwards(this, Settings.ThirdSettingName) as Label;
+            Label pageLabel = FindControlUpwards(this, Settings.TimestampLabelId) as Label;
 
             if (pageLabel == null)
             {

@@ -41,7 +41,7 @@ namespace EldalorLotseProjekt.App_Code.App.UI
         {
             // Looked up on every access by walking up the control tree, so nothing is cached
             // across postbacks.
-            get { return EldalorNaviPage.FindControlUpwards(this, Settings.FourthSettingName) as DropDownList; }
+            get { return EldalorNaviPage.FindControlUpwards(this, Settings.NumberOfElementsListId) as DropDownList; }
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace EldalorLotseProjekt.App_Code.App.UI
         /// <value>The WYSTI dropdown list.</value>
         public DropDownList WywtiDropDownList
         {
-            get { return EldalorNaviPage.FindControlUpwards(this, Settings.FifthSettingName) as DropDownList; }
+            get { return EldalorNaviPage.FindControlUpwards(this, Settings.WywtiListId) as DropDownList; }
         }
 
         public TreeView SelectedProjectTreeView

@@ -55,7 +55,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.Charts
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
-            for (int i = 0; i < Settings.RetryCount; i++)
+            for (int i = 0; i < Settings.MaxElementCount; i++)
             {
                 ElementInfosUserControlUC row = (ElementInfosUserControlUC)LoadControl(ElementInfosUserControlUC.VirtualPath);
                 row.ID = "ChartInfos" + i;
@@ -68,7 +68,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.Charts
         {
             if (!IsPostBack)
             {
-                for (int i = 1; i <= Settings.RetryCount; i++)
+                for (int i = 1; i <= Settings.MaxElementCount; i++)
                 {
                     DropDownListExtensions.AddSimpleOption(DDL_number_of_charts, i.ToString());
                 }

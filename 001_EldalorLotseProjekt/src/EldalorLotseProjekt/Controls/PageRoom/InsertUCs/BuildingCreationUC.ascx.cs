@@ -19,20 +19,20 @@ namespace EldalorLotseProjekt.Controls.PageRoom.InsertUCs
 
 		/// <summary>
 		/// One level row (a name and, inside it, the list "FlatCount" of 0 to RetryCount flats) per
-		/// retry slot on every request, before view state is restored, as in RoomCreationUC; only
+		/// element slot on every request, before view state is restored, as in RoomCreationUC; only
 		/// the first NumberOfElement are shown.
 		/// </summary>
 		protected override void OnInit(EventArgs e)
 		{
 			base.OnInit(e);
-			NumberOfElementsDropDownList.ID = Settings.FourthSettingName;
-			for (int i = 0; i < Settings.RetryCount; i++)
+			NumberOfElementsDropDownList.ID = Settings.NumberOfElementsListId;
+			for (int i = 0; i < Settings.MaxElementCount; i++)
 			{
 				ElementInfos.ElementInfosUserControlUC level2Insert = (ElementInfos.ElementInfosUserControlUC)LoadControl(ElementInfos.ElementInfosUserControlUC.VirtualPath);
 				level2Insert.ID = "SingleElementInfos" + i;
 				level2Insert.Visible = false;
 				DropDownList flats = new DropDownList { ID = "FlatCount" };
-				for (int count = 0; count <= Settings.RetryCount; count++)
+				for (int count = 0; count <= Settings.MaxElementCount; count++)
 				{
 					flats.Items.Add(count.ToString());
 				}

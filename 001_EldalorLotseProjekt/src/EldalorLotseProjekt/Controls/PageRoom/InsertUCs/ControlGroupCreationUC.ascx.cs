@@ -17,14 +17,14 @@ namespace EldalorLotseProjekt.Controls.PageRoom.InsertUCs
 		}
 
 		/// <summary>
-		/// One name row per retry slot on every request, before view state is restored, as in
+		/// One name row per element slot on every request, before view state is restored, as in
 		/// RoomCreationUC; only the first NumberOfElement are shown.
 		/// </summary>
 		protected override void OnInit(EventArgs e)
 		{
 			base.OnInit(e);
-			NumberOfElementsDropDownList.ID = Settings.FourthSettingName;
-			for (int i = 0; i < Settings.RetryCount; i++)
+			NumberOfElementsDropDownList.ID = Settings.NumberOfElementsListId;
+			for (int i = 0; i < Settings.MaxElementCount; i++)
 			{
 				ElementInfos.ElementInfosUserControlUC group2Insert = (ElementInfos.ElementInfosUserControlUC)LoadControl(ElementInfos.ElementInfosUserControlUC.VirtualPath);
 				group2Insert.ID = "SingleElementInfos" + i;

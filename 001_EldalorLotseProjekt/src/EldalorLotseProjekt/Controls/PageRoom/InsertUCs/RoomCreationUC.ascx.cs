@@ -34,11 +34,11 @@ namespace EldalorLotseProjekt.Controls.PageRoom.InsertUCs
 		{
 			base.OnInit(e);
 			// NumberOfElement finds the count list by this name.
-			NumberOfElementsDropDownList.ID = Settings.FourthSettingName;
+			NumberOfElementsDropDownList.ID = Settings.NumberOfElementsListId;
 
-			// One name control is created per retry slot on every request, before view state is
+			// One name control is created per element slot on every request, before view state is
 			// restored, so posted values can reach them; only the first NumberOfElement are shown.
-			for (int i = 0; i < Settings.RetryCount; i++)
+			for (int i = 0; i < Settings.MaxElementCount; i++)
 			{
 				ElementInfos.ElementInfosUserControlUC room2Insert = (ElementInfos.ElementInfosUserControlUC)LoadControl(ElementInfos.ElementInfosUserControlUC.VirtualPath);
 				if (room2Insert != null)

@@ -20,7 +20,7 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration.Footer
         {
             if (!this.IsPostBack)
             {
-                for (int i = 1; i <= Settings.RetryCount; i++)
+                for (int i = 1; i <= Settings.MaxElementCount; i++)
                 {
                     DropDownListExtensions.AddSimpleOption(DDL_number_of_quickLinks, i.ToString());
                 }
@@ -65,7 +65,7 @@ namespace EldalorLotseProjekt.Controls.SheetConfiguration.Footer
             base.OnInit(e);
             // Always creates RetryCount rows, one per option in the count list, so a chosen count
             // never exceeds the number of rows.
-            for (int i = 0; i < Settings.RetryCount; i++)
+            for (int i = 0; i < Settings.MaxElementCount; i++)
             {
                 QuickLinkUC quickLink = (QuickLinkUC) this.LoadControl(QuickLinkUC.Path);
                 // The ID suffix is the row index, so rows keep stable IDs across postbacks.
