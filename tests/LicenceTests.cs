@@ -46,7 +46,7 @@ public class LicenceTests
         Assert.True(File.Exists(SettingsFile));
         Assert.Equal(State.lisenceRefused, Global.EldalorNaviState);
         Assert.NotNull(ApplicationHost.GetSchemaPool());
-        Assert.NotNull(ApplicationHost.GetInstance().GetConnector().LoadUser(AppPaths.NameGuest));
+        Assert.NotNull(ApplicationHost.GetInstance().GetUserRepository().LoadUser(AppPaths.NameGuest));
 
         MultiView views;
         License page = LicensePage(context, out views);

@@ -251,7 +251,7 @@ public class OptionsPageTests
     {
         Options page = Start();
         string name = "l" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        UserRepository users = ApplicationHost.GetInstance().GetConnector();
+        UserRepository users = ApplicationHost.GetInstance().GetUserRepository();
         Assert.True(users.CreateAndSaveUser(name));
         users.LoadUser(name).SavePasswordHash(UserAccount.ComputeHash("geheim"));
         LoginUC login = Login(page);
@@ -282,7 +282,7 @@ public class OptionsPageTests
     public void TheAdministrationCreatesRenamesChangesThePasswordOfAndDeletesUsersAfterTheConfirmation()
     {
         Start();
-        UserRepository users = ApplicationHost.GetInstance().GetConnector();
+        UserRepository users = ApplicationHost.GetInstance().GetUserRepository();
         SessionState2.SetUser(users.LoadUser(AppPaths.NameAdministrator));
         AdminUC admin = Field<AdminUC>(Page(), "AdminUC");
         Call(admin, "Page_Load");

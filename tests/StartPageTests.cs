@@ -29,7 +29,7 @@ public class StartPageTests
     {
         HttpContext context = TestSite.Started("Default.aspx");
         user = "u" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        UserRepository users = ApplicationHost.GetInstance().GetConnector();
+        UserRepository users = ApplicationHost.GetInstance().GetUserRepository();
         users.CreateAndSaveUser(user);
         SessionState2.SetUser(users.LoadUser(user));
         return context;
@@ -159,7 +159,7 @@ public class StartPageTests
         string upload = Folder("Upload");
         Directory.CreateDirectory(upload);
         File.WriteAllText(Path.Combine(upload, "part"), "x");
-        SessionState2.SetUser(ApplicationHost.GetInstance().GetConnector().LoadUser(user));
+        SessionState2.SetUser(ApplicationHost.GetInstance().GetUserRepository().LoadUser(user));
 
         _Default page = Page(HttpContext.Current);
 

@@ -21,7 +21,7 @@ internal sealed class ApplicationHost
     private static volatile ApplicationHost _instance = null;
     private static object _syncRoot = new object();
 
-    internal UserRepository GetConnector()
+    internal UserRepository GetUserRepository()
     {
         return _userRepository;
     }

@@ -49,7 +49,7 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
         {
             // The repository is fetched again on every request, including postbacks, before any
             // click handler runs.
-            users = ApplicationHost.GetInstance().GetConnector();
+            users = ApplicationHost.GetInstance().GetUserRepository();
 
             // The user list is built only on the first request; on postbacks the tree keeps its
             // nodes from view state.
@@ -266,7 +266,7 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
             // List
             TreeViewUsers.Nodes.Clear();
             var userList = new System.Collections.Generic.List<string>();
-            foreach (var user in ApplicationHost.GetInstance().GetConnector())
+            foreach (var user in ApplicationHost.GetInstance().GetUserRepository())
             {
                 // The guest account is left out of the list, so the administrator can never
                 // select, delete or rename it.

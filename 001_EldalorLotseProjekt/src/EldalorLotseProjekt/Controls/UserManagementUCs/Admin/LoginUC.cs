@@ -95,7 +95,7 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
         protected void LinkBtnLogout_Click(object sender, System.EventArgs e)
         {
             // Login as Guest
-            var manager = ApplicationHost.GetInstance().GetConnector();
+            var manager = ApplicationHost.GetInstance().GetUserRepository();
             // Logging out means the session holds the guest user again, not no user at all.
             var user = manager.LoadUser(AppPaths.NameGuest);
 
@@ -143,7 +143,7 @@ namespace EldalorLotseProjekt.Controls.UserManagementUCs.Admin
         /// <returns>TRUE if login exist</returns>
         private bool HasLogin(string name, string password)
         {
-            var users = ApplicationHost.GetInstance().GetConnector();
+            var users = ApplicationHost.GetInstance().GetUserRepository();
             // The password is hashed the same way as when it was saved, and only the hash is
             // compared.
             var userLogin = users.LoadUser(name);
