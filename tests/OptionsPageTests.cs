@@ -156,7 +156,7 @@ public class OptionsPageTests
     {
         DocProject project = Open("Liste", Sample);
         ((EldalorDocControl)Find(project, "Decke")).ConnectionName = RegisterSchemaLanguages().GetSchemaPrefix() + " SwitchControl light 5 Office";
-        PageCache cache = new PageCache(project.CsChartsConfigurations, project.StoreScenes, project.WeatherValues);
+        GroupAddressCollector cache = new GroupAddressCollector(project.CsChartsConfigurations, project.StoreScenes, project.WeatherValues);
         cache.GetControls().Add((EldalorDocControl)Find(project, "Decke"));
         Assert.Equal(2, cache.GetAddressEntries().Count);
         Assert.DoesNotContain(null, cache.BuildCsvRows());

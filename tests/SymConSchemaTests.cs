@@ -68,7 +68,7 @@ public class SymConSchemaTests
         Assert.Contains(channel, schema.GetSymCons("SwitchControl", "Office").Select(p => p.First));
         string scene = schema.GetSchemaPrefix() + " SwitchControl exec_store_scene 3";
 
-        // As PageCache.BuildCsvRows: every configuration's address, split and named by group.
+        // As GroupAddressCollector.BuildCsvRows: every configuration's address, split and named by group.
         List<string> rows = new List<string>();
         foreach (MatchingConf conf in schema.GetMatchingConf(channel).Concat(schema.GetMatchingConf(scene)))
         {

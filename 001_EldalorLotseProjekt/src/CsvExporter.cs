@@ -54,7 +54,7 @@ internal sealed class CsvExporter
             return;
         }
 
-        PageCache cache = new PageCache(project.CsChartsConfigurations, project.StoreScenes, project.WeatherValues);
+        GroupAddressCollector cache = new GroupAddressCollector(project.CsChartsConfigurations, project.StoreScenes, project.WeatherValues);
         ConnectedControlFilter filter = new ConnectedControlFilter();
         // Only controls that pass the filter are put into the cache before the rows are built.
         EldalorDocControlIterator iterator = new EldalorDocControlIterator(project, filter);

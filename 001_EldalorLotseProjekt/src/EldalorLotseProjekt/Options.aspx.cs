@@ -470,7 +470,7 @@ namespace EldalorLotseProjekt
                         {
                         currentEldalorDocControls.Add(eldalorDocControl);
                         }
-                    PageCache eldalorDocControlReportAdressCommentService = new PageCache(currentEldalorDocControls,
+                    GroupAddressCollector eldalorDocControlReportAdressCommentService = new GroupAddressCollector(currentEldalorDocControls,
                     SessionState2.GetProject().CsChartsConfigurations,
                     SessionState2.GetProject().StoreScenes,
                     SessionState2.GetProject().WeatherValues);

@@ -7,14 +7,14 @@ using EldalorLotseProjekt.App_Code.EtsExport.Model;
 /// Helper class for identifying 
 /// related LOTSE elements.
 /// </summary>
-internal sealed class PageCache
+internal sealed class GroupAddressCollector
 {
     private List<EldalorDocControl> m_LotseControls;
     private EldalorDocCsChartsConfigurations m_CsChartsConfigurations;
     private EldalorDocStoreScenes m_StoreScenes;        
     private EldalorDocWeatherValues m_WeatherValues;
    
-    public PageCache( EldalorDocCsChartsConfigurations csChartsConfigurations,
+    public GroupAddressCollector( EldalorDocCsChartsConfigurations csChartsConfigurations,
                       EldalorDocStoreScenes storeScenes,
                       EldalorDocWeatherValues weatherValues )
         : this( new List<EldalorDocControl>(), 
@@ -24,7 +24,7 @@ internal sealed class PageCache
     {
     }
 
-    internal PageCache( List<EldalorDocControl> lotseControls,
+    internal GroupAddressCollector( List<EldalorDocControl> lotseControls,
                         EldalorDocCsChartsConfigurations csChartsConfigurations,
                         EldalorDocStoreScenes storeScenes,
                         EldalorDocWeatherValues weatherValues )
@@ -298,12 +298,11 @@ internal sealed class PageCache
         ret.AddEldalorDocControl( eldalorDocControlBase );
         ret.SetLocalizedInitialValue( GetLocalizedAttributeNameFromEldalor( symConSchema, eldalorDocControlBase, matchingConfiguration ) );  
 
-        int gruppenadresse, hauptgruppe, zielgruppe;
-        // The three parsed parts become the entry's main, middle and sub group. The variable named
-        // hauptgruppe holds the middle group.
-        symConSchema.ParseAdressInfo( matchingConfiguration.AddressInfo, out gruppenadresse, out hauptgruppe, out zielgruppe );
+        int gruppenadresse, mittelgruppe, zielgruppe;
+        // The three parsed parts become the entry's main, middle and sub group.
+        symConSchema.ParseAdressInfo( matchingConfiguration.AddressInfo, out gruppenadresse, out mittelgruppe, out zielgruppe );
         ret.SetGroupAddress( gruppenadresse );
-        ret.SetMiddleGroupAddress( hauptgruppe );
+        ret.SetMiddleGroupAddress( mittelgruppe );
         ret.SetSubGroupAddress( zielgruppe );
         return ret;
     }
@@ -424,12 +423,12 @@ internal sealed class PageCache
     /// </summary>
     /// <param name="matchingConfiguration">The configuration to check if there are local attributes.</param>
     /// <returns>Local attribute name, empty string if none.</returns>
-    private static string GetLocalizedAttributeNameFromEldalor( Mivezo.Lotse.SymConSchemas.ISymConSchema symConSchema, EldalorDocBase f, Mivezo.Lotse.SymConSchemas.MatchingConf matchingConfiguration )
+    private static string GetLocalizedAttributeNameFromEldalor( Mivezo.Lotse.SymConSchemas.ISymConSchema symConSchema, EldalorDocBase element, Mivezo.Lotse.SymConSchemas.MatchingConf matchingConfiguration )
     {            
         string ret = string.Empty;
         // Only colour and tunable-white controls carry a local attribute name. All other controls
         // give the empty string.
-        if( f is EldalorDocColourControl || f is EldalorDocTunableWhiteControl )
+        if( element is EldalorDocColourControl || element is EldalorDocTunableWhiteControl )
         {
             if( false == string.IsNullOrEmpty( matchingConfiguration.LocalizedAttributeName ) )
             {
