@@ -43,64 +43,60 @@ internal sealed class ProjectTreeBuilder
             return;
         }
         //add children
-        foreach (EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocBuilding child in pProject.Children)
+        foreach (EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocBuilding building in pProject.Children)
         {
             //building
-            EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocBuilding building = child as EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocBuilding;
             if (building != null)
             {
-                TreeNode n1 = TreeNodeBuilder.BuildTree(building);
+                TreeNode buildingNode = TreeNodeBuilder.BuildTree(building);
                 foreach (EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocLevel level in building.Children)
                 {
                     //level
-                    EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocLevel lvl = level as EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocLevel;
-                    if (lvl != null)
+                    if (level != null)
                     {
-                        TreeNode n2 = TreeNodeBuilder.BuildTree(lvl);
-                        foreach (EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocRoom r in level.Children)
+                        TreeNode levelNode = TreeNodeBuilder.BuildTree(level);
+                        foreach (EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocRoom room in level.Children)
                         {
                             //room
-                            EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocRoom room = r as EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocRoom;
                             if (room != null)
                             {
                                 //create room
-                                TreeNode n3 = TreeNodeBuilder.BuildTree(room);
-                                foreach (EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocControlGroup con in room.Children)
+                                TreeNode roomNode = TreeNodeBuilder.BuildTree(room);
+                                foreach (EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocControlGroup group in room.Children)
                                 {
                                     // create control group
-                                    EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocControlGroup cg = con as EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocControlGroup;
-                                    if (cg != null)
+                                    if (group != null)
                                     {
-                                        TreeNode group = TreeNodeBuilder.BuildTree(cg);
-                                        foreach (BelviVel.EldalorDocControl control in cg.Children)
+                                        TreeNode groupNode = TreeNodeBuilder.BuildTree(group);
+                                        foreach (BelviVel.EldalorDocControl control in group.Children)
                                         {
                                             //create control
-                                            TreeNode c = TreeNodeBuilder.BuildTree(control);
+                                            TreeNode controlNode = TreeNodeBuilder.BuildTree(control);
                                             // BuildTree may return null for a control, and such a
                                             // control is left out. Contains is checked so the same
                                             // node is not added twice to one group.
-                                            if (c != null && !(group.ChildNodes.Contains(c)))
+                                            if (controlNode != null && !(groupNode.ChildNodes.Contains(controlNode)))
                                             {
-                                                group.ChildNodes.Add(c);
+                                                groupNode.ChildNodes.Add(controlNode);
                                             }
                                         }
                                         // add it
-                                        n3.ChildNodes.Add(group);
+                                        roomNode.ChildNodes.Add(groupNode);
                                     }//group
                                 }
 
                                 //add it
-                                n2.ChildNodes.Add(n3);
+                                levelNode.ChildNodes.Add(roomNode);
                             }//room
                         }
 
                         // add it
-                        n1.ChildNodes.Add(n2);
+                        buildingNode.ChildNodes.Add(levelNode);
                     }//level
                 }
 
                 //add it
-                pTreeView.Nodes.Add(n1);
+                pTreeView.Nodes.Add(buildingNode);
                 // Everything is expanded first, then the saved expand state is applied again
                 // below.
                 pTreeView.ExpandAll();
