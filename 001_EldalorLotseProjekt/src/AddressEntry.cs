@@ -8,14 +8,14 @@ using BelviVel;
 /// </summary>
 internal sealed class AddressEntry : CsvRow
 {
-    private string px_Prefix;
+    private string m_NamePrefix;
     public string GetNamePrefix()
     {
-        return px_Prefix;
+        return m_NamePrefix;
     }
     public void SetNamePrefix(string prefix)
     {
-        px_Prefix = prefix;
+        m_NamePrefix = prefix;
     }
 
     /// <summary>
@@ -27,15 +27,15 @@ internal sealed class AddressEntry : CsvRow
         get
         {
             string name = GetNamePrefix() + ":";
-            name += JoinSorted(glas) +" - "+ JoinSorted(gfs);
+            name += JoinSorted(functionNames) +" - "+ JoinSorted(controlNames);
             name += ": DPT " + "0" + ": ";
 
             return name;
         }
     }
 
-    private HashSet<string> gfs = new HashSet<string>();
-    private HashSet<string> glas = new HashSet<string>();
+    private HashSet<string> controlNames = new HashSet<string>();
+    private HashSet<string> functionNames = new HashSet<string>();
 
     public AddressEntry(string pname, string pfunktion) : base(pname, pfunktion)
     {
@@ -47,12 +47,12 @@ internal sealed class AddressEntry : CsvRow
     /// Entries are sorted, so the joined text does not depend on the order of adding. An empty set
     /// yields an empty string.
     /// </summary>
-    private string JoinSorted(HashSet<string> l)
+    private string JoinSorted(HashSet<string> values)
     {
         string retVal = string.Empty;
         List<string> names = new List<string>();
 
-        foreach (string name in l)
+        foreach (string name in values)
         {
             names.Add(name);
         }
@@ -89,35 +89,35 @@ internal sealed class AddressEntry : CsvRow
     /// </summary>
     internal void AddEldalorDocControl(EldalorDocBase control)
     {
-        gfs.Add(control.Name);
+        controlNames.Add(control.Name);
 
-        string funkt = string.Empty;
+        string function = string.Empty;
         if (control.Parent is DocFavourites)
         {
-            funkt = StringResources.ya();
+            function = StringResources.ya();
         }
         else if (control.Parent is EldalorDocCsChartsConfigurations)
         {
-            funkt = StringResources.wi();
+            function = StringResources.wi();
         }
         else if (control.Parent is EldalorDocCsCharts)
         {
-            funkt = StringResources.wj();
+            function = StringResources.wj();
         }
         else if (control.Parent is EldalorDocStoreScenes)
         {
-            funkt = StringResources.aep();
+            function = StringResources.aep();
         }
         else if (control.Parent is EldalorDocWeatherValues)
         {
-            funkt = StringResources.aga();
+            function = StringResources.aga();
         }
         else
         {
             // For any other parent the function is the grandparent's name, so the control needs a
             // parent and a grandparent.
-            funkt = control.Parent.Parent.Name;
+            function = control.Parent.Parent.Name;
         }
-        glas.Add(funkt);
+        functionNames.Add(function);
     }
 }

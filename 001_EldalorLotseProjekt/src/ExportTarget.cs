@@ -9,11 +9,11 @@ internal sealed class ExportTarget
     /// <summary>
     /// Eigentümer der im Verzeichnis abzuspeichernden Projekte.
     /// </summary>
-    private WorkspaceDirectories user;
+    private WorkspaceDirectories owner;
     /// <summary>
     /// Der Name des Projektordners.
     /// </summary>
-    private string pv_PDName;
+    private string m_ProjectName;
 
     /// <summary>
     /// Standardkonstruktor
@@ -43,14 +43,14 @@ internal sealed class ExportTarget
 
     public string GetProjectName()
     {
-        return pv_PDName;
+        return m_ProjectName;
     }
     /// <summary>
     /// Paths are built on each call, so after a rename they point to the new folder.
     /// </summary>
     public void SetProjectName(string value)
     {
-        pv_PDName = value;
+        m_ProjectName = value;
     }
 
     /// <summary>
@@ -60,7 +60,7 @@ internal sealed class ExportTarget
     /// <param name="pdName">Name des Projektordners</param>
     private void Initialize(WorkspaceDirectories owner, string pdName)
     {
-        user = owner;
+        this.owner = owner;
         SetProjectName(pdName);
     }
 
@@ -70,12 +70,12 @@ internal sealed class ExportTarget
     /// <returns>Der Pfad des aktuellen Projektordners</returns>
     public string GetProjectDirectory()
     {
-        if (null == user)
+        if (null == owner)
         {
             throw new InvalidOperationException();
         }
         // The owner maps the folder name to the full path.
-        string pPath = user.GetFullPath(GetProjectName());
+        string pPath = owner.GetFullPath(GetProjectName());
         return pPath;
     }
 
@@ -85,7 +85,7 @@ internal sealed class ExportTarget
     /// <returns>Der Pfad der Projektdatei</returns>
     public string GetProjectFilePath()
     {
-        if (null == user)
+        if (null == owner)
         {
             throw new InvalidOperationException();
         }

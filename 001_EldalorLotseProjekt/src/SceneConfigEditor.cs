@@ -15,18 +15,18 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// <summary>
     /// Name der Eigenschaft welches den EldalorDocGenericConnectionChannelConfs Container im Projekt repräsentiert.
     /// </summary>
-    private string mg_ConfsPropertyName;
+    private string m_ConfsPropertyName;
     /// <summary>
     /// Name der Eigenschaft welches den generischen Steuerelement-Container im Projekt repräsentiert.
     /// </summary>
-    private string mh_ItemContainerPropertyName;
+    private string m_ItemContainerPropertyName;
 
     /// <summary>
     /// Working copies edited by the Add, Remove and Rename methods. They stay null until a working
     /// copy is made for a project.
     /// </summary>
-    private EldalorDocGenericConnectionChannelConfs mi_Confs;
-    private T0 mj_Items;
+    private EldalorDocGenericConnectionChannelConfs m_Confs;
+    private T0 m_Items;
 
     /// <summary>
     /// Standardkonstruktor dem die entsprechenden Eigenschaftsnamen im Projekt übergeben werden.
@@ -39,8 +39,8 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     {
         // Both names must be public properties of the project's runtime type. If one is missing,
         // GetProperty returns null and the next reflective access throws.
-        mg_ConfsPropertyName = confsPropertyName;
-        mh_ItemContainerPropertyName = itemContainerPropertyName;
+        m_ConfsPropertyName = confsPropertyName;
+        m_ItemContainerPropertyName = itemContainerPropertyName;
 
         // Without a project no working copy is made, so the pending copies stay null.
         if (null != PrCurrentProject)
@@ -62,7 +62,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
         if (null != CurrentProject)
         {
             Type oProjType = CurrentProject.GetType();
-            System.Reflection.PropertyInfo prinfo = oProjType.GetProperty(mg_ConfsPropertyName);
+            System.Reflection.PropertyInfo prinfo = oProjType.GetProperty(m_ConfsPropertyName);
             // If the property holds an object of another type, "as" yields null.
             mConfsItem = prinfo.GetValue(CurrentProject, null) as EldalorDocGenericConnectionChannelConfs;
         }
@@ -79,7 +79,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
         if (null != CurrentProject)
         {
             Type oProjType = CurrentProject.GetType();
-            System.Reflection.PropertyInfo prinfo = oProjType.GetProperty(mg_ConfsPropertyName);
+            System.Reflection.PropertyInfo prinfo = oProjType.GetProperty(m_ConfsPropertyName);
             prinfo.SetValue(CurrentProject, gcccs, null);
         }
     }
@@ -90,7 +90,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// <returns>Die gespeicherten Konfigurationen.</returns>
     public EldalorDocGenericConnectionChannelConfs GetPendingConnectionConfigs()
     {
-        return mi_Confs;
+        return m_Confs;
     }
 
     /// <summary>
@@ -99,7 +99,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// <param name="confs"></param>
     public void SetPendingConnectionConfigs(EldalorDocGenericConnectionChannelConfs confs)
     {
-        mi_Confs = confs;
+        m_Confs = confs;
     }
 
     /// <summary>
@@ -112,7 +112,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
         if (null != CurrentProject)
         {
             Type oProjType = CurrentProject.GetType();
-            System.Reflection.PropertyInfo prinfo = oProjType.GetProperty(mh_ItemContainerPropertyName);
+            System.Reflection.PropertyInfo prinfo = oProjType.GetProperty(m_ItemContainerPropertyName);
             itemContainer = prinfo.GetValue(CurrentProject, null) as T0;
         }
         return itemContainer;
@@ -127,7 +127,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
         if (null != CurrentProject)
         {
             Type oProjType = CurrentProject.GetType();
-            System.Reflection.PropertyInfo prinfo = oProjType.GetProperty(mh_ItemContainerPropertyName);
+            System.Reflection.PropertyInfo prinfo = oProjType.GetProperty(m_ItemContainerPropertyName);
             prinfo.SetValue(CurrentProject, itemContainer, null);
         }
     }
@@ -138,7 +138,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// <returns>Der gespeicherte Container.</returns>
     public T0 GetPendingContainer()
     {
-        return mj_Items;
+        return m_Items;
     }
 
     /// <summary>
@@ -147,7 +147,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// <param name="itemContainer"></param>
     public void SetPendingContainer(T0 itemContainer)
     {
-        mj_Items = itemContainer;
+        m_Items = itemContainer;
     }
 
     /// <summary>

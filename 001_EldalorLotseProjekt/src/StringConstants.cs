@@ -38,7 +38,7 @@ internal static class StringConstants
     internal const string DOWNLOAD_ARCHIVE_PASSWORD_SETTING = "DownloadArchivePassword";
     internal const string ARCHIVE_ZIP_CONTENT_TYPE = "application/zip";
     internal const string ARCHIVE_CONTENT_DISPOSITION_KEY = "Content-Disposition";
-    internal const string OCTET_STREAM = "attachment";
+    internal const string ATTACHMENT = "attachment";
     internal const string ARCHIVE_CONTENT_DISPOSITION_VALUE = "; filename=";
 
     /// <summary>
@@ -47,8 +47,8 @@ internal static class StringConstants
     /// </summary>
     internal const string SOFT_HYPHEN = "\u00AD";
     internal const string REPLACE_STRING = "";
-    internal const string ENERGY_SAVING_HOUSE = "'";
-    internal const string ENERGY_SAVING_HOUSE_REPLACE = "\\'";
+    internal const string APOSTROPHE = "'";
+    internal const string ESCAPED_APOSTROPHE = "\\'";
     internal const string START_TAG = "alert('";
     internal const string ESCAPE_TAG = "\\n";
     internal const string CLOSURE_TAG = "');";

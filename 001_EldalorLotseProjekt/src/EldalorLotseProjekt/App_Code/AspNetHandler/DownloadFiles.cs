@@ -168,7 +168,7 @@ namespace EldalorLotseProjekt.App_Code.AspNetHandler
                 String projectPath = SessionState2.GetUser().GetProjectFolderPath(SessionState2.GetDocPath());
                 zip.AddDirectory(projectPath);
                 context.Response.ContentType = StringConstants.ARCHIVE_ZIP_CONTENT_TYPE;
-                context.Response.AddHeader(StringConstants.ARCHIVE_CONTENT_DISPOSITION_KEY, StringConstants.OCTET_STREAM + StringConstants.ARCHIVE_CONTENT_DISPOSITION_VALUE + filename);
+                context.Response.AddHeader(StringConstants.ARCHIVE_CONTENT_DISPOSITION_KEY, StringConstants.ATTACHMENT + StringConstants.ARCHIVE_CONTENT_DISPOSITION_VALUE + filename);
                 zip.Save(context.Response.OutputStream);
                 context.Response.End();
             }

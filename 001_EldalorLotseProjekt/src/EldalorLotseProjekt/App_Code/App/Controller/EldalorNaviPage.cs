@@ -213,7 +213,7 @@ namespace EldalorLotseProjekt.App_Code.App.Controller
         {            
             String escapeExpression = @text.Replace(StringConstants.SOFT_HYPHEN, StringConstants.REPLACE_STRING);
             String energiesparhausStr = StringResources.GetEnergiesparhausText();
-            escapeExpression = escapeExpression.Replace(StringConstants.ENERGY_SAVING_HOUSE, StringConstants.ENERGY_SAVING_HOUSE_REPLACE);
+            escapeExpression = escapeExpression.Replace(StringConstants.APOSTROPHE, StringConstants.ESCAPED_APOSTROPHE);
             String returnString;
             returnString = StringConstants.START_TAG + energiesparhausStr
                            + StringConstants.ESCAPE_TAG + escapeExpression + StringConstants.CLOSURE_TAG;
