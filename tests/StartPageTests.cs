@@ -29,15 +29,15 @@ public class StartPageTests
     {
         HttpContext context = TestSite.Started("Default.aspx");
         user = "u" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        UserRepository users = ApplicationHost.GetInstance().GetConnector();
+        UserRepository users = ApplicationHost.GetInstance().GetUserRepository();
         users.CreateAndSaveUser(user);
-        SessionState2.SetViewState(users.LoadUsers(user));
+        SessionState2.SetUser(users.LoadUser(user));
         return context;
     }
 
-    static ProjectCollection Projects { get { return SessionState2.GetViewState().GetWorker(); } }
+    static ProjectCollection Projects { get { return SessionState2.GetUser().GetProjects(); } }
 
-    static string Folder(string project) { return SessionState2.GetViewState().GetProjectFolderPath(project); }
+    static string Folder(string project) { return SessionState2.GetUser().GetProjectFolderPath(project); }
 
     /// <summary>
     /// The start page after its first Page_Load, its controls joined as Default.aspx and the
@@ -159,7 +159,7 @@ public class StartPageTests
         string upload = Folder("Upload");
         Directory.CreateDirectory(upload);
         File.WriteAllText(Path.Combine(upload, "part"), "x");
-        SessionState2.SetViewState(ApplicationHost.GetInstance().GetConnector().LoadUsers(user));
+        SessionState2.SetUser(ApplicationHost.GetInstance().GetUserRepository().LoadUser(user));
 
         _Default page = Page(HttpContext.Current);
 
@@ -227,14 +227,14 @@ public class StartPageTests
         HttpContext context = Start(out string user);
         Projects.TryAddProject("Plan");
         DocProject plan = (DocProject)Projects.GetDocProject(Projects.GetProject("Plan"));
-        SessionState2.GetHeaderItem().ExecuteOperation(new DocOpDelete(plan.CreateChild("Haus")));
-        Assert.True(SessionState2.GetHeaderItem().CanUndo());
+        SessionState2.GetStructureHistory().ExecuteOperation(new DocOpDelete(plan.CreateChild("Haus")));
+        Assert.True(SessionState2.GetStructureHistory().CanUndo());
         _Default page = Page(context);
 
         Call(Select(page, "Plan"), "OpenButton_Click");
 
         Assert.Equal("Plan", SessionState2.GetProject().Info.Name);
-        Assert.False(SessionState2.GetHeaderItem().CanUndo());
+        Assert.False(SessionState2.GetStructureHistory().CanUndo());
         Assert.EndsWith("/FloorPlan.aspx", context.Response.RedirectLocation);
     }
 

@@ -21,7 +21,7 @@ internal sealed class ApplicationHost
     private static volatile ApplicationHost _instance = null;
     private static object _syncRoot = new object();
 
-    internal UserRepository GetConnector()
+    internal UserRepository GetUserRepository()
     {
         return _userRepository;
     }
@@ -92,13 +92,13 @@ internal sealed class ApplicationHost
         CultureInfo culture = GetRequestCulture(application.Request);
         SessionState2.SetCulture(culture);
         SessionState2.SetUICulture(culture);
-        SessionState2.SetViewState(_userRepository.LoadUsers(AppPaths.NameGuest));
-        SessionState2.SetHeaderItem(new OperationHistory2());
-        SessionState2.SetFooterItem(new OperationHistory2());
-        SessionState2.SetPreviousItem(new OperationHistory2());
-        SessionState2.SetNextItem(new OperationHistory2());
-        SessionState2.SetPendingItem(new OperationHistory2());
-        SessionState2.SetSummary(new ClipboardState());
+        SessionState2.SetUser(_userRepository.LoadUser(AppPaths.NameGuest));
+        SessionState2.SetStructureHistory(new OperationHistory());
+        SessionState2.SetSheetConfigHistory(new OperationHistory());
+        SessionState2.SetTimeSwitchHistory(new OperationHistory());
+        SessionState2.SetChartHistory(new OperationHistory());
+        SessionState2.SetStoreSceneHistory(new OperationHistory());
+        SessionState2.SetClipboard(new ClipboardState());
     }
 
     internal static CultureInfo GetRequestCulture(HttpRequest request)

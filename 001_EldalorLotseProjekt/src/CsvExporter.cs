@@ -54,7 +54,7 @@ internal sealed class CsvExporter
             return;
         }
 
-        PageCache cache = new PageCache(project.CsChartsConfigurations, project.StoreScenes, project.WeatherValues);
+        GroupAddressCollector cache = new GroupAddressCollector(project.CsChartsConfigurations, project.StoreScenes, project.WeatherValues);
         ConnectedControlFilter filter = new ConnectedControlFilter();
         // Only controls that pass the filter are put into the cache before the rows are built.
         EldalorDocControlIterator iterator = new EldalorDocControlIterator(project, filter);
@@ -64,7 +64,7 @@ internal sealed class CsvExporter
         }
 
         string projectName = project.Info.Name;
-        string directory = SessionState2.GetViewState().GetProjectFolderPath(projectName);
+        string directory = SessionState2.GetUser().GetProjectFolderPath(projectName);
         CsvExporter exporter = new CsvExporter(directory);
         exporter.WriteCsvRows(cache.BuildCsvRows());
     }

@@ -108,7 +108,7 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <returns>The template project.</returns>
     private DocProject GetTemplateProject()
     {
-        return SessionState2.GetAltProject();
+        return SessionState2.GetTemplateProject();
     }
 
     /// <summary>
@@ -281,7 +281,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         SetEntries();
         SetSelectedTemplateProject();
         BuildSheetConfiguration();
-        SetTemplateProjectTreeViewMetaData(SessionState2.GetAltProject());
+        SetTemplateProjectTreeViewMetaData(SessionState2.GetTemplateProject());
     }
 
     /// <summary>
@@ -289,20 +289,20 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// </summary>
     private void SetEntries()
     {
-        ConfigFileStore lighting = SessionState2.GetViewState();
+        UserAccount user = SessionState2.GetUser();
         // This entry always sits at index 0, and the SelectedIndex == 0 checks elsewhere depend on
         // that.
         GetFloorPlan().DDL_TemplateProject.Items.Add(new ListItem(StringResources.NoTemplateProject()));
-        if (lighting != null && SessionState2.GetProject() != null)
+        if (user != null && SessionState2.GetProject() != null)
         {
-            string alraedyLoadedTemplate;
-            foreach (ProjectEntry project in lighting.GetWorker())
+            string loadedProjectName;
+            foreach (ProjectEntry project in user.GetProjects())
             {
-                alraedyLoadedTemplate = SessionState2.GetDocPath();
+                loadedProjectName = SessionState2.GetDocPath();
                 // The currently loaded document path is left out of the list, so the open project
                 // is not offered as its own template. The comparison is an exact string match
                 // against the project name.
-                if (!alraedyLoadedTemplate.Equals(project.GetName()))
+                if (!loadedProjectName.Equals(project.GetName()))
                     GetFloorPlan().DDL_TemplateProject.Items.Add(new ListItem(project.GetName()));
             }
         }
@@ -313,8 +313,8 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// </summary>
     private void SetSelectedTemplateProject()
     {
-        if (SessionState2.GetAltProject() != null && SessionState2.GetAltProject().Info != null)
-            DropDownListExtensions.SelectValue(GetFloorPlan().DDL_TemplateProject, SessionState2.GetAltProject().Info.Name);
+        if (SessionState2.GetTemplateProject() != null && SessionState2.GetTemplateProject().Info != null)
+            DropDownListExtensions.SelectValue(GetFloorPlan().DDL_TemplateProject, SessionState2.GetTemplateProject().Info.Name);
     }
 
     /// <summary>
@@ -419,16 +419,16 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <summary>
     /// Event handler for undo button
     /// </summary>
-    public void Initialize()
+    public void Undo()
     {
         switch (GetFloorPlan().DDL_ProjectOptionsSwitcher.SelectedIndex)
         {
             case NaviBuildingStructure:
                 // Only the building structure undo is guarded by CanUndo here. The other options
                 // leave the check to their user controls.
-                if (SessionState2.GetHeaderItem().CanUndo())
+                if (SessionState2.GetStructureHistory().CanUndo())
                 {
-                    SessionState2.GetHeaderItem().Undo();
+                    SessionState2.GetStructureHistory().Undo();
                     RefreshTreeViewSelect(GetFloorPlan().ProjectTreeView.SelectedNode);
                 }
                 break;
@@ -443,14 +443,14 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <summary>
     /// Event handler for redo button
     /// </summary>
-    public void Refresh()
+    public void Redo()
     {
         switch (GetFloorPlan().DDL_ProjectOptionsSwitcher.SelectedIndex)
         {
             case NaviBuildingStructure:
-                if (SessionState2.GetHeaderItem().CanRedo())
+                if (SessionState2.GetStructureHistory().CanRedo())
                 {
-                    SessionState2.GetHeaderItem().Redo();
+                    SessionState2.GetStructureHistory().Redo();
                 }
                 break;
             case NaviSheetSettings: GetFloorPlan().SheetConfiguration_UC.RedoClicked(); break;
@@ -469,14 +469,14 @@ internal sealed class FloorPlanPresenter : IPageActions
         SessionState2.ResetAll();
 
         SessionState2.SetProject(null);
-        SessionState2.SetAltProject(null);
+        SessionState2.SetTemplateProject(null);
         SessionState2.SetCurrentOperation(null);
         SessionState2.SetEditState(null);
-        SessionState2.SetLiteral(null);
+        SessionState2.SetPreview(null);
         SessionState2.SetCurrentTab(FloorPlan.CurrentTab.Details);
-        // The Options page sets the lookup to null when it closes a project.
-        if (SessionState2.GetLookup() != null)
-            SessionState2.GetLookup().Clear();
+        // The Options page sets the connection usage to null when it closes a project.
+        if (SessionState2.GetConnectionUsage() != null)
+            SessionState2.GetConnectionUsage().Clear();
     }
 
     /// <summary>
@@ -488,27 +488,26 @@ internal sealed class FloorPlanPresenter : IPageActions
         // The delete operation is created once, before the switch, and every branch uses that same
         // instance.
         EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocOpDelete deleteOp = new EldalorLotseProjekt.App_Code.BuildingStructure.Model.DocOpDelete(SessionState2.GetCurrentOperation().Element);
-        int temp = GetFloorPlan().DDL_ProjectOptionsSwitcher.SelectedIndex;
-        switch (temp)
+        switch (GetFloorPlan().DDL_ProjectOptionsSwitcher.SelectedIndex)
         {
             case NaviSheetSettings: GetFloorPlan().SheetConfiguration_UC.DeleteSelectedElement(deleteOp); break;
             case NaviCharts: GetFloorPlan().ChartUc.DeleteSelectedElement(deleteOp); break;
             // The time switch and store scene tabs undo from their own histories and trees.
             case NaviTimeSwitches:
-                SessionState2.GetPreviousItem().ExecuteOperation(deleteOp);
+                SessionState2.GetTimeSwitchHistory().ExecuteOperation(deleteOp);
                 GetFloorPlan().TimeSwitchUc.UpdateTimeSwitchesTreeView(GetProject().TimeSwitches);
                 break;
             case NaviStoreScenes:
-                SessionState2.GetPendingItem().ExecuteOperation(deleteOp);
+                SessionState2.GetStoreSceneHistory().ExecuteOperation(deleteOp);
                 GetFloorPlan().StoreSceneUc.UpdateStoreSceneTreeView(GetProject().StoreScenes);
                 break;
-            default: SessionState2.GetHeaderItem().ExecuteOperation(deleteOp); break;
+            default: SessionState2.GetStructureHistory().ExecuteOperation(deleteOp); break;
         }
 
-        bool? isLocked = SessionState2.GetIsLocked();
-        // The selection is cleared only when the lock flag is exactly true. A null or false flag
+        bool? isSaved = SessionState2.GetIsSaved();
+        // The selection is cleared only when the saved flag is exactly true. A null or false flag
         // keeps the selection and skips the refresh.
-        if (isLocked == true)
+        if (isSaved == true)
         {
             ClearSelection();
             TemplateProjectRefresh();
@@ -518,13 +517,13 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <summary>
     /// Event handler for copy button
     /// </summary>
-    public void Cancel()
+    public void Copy()
     {
-        BelviVel.EldalorDocOp currentFloorPlan = SessionState2.GetCurrentOperation();
-        if (currentFloorPlan != null)
+        BelviVel.EldalorDocOp currentOperation = SessionState2.GetCurrentOperation();
+        if (currentOperation != null)
         {
-            BelviVel.EldalorDocBase currentElement = currentFloorPlan.Element;
-            SessionState2.GetSummary().CopyToClipboard(currentElement, ClipboardState.OperationKind.ContentCopy);
+            BelviVel.EldalorDocBase currentElement = currentOperation.Element;
+            SessionState2.GetClipboard().CopyToClipboard(currentElement, ClipboardState.OperationKind.ContentCopy);
             GetFloorPlan().PasteButton.Text = StringResources.PasteButtonPaste();
         }
     }
@@ -536,7 +535,7 @@ internal sealed class FloorPlanPresenter : IPageActions
     {
         // The project acts as the default executor and destination. In the default branch they are
         // replaced by the selected element only when the clipboard accepts it as a paste target.
-        ContainerOp containerOp = new ContainerOp(SessionState2.GetSummary());
+        ContainerOp containerOp = new ContainerOp(SessionState2.GetClipboard());
         containerOp.CurrentProject = GetProject();
         containerOp.Executor = GetProject(); // Create containerObperation as operation for structural manipulation!
         containerOp.SetDestination(GetProject());
@@ -561,14 +560,14 @@ internal sealed class FloorPlanPresenter : IPageActions
                 break;
 
             default:
-                if (SessionState2.GetCurrentOperation() != null && SessionState2.GetSummary().CanPaste(SessionState2.GetCurrentOperation().Element))
+                if (SessionState2.GetCurrentOperation() != null && SessionState2.GetClipboard().CanPaste(SessionState2.GetCurrentOperation().Element))
                     containerOp.SetDestination(SessionState2.GetCurrentOperation().Element as BelviVel.EldalorDocContainer);
                 // The paste runs only if the final destination (the selected container or the
                 // project) accepts the clipboard content.
-                if (SessionState2.GetSummary().CanPaste(containerOp.GetDestination()))
+                if (SessionState2.GetClipboard().CanPaste(containerOp.GetDestination()))
                 {
                     containerOp.Executor = containerOp.GetDestination();
-                    SessionState2.GetHeaderItem().ExecuteOperation(containerOp);
+                    SessionState2.GetStructureHistory().ExecuteOperation(containerOp);
                 }
                 break;
         }
@@ -619,14 +618,14 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <summary>
     /// Event handler for switching the information tab.
     /// </summary>
-    public void LanguageSelected(object sender, CommandEventArgs e)
+    public void TabSelected(object sender, CommandEventArgs e)
     {
-        string temp = e.CommandName;
-        if (!string.IsNullOrEmpty(temp))
+        string commandName = e.CommandName;
+        if (!string.IsNullOrEmpty(commandName))
         {
             // A fixed suffix is appended to the command name before comparing. Any other tab name
             // changes neither the tab nor the info text.
-            string currentTab = temp + StringTable.GetString(-731826345);
+            string currentTab = commandName + StringTable.GetString(-731826345);
             if (currentTab == StringTable.GetString(-731826335))
             {
                 SessionState2.SetCurrentTab(FloorPlan.CurrentTab.Details);
@@ -645,27 +644,27 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// </summary>
     /// <param name="sender">Event object.</param>
     /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
-    public void ProjectsLinkClick(object sender, EventArgs e)
+    public void TemplateProjectSelected(object sender, EventArgs e)
     {
         // Index 0 is the "no template project" entry. Choosing it unloads the template and clears
         // its favourites.
         if (GetFloorPlan().DDL_TemplateProject.SelectedIndex != 0)
         {
-            ConfigFileStore lighting = SessionState2.GetViewState();
+            UserAccount user = SessionState2.GetUser();
             string projectName = GetFloorPlan().DDL_TemplateProject.SelectedValue;
-            ProjectEntry templateProjectInf = lighting.GetWorker().GetProject(projectName);
-            SessionState2.SetAltProject((DocProject)lighting.GetWorker().GetDocProject(templateProjectInf));
-            SetTemplateProjectTreeViewMetaData(SessionState2.GetAltProject());
+            ProjectEntry templateProjectInf = user.GetProjects().GetProject(projectName);
+            SessionState2.SetTemplateProject((DocProject)user.GetProjects().GetDocProject(templateProjectInf));
+            SetTemplateProjectTreeViewMetaData(SessionState2.GetTemplateProject());
         }
         else
         {
             GetFloorPlan().TemplateProjectText = StringResources.ProjectMetaDataTreeViewDefaultName();
-            SessionState2.SetAltProject(null);
+            SessionState2.SetTemplateProject(null);
             GetFloorPlan().TemplateProjectFavouritesNode.ChildNodes.Clear();
         }
         // The template trees are shown only while a template project is loaded.
-        GetFloorPlan().TemplateProjectTreeView.Visible = SessionState2.GetAltProject() != null;
-        GetFloorPlan().TemplateSheetConfigurationTreeView.Visible = SessionState2.GetAltProject() != null;
+        GetFloorPlan().TemplateProjectTreeView.Visible = SessionState2.GetTemplateProject() != null;
+        GetFloorPlan().TemplateSheetConfigurationTreeView.Visible = SessionState2.GetTemplateProject() != null;
         TemplateProjectRefresh();
     }
 
@@ -680,7 +679,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             GetFloorPlan().TemplateProjectText = TemplateProject.Info.Name;
             FillFavouriteNodes(GetFloorPlan().TemplateProjectFavouritesNode, TemplateProject.SheetConfiguartion.Favourites.Children);
-            ProjectTreeBuilder.PopulateTree(GetFloorPlan().TemplateProjectTreeView, SessionState2.GetAltProject());
+            ProjectTreeBuilder.PopulateTree(GetFloorPlan().TemplateProjectTreeView, SessionState2.GetTemplateProject());
             BuildTemplateSheetConfiguration();
             SetTemplateTimeSwitchViewMetaData();
             SetTemplateStoreSceneViewMetaData();
@@ -696,9 +695,9 @@ internal sealed class FloorPlanPresenter : IPageActions
         if (GetChartMarkup() == null || GetChartTreeView() == null) return;
         GetChartTreeView().Nodes.Clear();
         TreeNode chart;
-        foreach (BelviVel.EldalorDocCsChart temp in GetChartMarkup().Children)
+        foreach (BelviVel.EldalorDocCsChart csChart in GetChartMarkup().Children)
         {
-            chart = TreeNodeBuilder.BuildTree(temp);
+            chart = TreeNodeBuilder.BuildTree(csChart);
             // Template chart nodes cannot be selected. Elements are taken over through the other
             // template trees.
             chart.SelectAction = TreeNodeSelectAction.None;
@@ -712,13 +711,13 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// </summary>
     private void SetTemplateTimeSwitchViewMetaData()
     {
-        if (SessionState2.GetAltProject() != null && SessionState2.GetAltProject().TimeSwitches != null)
+        if (SessionState2.GetTemplateProject() != null && SessionState2.GetTemplateProject().TimeSwitches != null)
         {
             GetFloorPlan().TemplateTimeSwitchesTreeView.Nodes.Clear();
             TreeNode timeSwitch;
-            foreach (BelviVel.EldalorDocTimeSwitch temp in SessionState2.GetAltProject().TimeSwitches.Children)
+            foreach (BelviVel.EldalorDocTimeSwitch templateTimeSwitch in SessionState2.GetTemplateProject().TimeSwitches.Children)
             {
-                timeSwitch = TreeNodeBuilder.BuildTree(temp);
+                timeSwitch = TreeNodeBuilder.BuildTree(templateTimeSwitch);
                 // Template time switch nodes cannot be selected either.
                 timeSwitch.SelectAction = TreeNodeSelectAction.None;
                 GetFloorPlan().TemplateTimeSwitchesTreeView.Nodes.Add(timeSwitch);
@@ -731,13 +730,13 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// </summary>
     private void SetTemplateStoreSceneViewMetaData()
     {
-        if (SessionState2.GetAltProject() != null && SessionState2.GetAltProject().StoreScenes != null)
+        if (SessionState2.GetTemplateProject() != null && SessionState2.GetTemplateProject().StoreScenes != null)
         {
             GetFloorPlan().TemplateStoreScenesTreeView.Nodes.Clear();
             TreeNode storeScene;
-            foreach (BelviVel.EldalorDocStoreScene temp in SessionState2.GetAltProject().StoreScenes.Children)
+            foreach (BelviVel.EldalorDocStoreScene templateStoreScene in SessionState2.GetTemplateProject().StoreScenes.Children)
             {
-                storeScene = TreeNodeBuilder.BuildTree(temp);
+                storeScene = TreeNodeBuilder.BuildTree(templateStoreScene);
                 storeScene.SelectAction = TreeNodeSelectAction.None;
                 GetFloorPlan().TemplateStoreScenesTreeView.Nodes.Add(storeScene);
             }
@@ -753,32 +752,32 @@ internal sealed class FloorPlanPresenter : IPageActions
         string treeViewNodeValue = GetFloorPlan().TemplateSheetConfigurationTreeView.SelectedNode != null ?
             GetFloorPlan().TemplateSheetConfigurationTreeView.SelectedNode.Value : string.Empty;
 
-        DocProject TemplateProject = SessionState2.GetAltProject();
+        DocProject TemplateProject = SessionState2.GetTemplateProject();
         if (TemplateProject != null && TemplateProject.SheetConfiguartion != null &&
                 TemplateProject.SheetConfiguartion.Footer != null)
         {
             if (TemplateProject.SheetConfiguartion.Footer.LeftQuickLinks != null)
             {
                 GetFloorPlan().TemplateFooterLeftNode.ChildNodes.Clear();
-                foreach (BelviVel.EldalorDocQuickLink temp in TemplateProject.SheetConfiguartion.Footer.LeftQuickLinks.Children)
+                foreach (BelviVel.EldalorDocQuickLink quickLink in TemplateProject.SheetConfiguartion.Footer.LeftQuickLinks.Children)
                 {
-                    GetFloorPlan().TemplateFooterLeftNode.ChildNodes.Add(TreeNodeBuilder.BuildTree(temp));
+                    GetFloorPlan().TemplateFooterLeftNode.ChildNodes.Add(TreeNodeBuilder.BuildTree(quickLink));
                 }
             }
             if (TemplateProject.SheetConfiguartion.Footer.CenterQuickLinks != null)
             {
                 GetFloorPlan().TemplateFooterCenterNode.ChildNodes.Clear();
-                foreach (BelviVel.EldalorDocQuickLink temp in TemplateProject.SheetConfiguartion.Footer.CenterQuickLinks.Children)
+                foreach (BelviVel.EldalorDocQuickLink quickLink in TemplateProject.SheetConfiguartion.Footer.CenterQuickLinks.Children)
                 {
-                    GetFloorPlan().TemplateFooterCenterNode.ChildNodes.Add(TreeNodeBuilder.BuildTree(temp));
+                    GetFloorPlan().TemplateFooterCenterNode.ChildNodes.Add(TreeNodeBuilder.BuildTree(quickLink));
                 }
             }
             if (TemplateProject.SheetConfiguartion.Footer.RightQuickLinks != null)
             {
                 GetFloorPlan().TemplateFooterRightNode.ChildNodes.Clear();
-                foreach (BelviVel.EldalorDocQuickLink temp in TemplateProject.SheetConfiguartion.Footer.RightQuickLinks.Children)
+                foreach (BelviVel.EldalorDocQuickLink quickLink in TemplateProject.SheetConfiguartion.Footer.RightQuickLinks.Children)
                 {
-                    GetFloorPlan().TemplateFooterRightNode.ChildNodes.Add(TreeNodeBuilder.BuildTree(temp));
+                    GetFloorPlan().TemplateFooterRightNode.ChildNodes.Add(TreeNodeBuilder.BuildTree(quickLink));
                 }
             }
         }
@@ -790,7 +789,7 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <summary>
     /// Event handler that refreshes the views.
     /// </summary>
-    public void PlacementLinkClick(object sender, EventArgs e)
+    public void ProjectTreeNodeSelected(object sender, EventArgs e)
     {
         TemplateProjectRefresh();
     }
@@ -805,8 +804,8 @@ internal sealed class FloorPlanPresenter : IPageActions
         if (!GetFloorPlan().IsPostBack)
         {
             TemplateProjectRefresh();
-            GetFloorPlan().TemplateProjectTreeView.Visible = SessionState2.GetAltProject() != null;
-            GetFloorPlan().TemplateSheetConfigurationTreeView.Visible = SessionState2.GetAltProject() != null;
+            GetFloorPlan().TemplateProjectTreeView.Visible = SessionState2.GetTemplateProject() != null;
+            GetFloorPlan().TemplateSheetConfigurationTreeView.Visible = SessionState2.GetTemplateProject() != null;
         }
 
         ProjectTreeBuilder.PopulateTree(GetFloorPlan().ProjectTreeView, SessionState2.GetProject());
@@ -815,7 +814,7 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <summary>
     /// Event handler that refreshes the views.
     /// </summary>
-    public void OptionsLinkClick(object sender, EventArgs e)
+    public void ProjectOptionSelected(object sender, EventArgs e)
     {
         TemplateProjectRefresh();
     }
@@ -824,9 +823,9 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// This event handler is executed when a treeNode of the template project treeview is selected.
     /// The selected element is copied as reference.
     /// </summary>
-    public void ReportClick(object sender, EventArgs e)
+    public void TemplateProjectNodeSelected(object sender, EventArgs e)
     {
-        DocProject TemplateProject = SessionState2.GetAltProject();
+        DocProject TemplateProject = SessionState2.GetTemplateProject();
         TreeNode treeNodeSelected = ((TreeView)sender).SelectedNode;
         string treeViewNodeTarget = string.Empty;
         Guid aGuid = System.Guid.Empty;
@@ -838,11 +837,11 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             // Template elements go onto the clipboard as references (RefCopy), while the copy
             // button stores the content itself (ContentCopy).
-            SessionState2.GetSummary().CopyToClipboard(element, ClipboardState.OperationKind.RefCopy);
+            SessionState2.GetClipboard().CopyToClipboard(element, ClipboardState.OperationKind.RefCopy);
             RefreshTreeViewSelect();
             return;
         }
-        SessionState2.GetSummary().ClearClipboard();
+        SessionState2.GetClipboard().ClearClipboard();
     }
 
     /// <summary>
@@ -856,9 +855,9 @@ internal sealed class FloorPlanPresenter : IPageActions
     /// <summary>
     /// Event that copies the selected footer-quicklink or favourite item of the template as reference.
     /// </summary>
-    public void HelpClick(object sender, EventArgs e)
+    public void TemplateSheetConfigurationNodeSelected(object sender, EventArgs e)
     {
-        DocProject templateProject = SessionState2.GetAltProject();
+        DocProject templateProject = SessionState2.GetTemplateProject();
         string treeViewNodeTarget = string.Empty;
         Guid aGuid = System.Guid.Empty;
         TreeNode treeNodeSelected = ((TreeView)sender).SelectedNode;
@@ -876,11 +875,11 @@ internal sealed class FloorPlanPresenter : IPageActions
         }
         if (element != null)
         {
-            SessionState2.GetSummary().CopyToClipboard(element, ClipboardState.OperationKind.RefCopy);
+            SessionState2.GetClipboard().CopyToClipboard(element, ClipboardState.OperationKind.RefCopy);
             RefreshTreeViewSelect();
             return;
         }
-        SessionState2.GetSummary().ClearClipboard();
+        SessionState2.GetClipboard().ClearClipboard();
     }
 
     /// <summary>
@@ -970,7 +969,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             SessionState2.SetCurrentOperation(new CopyOperation(building, CopyOperation.EditMode.Edit));
             SessionState2.ResetForBuilding(building);
-            SessionState2.SetLiteral(DocPreview.BuildBuildingPreview(building));
+            SessionState2.SetPreview(DocPreview.BuildBuildingPreview(building));
         }
     }
 
@@ -981,7 +980,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             SessionState2.SetCurrentOperation(new CopyOperation(level, CopyOperation.EditMode.Edit));
             SessionState2.ResetForLevel(level);
-            SessionState2.SetLiteral(DocPreview.BuildLevelPreview(level));
+            SessionState2.SetPreview(DocPreview.BuildLevelPreview(level));
         }
     }
 
@@ -992,7 +991,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             SessionState2.SetCurrentOperation(new CopyOperation(room, CopyOperation.EditMode.Edit));
             SessionState2.ResetForRoom(room);
-            SessionState2.SetLiteral(DocPreview.BuildRoomPreview(room));
+            SessionState2.SetPreview(DocPreview.BuildRoomPreview(room));
         }
     }
 
@@ -1003,7 +1002,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             SessionState2.ResetForControlGroup(group);
             SessionState2.SetCurrentOperation(new CopyOperation(group, CopyOperation.EditMode.Edit));
-            SessionState2.SetLiteral(DocPreview.BuildControlGroupPreview(group));
+            SessionState2.SetPreview(DocPreview.BuildControlGroupPreview(group));
         }
     }
 
@@ -1014,7 +1013,7 @@ internal sealed class FloorPlanPresenter : IPageActions
         {
             SessionState2.ResetForControl(control);
             SessionState2.SetCurrentOperation(new CopyOperation(control, CopyOperation.EditMode.Edit));
-            SessionState2.SetLiteral(DocPreview.BuildControlPreview(FieldDescriptor.DescribeControl(control), true));
+            SessionState2.SetPreview(DocPreview.BuildControlPreview(FieldDescriptor.DescribeControl(control), true));
         }
     }
 
@@ -1252,25 +1251,25 @@ namespace EldalorLotseProjekt
             bool preview = SessionState2.GetCurrentTab() == CurrentTab.Preview;
             MultiViewDetails.Visible = !preview;
             PreviewPlaceHolder.Visible = preview;
-            if (preview && SessionState2.GetLiteral() != null)
+            if (preview && SessionState2.GetPreview() != null)
             {
-                PreviewPlaceHolder.Controls.Add(new System.Web.UI.LiteralControl(SessionState2.GetLiteral().Text));
+                PreviewPlaceHolder.Controls.Add(new System.Web.UI.LiteralControl(SessionState2.GetPreview().Text));
             }
         }
 
         protected void UndoButton_Click(object sender, EventArgs e)
         {
-            presenter.Initialize();
+            presenter.Undo();
         }
 
         protected void RedoButton_Click(object sender, EventArgs e)
         {
-            presenter.Refresh();
+            presenter.Redo();
         }
 
         protected void CopyButton_Click(object sender, EventArgs e)
         {
-            presenter.Cancel();
+            presenter.Copy();
         }
 
         protected void DeleteButton_Click(object sender, EventArgs e)
@@ -1293,17 +1292,17 @@ namespace EldalorLotseProjekt
         /// </summary>
         protected void Tab_Command(object sender, CommandEventArgs e)
         {
-            presenter.LanguageSelected(sender, e);
+            presenter.TabSelected(sender, e);
         }
 
         protected void DDL_TemplateProject_SelectedIndexChanged(object sender, EventArgs e)
         {
-            presenter.ProjectsLinkClick(sender, e);
+            presenter.TemplateProjectSelected(sender, e);
         }
 
         protected void DDL_ProjectOptionsSwitcher_SelectedIndexChanged(object sender, EventArgs e)
         {
-            presenter.OptionsLinkClick(sender, e);
+            presenter.ProjectOptionSelected(sender, e);
         }
 
         /// <summary>
@@ -1336,19 +1335,19 @@ namespace EldalorLotseProjekt
         protected void ProjectTree_SelectedNodeChanged(object sender, EventArgs e)
         {
             if (IsClick(sender))
-                presenter.PlacementLinkClick(sender, e);
+                presenter.ProjectTreeNodeSelected(sender, e);
         }
 
         protected void TemplateProjectTreeView_SelectedNodeChanged(object sender, EventArgs e)
         {
             if (IsClick(sender))
-                presenter.ReportClick(sender, e);
+                presenter.TemplateProjectNodeSelected(sender, e);
         }
 
         protected void TemplateSheetConfigurationTreeView_SelectedNodeChanged(object sender, EventArgs e)
         {
             if (IsClick(sender))
-                presenter.HelpClick(sender, e);
+                presenter.TemplateSheetConfigurationNodeSelected(sender, e);
         }
 
         /// <summary>
@@ -1410,7 +1409,7 @@ namespace EldalorLotseProjekt
         /// </summary>
         public void UpdatePasteButton(BelviVel.EldalorDocBase target)
         {
-            bool canPaste = SessionState2.GetSummary() != null && SessionState2.GetSummary().CanPaste(target);
+            bool canPaste = SessionState2.GetClipboard() != null && SessionState2.GetClipboard().CanPaste(target);
             ButtonStyles.ApplyButtonKind(PasteButton, canPaste ? ButtonStyles.ButtonCommand.Paste : ButtonStyles.ButtonCommand.PasteDisabled);
         }
 

@@ -1,83 +1,105 @@
-using System.Collections.Generic;
+using BelviVel;
 
 /// <summary>
-/// Undo stack with a fixed capacity. Once full, each push drops the oldest entry.
+/// Undo and redo history of one editing area. An operation runs through its executor's Apply,
+/// which returns the inverse operation; that inverse is kept for undo, and undoing keeps the
+/// inverse of the inverse for redo.
 /// </summary>
 internal sealed class OperationHistory
 {
-    int m_currentStackSize = 0;
+    /// <summary>
+    /// Number of steps kept in each direction; older steps are dropped.
+    /// </summary>
+    internal const int HistorySize = 20;
 
-    // last in (back) first out (front)
-    LinkedList<BelviVel.EldalorDocOp> m_history = new LinkedList<BelviVel.EldalorDocOp>();
-    /// <param name="size">maximum stack size</param>
-    public OperationHistory(int size)
-    {
-        SetCapacity(size);
-    }
+    private OperationStack _undoStack = new OperationStack(HistorySize);
+    private OperationStack _redoStack = new OperationStack(HistorySize);
 
-    internal int GetCapacity()
+    public OperationHistory()
     {
-        return m_currentStackSize;
-    }
-    private void SetCapacity(int size)
-    {
-        m_currentStackSize = size;
     }
 
     /// <summary>
-    /// current size of the stack
+    /// Runs the operation and keeps its inverse for undo. A new operation clears the redo steps.
+    /// An operation without executor does nothing.
     /// </summary>
-    public int GetCount()
+    internal void ExecuteOperation(EldalorDocOp op)
     {
-        return m_history.Count;
-    }
-
-    /// <summary>
-    /// The oldest entry is removed from the front before the new one is appended at the back, so
-    /// the count never goes above the capacity; a stack without capacity keeps nothing.
-    /// </summary>
-    internal void Push(BelviVel.EldalorDocOp op)
-    {
-        if (GetCount() + 1 > GetCapacity())
+        if (op == null || op.Executor == null)
         {
-            if (GetCount() == 0)
-            {
-                return;
-            }
-            m_history.RemoveFirst();
+            return;
         }
+        Push(_undoStack, op, Run(op));
+        _redoStack.Clear();
+    }
 
-        m_history.AddLast(op);
+    internal bool CanUndo()
+    {
+        return _undoStack.GetCount() > 0;
+    }
+
+    internal bool CanRedo()
+    {
+        return _redoStack.GetCount() > 0;
     }
 
     /// <summary>
-    /// Returns null on an empty stack and does not throw.
+    /// Runs the last inverse and keeps what it returns for redo.
     /// </summary>
-    internal BelviVel.EldalorDocOp Peek()
+    internal void Undo()
     {
-        if (GetCount() <= 0)
-        {
-            return null;
-        }
-        return m_history.Last.Value;
-    }
-
-    /// <summary>
-    /// Removes the entry only when one exists. An empty stack returns null.
-    /// </summary>
-    internal BelviVel.EldalorDocOp Pop()
-    {
-        BelviVel.EldalorDocOp op = Peek();
-
+        EldalorDocOp op = _undoStack.Pop();
         if (op != null)
         {
-            m_history.RemoveLast();
+            Push(_redoStack, op, Run(op));
         }
-        return op;
     }
 
-    internal void Clear()
+    internal void Redo()
     {
-        m_history.Clear();
+        EldalorDocOp op = _redoStack.Pop();
+        if (op != null)
+        {
+            Push(_undoStack, op, Run(op));
+        }
     }
+
+    internal void Reset()
+    {
+        _undoStack.Clear();
+        _redoStack.Clear();
+    }
+
+    private static EldalorDocOp Run(EldalorDocOp op)
+    {
+        return op.Executor != null ? op.Executor.Apply(op) : null;
+    }
+
+    /// <summary>
+    /// An inverse without its own executor runs on the executor of the operation it undoes.
+    /// Operations without inverse cannot be undone and are not kept.
+    /// </summary>
+    private static void Push(OperationStack stack, EldalorDocOp op, EldalorDocOp inverse)
+    {
+        if (inverse == null)
+        {
+            return;
+        }
+        if (inverse.Executor == null)
+        {
+            inverse.Executor = op.Executor;
+        }
+        stack.Push(inverse);
+    }
+
+    // The editing areas call the same steps under these names.
+    internal void AddOperation(EldalorDocOp op) { ExecuteOperation(op); }
+    internal void Execute(EldalorDocOp op) { ExecuteOperation(op); }
+    internal void ExecuteInvoker(EldalorDocOp op) { ExecuteOperation(op); }
+    internal void SaveExecutor(EldalorDocOp op) { ExecuteOperation(op); }
+    internal void SaveFromWorkingCopy(EldalorDocOp op) { ExecuteOperation(op); }
+    internal void UpdateBuilding(EldalorDocOp op) { ExecuteOperation(op); }
+    internal void Save(EldalorDocOp op) { ExecuteOperation(op); }
+    internal bool IsUndoAvailable() { return CanUndo(); }
+    internal bool IsRedoAvailable() { return CanRedo(); }
 }

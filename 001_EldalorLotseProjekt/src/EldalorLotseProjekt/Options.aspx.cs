@@ -124,7 +124,7 @@ namespace EldalorLotseProjekt
 
                 // A remembered admin view falls back to the default view when no user is logged
                 // in.
-                if(newView==ViewAdmin.ID && !SessionState2.GetViewState().UserIsLoggedIn())
+                if(newView==ViewAdmin.ID && !SessionState2.GetUser().UserIsLoggedIn())
                     {
                     newView = ViewDefault.ID;
                     }
@@ -227,10 +227,10 @@ namespace EldalorLotseProjekt
             // Closing a project clears every session slot that belongs to it before going home, so
             // no stale data remains.
             SessionState2.SetProject(null);
-            SessionState2.SetAltProject(null);
+            SessionState2.SetTemplateProject(null);
             SessionState2.SetDocPath(String.Empty);
             
-            SessionState2.SetLookup(null);
+            SessionState2.SetConnectionUsage(null);
 
             Master.RedirectToHome();
         }
@@ -351,7 +351,7 @@ namespace EldalorLotseProjekt
             }
             // The report link needs both an open project and an unlocked licence.
             reportLinkBtn.Visible = ((SessionState2.GetProject() != null) && (Global.EldalorNaviState == Global.ApplicationState.unlocked));
-            LinkBtnAdmin.Visible = SessionState2.GetViewState().UserIsLoggedIn();
+            LinkBtnAdmin.Visible = SessionState2.GetUser().UserIsLoggedIn();
             SetCorrectProjectState();
 
             base.OnPreRender(e);
@@ -470,7 +470,7 @@ namespace EldalorLotseProjekt
                         {
                         currentEldalorDocControls.Add(eldalorDocControl);
                         }
-                    PageCache eldalorDocControlReportAdressCommentService = new PageCache(currentEldalorDocControls,
+                    GroupAddressCollector eldalorDocControlReportAdressCommentService = new GroupAddressCollector(currentEldalorDocControls,
                     SessionState2.GetProject().CsChartsConfigurations,
                     SessionState2.GetProject().StoreScenes,
                     SessionState2.GetProject().WeatherValues);

@@ -62,7 +62,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
 
         private WorkspaceDirectories DocumentSession
         {
-            get { return SessionState2.GetViewState().GetOwner(); }
+            get { return SessionState2.GetUser().GetDirectories(); }
         }
 
         private ProjectEntry Project
@@ -79,8 +79,8 @@ namespace EldalorLotseProjekt.Controls.PageProject
         {
             get
             {
-                if (SessionState2.GetViewState() != null)
-                    return SessionState2.GetViewState().GetWorker();
+                if (SessionState2.GetUser() != null)
+                    return SessionState2.GetUser().GetProjects();
                 return null;
             }
         }
@@ -266,11 +266,11 @@ namespace EldalorLotseProjekt.Controls.PageProject
 
             if ( SessionState2.GetProject() != null )
             {
-                SessionState2.GetHeaderItem().Reset();
-                SessionState2.GetFooterItem().Reset();
-                SessionState2.GetPreviousItem().Reset();
-                SessionState2.GetNextItem().Reset();
-                SessionState2.GetPendingItem().Reset();
+                SessionState2.GetStructureHistory().Reset();
+                SessionState2.GetSheetConfigHistory().Reset();
+                SessionState2.GetTimeSwitchHistory().Reset();
+                SessionState2.GetChartHistory().Reset();
+                SessionState2.GetStoreSceneHistory().Reset();
 
                 _Logger.Debug( "Page.Response.Redirect( FloorPlan.PagePath )" );
                 EldalorNaviPage.RedirectSafely(Response, FloorPlan.PagePath);

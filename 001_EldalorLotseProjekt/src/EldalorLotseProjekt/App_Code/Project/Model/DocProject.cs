@@ -38,9 +38,9 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
     {
       if (IsModified)
       {
-        // The export result becomes the session lock state. Connection usage is then rebuilt from
+        // The export result becomes the session saved state. Connection usage is then rebuilt from
         // the session project so it reflects the edit just made.
-        SessionState2.SetIsLocked(ProjectExporter.Export(SessionState2.GetViewState().GetOwner(), this));
+        SessionState2.SetIsSaved(ProjectExporter.Export(SessionState2.GetUser().GetDirectories(), this));
 
         EldalorLotseProjekt.App_Code.BuildingStructure.Controls.Util.ControlsUtil.RebuildConnectionUsage(SessionState2.GetProject());
 
@@ -108,7 +108,7 @@ namespace EldalorLotseProjekt.App_Code.Project.Model
 
             for (int apCount = 0; apCount < pair.Value; apCount++)
             {
-              newLevel.CreateChild(StringResources.GetApartmentName() + CommonStrings.METHOD_STRING_7 + levelNo + (apCount + 1));
+              newLevel.CreateChild(StringResources.GetApartmentName() + CommonStrings.APARTMENT_NUMBER_SEPARATOR + levelNo + (apCount + 1));
             }
 
             levelNo += 1;

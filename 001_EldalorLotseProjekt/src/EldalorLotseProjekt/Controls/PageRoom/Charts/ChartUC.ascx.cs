@@ -43,9 +43,9 @@ namespace EldalorLotseProjekt.Controls.PageRoom.Charts
         /// <summary>
         /// The charts have their own history, so undo and redo here leave the other tabs alone.
         /// </summary>
-        private OperationHistory2 History
+        private OperationHistory History
         {
-            get { return SessionState2.GetNextItem(); }
+            get { return SessionState2.GetChartHistory(); }
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.Charts
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
-            for (int i = 0; i < Settings.RetryCount; i++)
+            for (int i = 0; i < Settings.MaxElementCount; i++)
             {
                 ElementInfosUserControlUC row = (ElementInfosUserControlUC)LoadControl(ElementInfosUserControlUC.VirtualPath);
                 row.ID = "ChartInfos" + i;
@@ -68,7 +68,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.Charts
         {
             if (!IsPostBack)
             {
-                for (int i = 1; i <= Settings.RetryCount; i++)
+                for (int i = 1; i <= Settings.MaxElementCount; i++)
                 {
                     DropDownListExtensions.AddSimpleOption(DDL_number_of_charts, i.ToString());
                 }
@@ -207,7 +207,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.Charts
         public void PasteElement(EldalorDocOp pasteOp)
         {
             ContainerOp containerOp = pasteOp as ContainerOp;
-            if (containerOp == null || !SessionState2.GetSummary().CanPaste(containerOp.GetDestination()))
+            if (containerOp == null || !SessionState2.GetClipboard().CanPaste(containerOp.GetDestination()))
             {
                 return;
             }
