@@ -33,7 +33,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
         protected Button Btn_CancelSave;
         protected Button Btn_Save;
 
-        private UserAccount _ConfigStore;
+        private UserAccount _UserAccount;
         private ProjectCollection _ProjectTreeModel;
         private string _OriginalProjectName = String.Empty;
         private string _OriginalVirtualFileName = String.Empty;
@@ -44,11 +44,11 @@ namespace EldalorLotseProjekt.Controls.PageProject
 
         protected void Page_Load( object sender, EventArgs e )
         {
-            _ConfigStore = SessionState2.GetUser();
-            _ProjectTreeModel = _ConfigStore.GetProjects();
+            _UserAccount = SessionState2.GetUser();
+            _ProjectTreeModel = _UserAccount.GetProjects();
             _OriginalProjectName = Path.GetFileName( Txt_OldPrjName.Text );
             _OriginalVirtualFileName = _OriginalProjectName + ".fapzip";
-            _ProjectPathString = _ConfigStore.GetDirectories().GetRootPath();
+            _ProjectPathString = _UserAccount.GetDirectories().GetRootPath();
         }
 
         protected void Btn_cancel_Click( object sender, EventArgs e )
@@ -108,7 +108,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
                     {
                         if ( archive.ContainsEntry( StringResources.getProjectFile() ) )
                         {
-                            ExportTarget currProject = _ConfigStore.GetDirectories().Create( newProjectName );
+                            ExportTarget currProject = _UserAccount.GetDirectories().Create( newProjectName );
                             String projectPath = currProject.GetProjectDirectory();
                             foreach ( ZipEntry entry in archive )
                             {
@@ -119,7 +119,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
                                 }
                                 entry.Extract( projectPath, ExtractExistingFileAction.OverwriteSilently );
                             }
-                            AddProjectToProjectTree( _ConfigStore.GetDirectories(), _ProjectTreeModel, saveFolder );
+                            AddProjectToProjectTree( _UserAccount.GetDirectories(), _ProjectTreeModel, saveFolder );
                             if ( SaveClick != null )
                             {
                                 SaveClick( this, EventArgs.Empty );
@@ -192,7 +192,7 @@ namespace EldalorLotseProjekt.Controls.PageProject
             }
             catch ( Exception )
             {
-                _ConfigStore.GetDirectories().Delete( projectName );
+                _UserAccount.GetDirectories().Delete( projectName );
                 throw;
             }
         }       
