@@ -7,10 +7,10 @@ using System;
 /// Der SceneConfigEditor bearbeitet die Verbindungskonfigurationen und die zugehörigen Steuerelemente eines Projekts.
 /// Bearbeitet wird eine Arbeitskopie, die erst beim Speichern in das Projekt übernommen wird.
 /// </summary>
-/// <typeparam name="T0">Der generische EldalorDocContainer Typ welcher die Steuerelemente beinhaltet.</typeparam>
-/// <typeparam name="T1">Der generische Typ der einzelnen Steuerelemente welche an eine Konfiguration gebunden sind.</typeparam>
-/// <typeparam name="T2">Der generische EldalorDocGenericConnectionChannelConf Typ welcher einer einzelnen Konfiguration entspricht.</typeparam>
-internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : EldalorDocControl, new() where T0 : EldalorDocContainer, IEnumerable<T1> where T2 : EldalorDocGenericConnectionChannelConf, new()
+/// <typeparam name="TContainer">Der generische EldalorDocContainer Typ welcher die Steuerelemente beinhaltet.</typeparam>
+/// <typeparam name="TControl">Der generische Typ der einzelnen Steuerelemente welche an eine Konfiguration gebunden sind.</typeparam>
+/// <typeparam name="TConf">Der generische EldalorDocGenericConnectionChannelConf Typ welcher einer einzelnen Konfiguration entspricht.</typeparam>
+internal sealed class SceneConfigEditor<TContainer, TControl, TConf> : CopyOperation where TControl : EldalorDocControl, new() where TContainer : EldalorDocContainer, IEnumerable<TControl> where TConf : EldalorDocGenericConnectionChannelConf, new()
 {
     /// <summary>
     /// Name der Eigenschaft welches den EldalorDocGenericConnectionChannelConfs Container im Projekt repräsentiert.
@@ -26,7 +26,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// copy is made for a project.
     /// </summary>
     private EldalorDocGenericConnectionChannelConfs m_Confs;
-    private T0 m_Items;
+    private TContainer m_Items;
 
     /// <summary>
     /// Standardkonstruktor dem die entsprechenden Eigenschaftsnamen im Projekt übergeben werden.
@@ -106,14 +106,14 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// Ermittelt per Reflection den im Projekt befindlichen Steuerelement-Container.
     /// </summary>
     /// <returns>Der Container im Projekt oder null.</returns>
-    public T0 GetContainer()
+    public TContainer GetContainer()
     {
-        T0 itemContainer = null;
+        TContainer itemContainer = null;
         if (null != CurrentProject)
         {
             Type oProjType = CurrentProject.GetType();
             System.Reflection.PropertyInfo prinfo = oProjType.GetProperty(m_ItemContainerPropertyName);
-            itemContainer = prinfo.GetValue(CurrentProject, null) as T0;
+            itemContainer = prinfo.GetValue(CurrentProject, null) as TContainer;
         }
         return itemContainer;
     }
@@ -122,7 +122,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// Setzt mittels Reflection den übergebenen Steuerelement-Container im Projekt.
     /// </summary>
     /// <param name="itemContainer"></param>
-    public void SetContainer(T0 itemContainer)
+    public void SetContainer(TContainer itemContainer)
     {
         if (null != CurrentProject)
         {
@@ -136,7 +136,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// Ermittelt den zwischengespeicherten Steuerelement-Container.
     /// </summary>
     /// <returns>Der gespeicherte Container.</returns>
-    public T0 GetPendingContainer()
+    public TContainer GetPendingContainer()
     {
         return m_Items;
     }
@@ -145,7 +145,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// Weist den zwischengespeicherten Steuerelement-Container zu.
     /// </summary>
     /// <param name="itemContainer"></param>
-    public void SetPendingContainer(T0 itemContainer)
+    public void SetPendingContainer(TContainer itemContainer)
     {
         m_Items = itemContainer;
     }
@@ -160,7 +160,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
         // same place in the tree as the object it replaces.
         SetPendingConnectionConfigs(GetConnectionConfigs().DeepClone() as EldalorDocGenericConnectionChannelConfs);
         GetPendingConnectionConfigs().Parent = GetConnectionConfigs().Parent;
-        SetPendingContainer(GetContainer().DeepClone() as T0);
+        SetPendingContainer(GetContainer().DeepClone() as TContainer);
         GetPendingContainer().Parent = GetContainer().Parent;
     }
 
@@ -204,13 +204,13 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     {
         // The configuration and its control are added only to the pending copies. The same
         // connection can be added more than once.
-        T2 genericConfs = new T2();
+        TConf genericConfs = new TConf();
         genericConfs.Name = label;
         genericConfs.Connection = kommunikationsAdresse;
 
         GetPendingConnectionConfigs().Add(genericConfs);
 
-        T1 genericItem = new T1();
+        TControl genericItem = new TControl();
         // The lookup searches the live project container, not the pending copy. A control that is
         // already saved therefore keeps its name.
         string existingName = FindControlName(genericConfs.Connection);
@@ -236,7 +236,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
         // string match, or null if none matches.
         string name = null;
 
-        foreach (T1 currentItem in GetContainer())
+        foreach (TControl currentItem in GetContainer())
         {
             EldalorDocControl control = currentItem as EldalorDocControl;
             if (control.ConnectionName == kommunikationsAdresse)
@@ -255,8 +255,8 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// <param name="kommunikationsAdresse"></param>
     public void DeactivateConfiguration(string kommunikationsAdresse)
     {
-        T2 currentConfs = null;
-        T1 currentItem = null;
+        TConf currentConfs = null;
+        TControl currentItem = null;
         // Only a pair is removed. If just the configuration or just the control is found, both
         // lists stay unchanged.
         if (TryFindConnection(kommunikationsAdresse, out currentConfs, out currentItem) == true)
@@ -273,8 +273,8 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// <param name="name"></param>
     public void ChangeConfigurationName(string kommunikationsAdresse, string name)
     {
-        T2 currentConfs = null;
-        T1 currentItem = null;
+        TConf currentConfs = null;
+        TControl currentItem = null;
         if (TryFindConnection(kommunikationsAdresse, out currentConfs, out currentItem) == true)
         {
             // The configuration is always renamed. The control is renamed only if its connection
@@ -294,12 +294,12 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// <param name="currentConfs"></param>
     /// <param name="currentItem"></param>
     /// <returns></returns>
-    private bool TryFindConnection(String kommunikationsAdresse, out T2 currentConfs, out T1 currentItem)
+    private bool TryFindConnection(String kommunikationsAdresse, out TConf currentConfs, out TControl currentItem)
     {
         // Only the first match in each pending list is used, and both must be found for true.
-        currentConfs = default(T2);
-        currentItem = default(T1);
-        foreach (T2 tempConfs in GetPendingConnectionConfigs())
+        currentConfs = default(TConf);
+        currentItem = default(TControl);
+        foreach (TConf tempConfs in GetPendingConnectionConfigs())
         {
             if (tempConfs.Connection == kommunikationsAdresse)
             {
@@ -307,7 +307,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
                 break;
             }
         }
-        foreach (T1 tempItem in GetPendingContainer())
+        foreach (TControl tempItem in GetPendingContainer())
         {
             if (tempItem.ConnectionName == kommunikationsAdresse)
             {
@@ -347,7 +347,7 @@ internal sealed class SceneConfigEditor<T0, T1, T2> : CopyOperation where T1 : E
     /// <returns></returns>
     private bool IsConnectionUnused(string kommunikationsAdresse)
     {
-        foreach (T1 tempItem in GetContainer())
+        foreach (TControl tempItem in GetContainer())
         {
             if (tempItem.ConnectionName == kommunikationsAdresse)
             {

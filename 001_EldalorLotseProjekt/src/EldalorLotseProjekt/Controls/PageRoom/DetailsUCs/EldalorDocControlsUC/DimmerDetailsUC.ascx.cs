@@ -80,7 +80,7 @@ namespace EldalorLotseProjekt.Controls.PageRoom.DetailsUCs.EldalorDocControlsUC
             DimmerLabelColorSettingsUC.DefaultColor = color;
         }
 
-        internal Color GetDefaultValueColor2()
+        internal Color GetDefaultValueColor()
         {
             return DimmerValueColorSettingsUC.DefaultColor;
         }
