@@ -13,7 +13,7 @@ using static FloorPlanTests;
 using static ControlDetailsTests;
 
 /// <summary>
-/// Issue 8 (part b): the control panels of chart, store scene, time switch and reference value
+/// The control panels of chart, store scene, time switch and reference value
 /// with offset, and the choice of channels; the other panels of this part are among
 /// ControlDetailsTests.Kinds.
 /// </summary>

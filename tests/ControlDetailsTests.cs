@@ -15,7 +15,7 @@ using Xunit;
 using static FloorPlanTests;
 
 /// <summary>
-/// Issue 8: the control details host and the panels of the control kinds.
+/// The control details host and the panels of the control kinds.
 /// </summary>
 public class ControlDetailsTests
 {

@@ -13,7 +13,7 @@ using EldalorLotseProjekt.Controls.PageRoom.ElementInfos;
 using Xunit;
 
 /// <summary>
-/// Issue 7: the floor plan page, its presenter and the building structure panels.
+/// The floor plan page, its presenter and the building structure panels.
 /// </summary>
 public class FloorPlanTests
 {

@@ -10,7 +10,7 @@ using static FloorPlanTests;
 using State = EldalorLotseProjekt.Global.ApplicationState;
 
 /// <summary>
-/// Issue 5: the application start, the licence states and the licence, registration and error pages.
+/// The application start, the licence states and the licence, registration and error pages.
 /// </summary>
 public class LicenceTests
 {

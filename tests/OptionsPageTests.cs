@@ -20,7 +20,7 @@ using Xunit;
 using static FloorPlanTests;
 
 /// <summary>
-/// Issue 11: the options page with its report and address export, the PDF links, info, help and
+/// The options page with its report and address export, the PDF links, info, help and
 /// registration, the language switch and the user administration.
 /// </summary>
 public class OptionsPageTests

@@ -14,7 +14,7 @@ using Xunit;
 using static FloorPlanTests;
 
 /// <summary>
-/// Issue 10: the store-scene and time-switch tabs with their configuration slots, and the weather
+/// The store-scene and time-switch tabs with their configuration slots, and the weather
 /// values.
 /// </summary>
 public class ScenesTimeSwitchesWeatherTests

@@ -13,7 +13,7 @@ using Xunit;
 using static FloorPlanTests;
 
 /// <summary>
-/// Issue 9: the sheet configuration tab of the floor plan page (SheetConfigUC and its views).
+/// The sheet configuration tab of the floor plan page (SheetConfigUC and its views).
 /// </summary>
 public class SheetConfigTests
 {

@@ -17,7 +17,7 @@ using Xunit;
 using static FloorPlanTests;
 
 /// <summary>
-/// Issue 6: the start page lists, creates, opens, renames, deletes, duplicates, exports and
+/// The start page lists, creates, opens, renames, deletes, duplicates, exports and
 /// imports the logged-in user's projects.
 /// </summary>
 public class StartPageTests
